@@ -1,0 +1,55 @@
+using System;
+using System.Windows;
+using System.Windows.Data;
+using System.Windows.Markup;
+
+namespace Ixtanix.IxleLix.Core.Services.Converters
+{
+  /// <summary>
+  /// Converts a value to and from a boolean.
+  /// </summary>
+  public class EnumToFromBooleanConverter : IValueConverter
+  {
+    #region IValueConverter Members
+
+    /// <summary>
+    /// Convert an enum value to a boolean value.
+    /// value == parameter
+    /// Returns UnsetValue if the parameter is not a string
+    /// or the value is not a defined enum value.
+    /// </summary>
+    public object Convert( object aValue, Type aTargetType, object aParameter, System.Globalization.CultureInfo aCulture )
+    {
+      string parameterString = aParameter as string;
+      if( parameterString == null )
+      {
+        return DependencyProperty.UnsetValue;
+      }
+      // A value that is not one of the enum's defined members gives UnsetValue instead of false.
+      if( !Enum.IsDefined( aValue.GetType(), aValue ) )
+      {
+        return DependencyProperty.UnsetValue;
+      }
+
+      // The parameter is read as a member name of the value's enum type. Enum.Parse is
+      // case-sensitive and throws ArgumentException for an unknown name.
+      Object parameterValue = Enum.Parse( aValue.GetType(), parameterString );
+
+      return parameterValue.Equals( aValue );
+    }
+
+    /// <summary>
+    /// Convert a boolean to an enum value.
+    /// parameter != null ? parameter : UnsetValue
+    /// </summary>
+    public object ConvertBack( object aValue, Type aTargetType, object aParameter, System.Globalization.CultureInfo aCulture )
+    {
+      string parameterString = aParameter as string;
+      // aValue is never read, so true and false both return the member named by the parameter.
+      object result = ( parameterString == null ) ? DependencyProperty.UnsetValue : Enum.Parse( aTargetType, parameterString );
+      return result;
+    }
+
+    #endregion
+  }
+}

@@ -1,0 +1,11 @@
+namespace Ixtanix.IxleLix.Domain.StateRoutines.Common
+{
+    /// <summary>
+    /// Outcome of a state routine.
+    /// </summary>
+    public enum StateRoutineCommonResultEnum
+    {
+        Successful,
+        Failed
+    }
+}
