@@ -27,6 +27,8 @@ public interface _IZyTelnetEEvents
 [ComImport]
 public class ZyTelnetEClass : IZyTelnetE, ZyTelnetE, _IZyTelnetEEvents_Event
 {
+	public virtual extern event _IZyTelnetEEvents_ProgressEventHandler Progress;
+
 	[DispId(1)]
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	public virtual extern void AddReplyLogin([In][MarshalAs(UnmanagedType.BStr)] string login);
@@ -63,6 +65,49 @@ public class ZyTelnetEClass : IZyTelnetE, ZyTelnetE, _IZyTelnetEEvents_Event
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	public virtual extern void FilterTelnetBuffer([In][Out][MarshalAs(UnmanagedType.BStr)] ref string buffer);
 
+	[DispId(8)]
+	public virtual extern string HostIP
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.BStr)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In][param: MarshalAs(UnmanagedType.BStr)]
+		set;
+	}
+
+	[DispId(9)]
+	public virtual extern ushort HostPort
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In]
+		set;
+	}
+
+	[DispId(10)]
+	public virtual extern string login
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.BStr)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In][param: MarshalAs(UnmanagedType.BStr)]
+		set;
+	}
+
+	[DispId(11)]
+	public virtual extern string password
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.BStr)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In][param: MarshalAs(UnmanagedType.BStr)]
+		set;
+	}
+
 	[DispId(12)]
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	public virtual extern uint SendCommand1([In][MarshalAs(UnmanagedType.BStr)] string command, [In] uint time_out);
@@ -78,6 +123,16 @@ public class ZyTelnetEClass : IZyTelnetE, ZyTelnetE, _IZyTelnetEEvents_Event
 	[DispId(14)]
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	public virtual extern uint SendCommand3([In][MarshalAs(UnmanagedType.BStr)] string command, [In] uint time_out, [In][MarshalAs(UnmanagedType.BStr)] string wait_string, [MarshalAs(UnmanagedType.BStr)] ref string reply);
+
+	[DispId(15)]
+	public virtual extern uint TimeOutGlobal
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In]
+		set;
+	}
 
 	[DispId(16)]
 	[MethodImpl(MethodImplOptions.InternalCall)]
@@ -141,6 +196,49 @@ public interface IZyTelnetE
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	void FilterTelnetBuffer([In][Out][MarshalAs(UnmanagedType.BStr)] ref string buffer);
 
+	[DispId(8)]
+	string HostIP
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.BStr)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In][param: MarshalAs(UnmanagedType.BStr)]
+		set;
+	}
+
+	[DispId(9)]
+	ushort HostPort
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In]
+		set;
+	}
+
+	[DispId(10)]
+	string login
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.BStr)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In][param: MarshalAs(UnmanagedType.BStr)]
+		set;
+	}
+
+	[DispId(11)]
+	string password
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[return: MarshalAs(UnmanagedType.BStr)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In][param: MarshalAs(UnmanagedType.BStr)]
+		set;
+	}
+
 	[DispId(12)]
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	uint SendCommand1([In][MarshalAs(UnmanagedType.BStr)] string command, [In] uint time_out);
@@ -152,6 +250,16 @@ public interface IZyTelnetE
 	[DispId(14)]
 	[MethodImpl(MethodImplOptions.InternalCall)]
 	uint SendCommand3([In][MarshalAs(UnmanagedType.BStr)] string command, [In] uint time_out, [In][MarshalAs(UnmanagedType.BStr)] string wait_string, [MarshalAs(UnmanagedType.BStr)] ref string reply);
+
+	[DispId(15)]
+	uint TimeOutGlobal
+	{
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		get;
+		[MethodImpl(MethodImplOptions.InternalCall)]
+		[param: In]
+		set;
+	}
 
 	[DispId(16)]
 	[MethodImpl(MethodImplOptions.InternalCall)]

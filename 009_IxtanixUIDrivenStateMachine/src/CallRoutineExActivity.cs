@@ -13,6 +13,7 @@ namespace Ixtanix.UIDrivenStateMachine
     using System.Workflow.ComponentModel.Design;
     using System.Workflow.Activities;
     using System.Workflow.Runtime;
+    using Ixtanix.UIDrivenStateMachine.Services;
 
     /// <summary>
     /// Выполняет определённую операцию IStateRoutine

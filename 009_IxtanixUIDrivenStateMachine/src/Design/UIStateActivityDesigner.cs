@@ -6,7 +6,6 @@ using System.Workflow.ComponentModel;
 using System.Workflow.ComponentModel.Design;
 using System.Workflow.ComponentModel.Serialization;
 using System.Workflow.ComponentModel.Compiler;
-using System.Workflow.Runtime.DesignTime;
 using Ixtanix.UIDrivenStateMachine.Properties;
 
 namespace Ixtanix.UIDrivenStateMachine.Design
