@@ -1,13 +1,13 @@
 using System;
 using System.Workflow.Activities;
 using System.Workflow.ComponentModel;
-using Ixtanix.IxleLix.Domain.MVVM;
 using Ixtanix.IxleLix.Domain.StateRoutines;
 using Ixtanix.IxleLix.Domain.StateRoutines.Common;
 using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
 using Ixtanix.IxleLix.Domain.Telnet;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.ChangeDevicePassword;
 using Ixtanix.UIDrivenStateMachine;
+using SetStateActivity = Ixtanix.UIDrivenStateMachine.SetStateActivity;
 
 namespace Ixtanix.IxleLix.Workflows
 {
@@ -129,7 +129,7 @@ namespace Ixtanix.IxleLix.Workflows
 
             // Generate change password commands
             callRoutineGenerateChangePasswordCommands.Name = "callRoutineGenerateChangePasswordCommands";
-            callRoutineGenerateChangePasswordCommands.ParameterBindings.Add(BindParameter("CommandFactory", "ScenarioModel.DeviceCommandsFactory"));
+            callRoutineGenerateChangePasswordCommands.ParameterBindings.Add(BindParameter("CommandFactory", "ScenarioModel.DeviceCommandFactory"));
             callRoutineGenerateChangePasswordCommands.ParameterBindings.Add(BindParameter("Result", "CallRoutineResult"));
             callRoutineGenerateChangePasswordCommands.ParameterBindings.Add(BindParameter("TelnetCommandsToExecute", "ScenarioModel.TelnetCommands"));
             callRoutineGenerateChangePasswordCommands.ParameterBindings.Add(BindParameter("TelnetClient", "ScenarioModel.TelnetClient"));
@@ -169,7 +169,7 @@ namespace Ixtanix.IxleLix.Workflows
             callRoutineExecuteTelnetCommands.ParameterBindings.Add(BindParameter("TelnetClient", "ScenarioModel.TelnetClient"));
             callRoutineExecuteTelnetCommands.ParameterBindings.Add(BindParameter("TelnetCommandsToExecute", "ScenarioModel.TelnetCommands"));
             callRoutineExecuteTelnetCommands.ParameterBindings.Add(BindParameter("Result", "CallRoutineResult"));
-            callRoutineExecuteTelnetCommands.ParameterBindings.Add(BindParameter("CommandFactory", "ScenarioModel.DeviceCommandsFactory"));
+            callRoutineExecuteTelnetCommands.ParameterBindings.Add(BindParameter("CommandFactory", "ScenarioModel.DeviceCommandFactory"));
             callRoutineExecuteTelnetCommands.RoutineType = typeof(ExecuteTelnetCommandsStateRoutine);
 
             // Password entry state

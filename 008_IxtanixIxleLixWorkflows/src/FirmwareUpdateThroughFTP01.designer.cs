@@ -352,7 +352,7 @@ namespace Ixtanix.IxleLix.Workflows
             workflowparameterbinding2.ParameterName = "HeaderResourceID";
             workflowparameterbinding2.Value = "UIFirmwareUpdateScenarioHeader";
             workflowparameterbinding3.ParameterName = "SubHeaderResourceID";
-            workflowparameterbinding3.Value = "UIFirmwareUpdateScenarioProgressSubHeader";
+            workflowparameterbinding3.Value = "UIUpdatingFirmwareSubHeader";
             this.callRoutineShowProgress1.ParameterBindings.Add(workflowparameterbinding1);
             this.callRoutineShowProgress1.ParameterBindings.Add(workflowparameterbinding2);
             this.callRoutineShowProgress1.ParameterBindings.Add(workflowparameterbinding3);
@@ -405,7 +405,7 @@ namespace Ixtanix.IxleLix.Workflows
             workflowparameterbinding5.ParameterName = "HeaderResourceID";
             workflowparameterbinding5.Value = "UIFirmwareUpdateScenarioHeader";
             workflowparameterbinding6.ParameterName = "SubHeaderResourceID";
-            workflowparameterbinding6.Value = "UIFirmwareUpdateScenarioProgressSubHeader";
+            workflowparameterbinding6.Value = "UIUpdatingFirmwareSubHeader";
             this.callRoutineShowProgress3.ParameterBindings.Add(workflowparameterbinding4);
             this.callRoutineShowProgress3.ParameterBindings.Add(workflowparameterbinding5);
             this.callRoutineShowProgress3.ParameterBindings.Add(workflowparameterbinding6);
@@ -480,7 +480,7 @@ namespace Ixtanix.IxleLix.Workflows
             workflowparameterbinding8.ParameterName = "HeaderResourceID";
             workflowparameterbinding8.Value = "UIFirmwareUpdateScenarioHeader";
             workflowparameterbinding9.ParameterName = "SubHeaderResourceID";
-            workflowparameterbinding9.Value = "UIFirmwareUpdateScenarioProgressSubHeader";
+            workflowparameterbinding9.Value = "UIUpdatingFirmwareSubHeader";
             this.callRoutineShowProgress2.ParameterBindings.Add(workflowparameterbinding7);
             this.callRoutineShowProgress2.ParameterBindings.Add(workflowparameterbinding8);
             this.callRoutineShowProgress2.ParameterBindings.Add(workflowparameterbinding9);
@@ -554,7 +554,7 @@ namespace Ixtanix.IxleLix.Workflows
             workflowparameterbinding11.ParameterName = "HeaderResourceID";
             workflowparameterbinding11.Value = "UIFirmwareUpdateScenarioHeader";
             workflowparameterbinding12.ParameterName = "SubHeaderResourceID";
-            workflowparameterbinding12.Value = "UIFirmwareUpdateScenarioProgressSubHeader";
+            workflowparameterbinding12.Value = "UIUpdatingFirmwareSubHeader";
             this.callRoutineShowProgress0.ParameterBindings.Add(workflowparameterbinding10);
             this.callRoutineShowProgress0.ParameterBindings.Add(workflowparameterbinding11);
             this.callRoutineShowProgress0.ParameterBindings.Add(workflowparameterbinding12);

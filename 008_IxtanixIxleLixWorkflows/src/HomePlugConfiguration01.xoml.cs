@@ -244,7 +244,7 @@ namespace Ixtanix.IxleLix.Workflows
 		/// </summary>
 		private void SetConfigurationWorkflowResult()
 		{
-			this.WorkflowResult = this.ScenarioModel.IsScenarioSucceded ? WorkflowResultEnum.Successful : WorkflowResultEnum.FailedOrCancelled;		
+			this.WorkflowResult = this.ScenarioModel.IsScenarioSucceded ? WorkflowResultEnum.Succeeded : WorkflowResultEnum.FailedOrCancelled;		
 		}
 
 		/// <summary>

@@ -331,8 +331,8 @@ namespace Ixtanix.IxleLix.Workflows
             // missing Internet PVC gives false.
             var lPvc = ScenarioModel.AdslConfig.GetPvcByServiceType(ServiceType.Internet);
             aEventArgs.Result = lPvc != null && (
-                lPvc.EncapsulationType == EncapsulationType.PPPoE ||
-                lPvc.EncapsulationType == EncapsulationType.PPPoA
+                lPvc.EncapsulationType == EncapsulationType.Pppoe ||
+                lPvc.EncapsulationType == EncapsulationType.Pppoa
                 );
         }
 
@@ -389,13 +389,13 @@ namespace Ixtanix.IxleLix.Workflows
 
 		/// <summary>
 		/// Runs after FailConfigurationSaving in prcConfigurationFailed. If the device has no
-		/// InternetConnection scenario, only the result flag and statistics are updated. The flag
+		/// AdslConfiguration scenario, only the result flag and statistics are updated. The flag
 		/// is set before SendStatistics so the statistics carry the final result.
 		/// </summary>
 		protected void codeOnFailed_ExecuteCode(object aSender, EventArgs aEventArgs)
 		{
 		    var lInternetConfigScenario = ScenarioModel.DeviceToConfigure.ConfigurationScenarios
-                .Where(lConfigurationScenario => lConfigurationScenario.ConfigurationScenarioType == ConfigurationScenarioType.InternetConnection)
+                .Where(lConfigurationScenario => lConfigurationScenario.ConfigurationScenarioType == ConfigurationScenarioType.AdslConfiguration)
                 .FirstOrDefault();
 
 		    if (lInternetConfigScenario != null)
@@ -416,7 +416,7 @@ namespace Ixtanix.IxleLix.Workflows
 		protected void codeOnSuccessfull_ExecuteCode(object aSender, EventArgs aEventArgs)
 		{
             var lInternetConfigScenario = ScenarioModel.DeviceToConfigure.ConfigurationScenarios
-                .Where(lConfigurationScenario => lConfigurationScenario.ConfigurationScenarioType == ConfigurationScenarioType.InternetConnection)
+                .Where(lConfigurationScenario => lConfigurationScenario.ConfigurationScenarioType == ConfigurationScenarioType.AdslConfiguration)
                 .FirstOrDefault();
 
             if (lInternetConfigScenario != null)
@@ -2042,7 +2042,7 @@ namespace Ixtanix.IxleLix.Workflows
 			this.callCheckLocalhostInternetConnectionStateRoutine.Activities.Add(this.routineCommandActivity25);
 			this.callCheckLocalhostInternetConnectionStateRoutine.Name = "callCheckLocalhostInternetConnectionStateRoutine";
 			activitybind_53.Name = "InternetThroughADSL01DeviceConfigure";
-			activitybind_53.Path = "ScenarioModel.AdslConfig.ConnectionCheckAddress";
+			activitybind_53.Path = "ScenarioModel.AdslConfig.ConnectionCheckingAddress";
 			workflowparameterbinding_66.ParameterName = "ConnectionCheckDNSAddress";
 			workflowparameterbinding_66.SetBinding(WorkflowParameterBinding.ValueProperty, activitybind_53);
 			this.callCheckLocalhostInternetConnectionStateRoutine.ParameterBindings.Add(workflowparameterbinding_66);

@@ -19,12 +19,10 @@ namespace Ixtanix.IxleLix.Workflows
     using Ixtanix.IxleLix.Domain.StateRoutines.Common;
     using Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughVDSL;
     using Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL;
-    using Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughCableModem;
     using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
     using Ixtanix.IxleLix.Domain.Telnet;
     using Ixtanix.IxleLix.Resources;
     using Ixtanix.UIDrivenStateMachine;
-    using Ixtanix.UIDrivenStateMachine.Services.Automation;
 
     [WorkflowMarkupSourceAttribute("D:\\Data\\Build\\Temp\\Sources\\Setup-Current-Version\\ReleaseBranch-2.03\\Sourc" +
         "e\\IxleLix\\Ixtanix.IxleLix.Workflows\\InternetThroughVDSL01.xoml", "81617912316EDAC4655FDABDAAFDECA6")]
@@ -103,6 +101,8 @@ namespace Ixtanix.IxleLix.Workflows
         private Ixtanix.UIDrivenStateMachine.SetStateActivity setStateActivity3;
 
         private CodeActivity codeAfterConfigureDelay;
+
+        private CodeActivity codeSetConfigurationWorkflowResult;
 
         private ProcessActivity prcFailed;
 
@@ -222,6 +222,7 @@ namespace Ixtanix.IxleLix.Workflows
             this.uiCommandActivity41 = new Ixtanix.UIDrivenStateMachine.UICommandActivity();
             this.setStateActivity3 = new Ixtanix.UIDrivenStateMachine.SetStateActivity();
             this.codeAfterConfigureDelay = new System.Workflow.Activities.CodeActivity();
+            this.codeSetConfigurationWorkflowResult = new System.Workflow.Activities.CodeActivity();
             this.prcCompleted = new Ixtanix.UIDrivenStateMachine.ProcessActivity();
             this.prcStart = new Ixtanix.UIDrivenStateMachine.ProcessActivity();
             this.uiStateProviderSelection = new Ixtanix.UIDrivenStateMachine.UIStateActivity();
@@ -493,8 +494,14 @@ namespace Ixtanix.IxleLix.Workflows
             this.codeAfterConfigureDelay.Name = "codeAfterConfigureDelay";
             this.codeAfterConfigureDelay.ExecuteCode += new System.EventHandler(this.codeAfterConfigureDelay_ExecuteCode);
             // 
+            // codeSetConfigurationWorkflowResult
+            // 
+            this.codeSetConfigurationWorkflowResult.Name = "codeSetConfigurationWorkflowResult";
+            this.codeSetConfigurationWorkflowResult.ExecuteCode += new System.EventHandler(this.codeSetConfigurationWorkflowResult_execute);
+            // 
             // prcCompleted
             // 
+            this.prcCompleted.Activities.Add(this.codeSetConfigurationWorkflowResult);
             this.prcCompleted.Name = "prcCompleted";
             // 
             // prcStart
@@ -628,7 +635,7 @@ namespace Ixtanix.IxleLix.Workflows
             this.callCheckLocalhostInternetConnectionStateRoutine.Activities.Add(this.routineCommandActivity45);
             this.callCheckLocalhostInternetConnectionStateRoutine.Name = "callCheckLocalhostInternetConnectionStateRoutine";
             activitybind19.Name = "InternetThroughVDSL01";
-            activitybind19.Path = "ScenarioModel.AdslConfig.ConnectionCheckAddress";
+            activitybind19.Path = "ScenarioModel.VdslConfig.ConnectionCheckingAddress";
             workflowparameterbinding18.ParameterName = "ConnectionCheckDNSAddress";
             workflowparameterbinding18.SetBinding(System.Workflow.ComponentModel.WorkflowParameterBinding.ValueProperty, ((System.Workflow.ComponentModel.ActivityBind)(activitybind19)));
             this.callCheckLocalhostInternetConnectionStateRoutine.ParameterBindings.Add(workflowparameterbinding18);
@@ -739,9 +746,9 @@ namespace Ixtanix.IxleLix.Workflows
         private WorkflowResultEnum _workflowResult = WorkflowResultEnum.FailedOrCancelled;
         private void codeSetConfigurationWorkflowResult_execute(object sender, EventArgs e)
         {
-            // Maps the boolean LastConfigurationResult to the enum. True gives Successful; false
+            // Maps the boolean LastConfigurationResult to the enum. True gives Succeeded; false
             // gives FailedOrCancelled.
-            this.WorkflowResult = this.ScenarioModel.LastConfigurationResult ? WorkflowResultEnum.Successful : WorkflowResultEnum.FailedOrCancelled;
+            this.WorkflowResult = this.ScenarioModel.LastConfigurationResult ? WorkflowResultEnum.Succeeded : WorkflowResultEnum.FailedOrCancelled;
         }
         #endregion
 
@@ -823,10 +830,14 @@ namespace Ixtanix.IxleLix.Workflows
 
         protected void codeOnSuccessfull_ExecuteCode(object aSender, EventArgs aEventArgs)
         {
+            this.ScenarioModel.LastConfigurationResult = true;
+            this.ScenarioModel.SendStatistics();
         }
 
         protected void codeOnFailed_ExecuteCode(object aSender, EventArgs aEventArgs)
         {
+            this.ScenarioModel.LastConfigurationResult = false;
+            this.ScenarioModel.SendStatistics();
         }
 
         private void codeAfterConfigureDelay_ExecuteCode(object sender, EventArgs e)

@@ -17,10 +17,6 @@ namespace Ixtanix.IxleLix.Workflows {
     using Ixtanix.IxleLix.Domain.Telnet;
     using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
     using Ixtanix.UIDrivenStateMachine.Services;
-    using Ixtanix.UIDrivenStateMachine.Services.States;
-    using Ixtanix.IxleLix.Domain.WorkflowDataObjects.NAT;
-    using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Firewall;
-    using Ixtanix.IxleLix.Domain.WorkflowDataObjects.DHCP;
     
     
     /// <summary>

@@ -8,8 +8,6 @@ using Ixtanix.IxleLix.Domain.StateRoutines.SetTopBoxMapping;
 using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
 using Ixtanix.IxleLix.Domain.Telnet;
 using Ixtanix.IxleLix.Resources;
-using Ixtanix.IxleLix.Domain.WorkflowDataObjects.PVC;
-using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Device;
 
 namespace Ixtanix.IxleLix.Workflows
 {
@@ -24,6 +22,11 @@ namespace Ixtanix.IxleLix.Workflows
 			get;
 			private set;
 		}
+
+		/// <summary>
+		/// Result output of the telnet commands execution.
+		/// </summary>
+		public string CallRoutineResult { get; set; }
 
 		public SetTopBoxMappingADSL01()
 		{

@@ -334,7 +334,7 @@ namespace Ixtanix.IxleLix.Workflows
 			workflowparameterbinding7.ParameterName = "ModelObject";
 			workflowparameterbinding7.SetBinding(System.Workflow.ComponentModel.WorkflowParameterBinding.ValueProperty, activitybind6);
 			workflowparameterbinding8.ParameterName = "SubHeaderResourceID";
-			workflowparameterbinding8.Value = "ScenarioTypeSetTopBoxMappingProgressSubHeader";
+			workflowparameterbinding8.Value = "ScenarioTypeSetTopBoxMappingProgressSubheader";
 			this.callRoutineShowProgress2.ParameterBindings.Add(workflowparameterbinding6);
 			this.callRoutineShowProgress2.ParameterBindings.Add(workflowparameterbinding7);
 			this.callRoutineShowProgress2.ParameterBindings.Add(workflowparameterbinding8);
@@ -367,7 +367,7 @@ namespace Ixtanix.IxleLix.Workflows
 			workflowparameterbinding11.ParameterName = "HeaderResourceID";
 			workflowparameterbinding11.Value = "ScenarioTypeSetTopBoxMappingHeader";
 			workflowparameterbinding9.ParameterName = "SubHeaderResourceID";
-			workflowparameterbinding9.Value = "ScenarioTypeSetTopBoxMappingProgressSubHeader";
+			workflowparameterbinding9.Value = "ScenarioTypeSetTopBoxMappingProgressSubheader";
 			this.callRoutineShowProgress3.ParameterBindings.Add(workflowparameterbinding10);
 			this.callRoutineShowProgress3.ParameterBindings.Add(workflowparameterbinding11);
 			this.callRoutineShowProgress3.ParameterBindings.Add(workflowparameterbinding9);
@@ -500,7 +500,7 @@ namespace Ixtanix.IxleLix.Workflows
 			workflowparameterbinding21.ParameterName = "HeaderResourceID";
 			workflowparameterbinding21.Value = "ScenarioTypeSetTopBoxMappingHeader";
 			workflowparameterbinding19.ParameterName = "SubHeaderResourceID";
-			workflowparameterbinding19.Value = "ScenarioTypeSetTopBoxMappingProgressSubHeader";
+			workflowparameterbinding19.Value = "ScenarioTypeSetTopBoxMappingProgressSubheader";
 			this.callRoutineShowProgress5.ParameterBindings.Add(workflowparameterbinding20);
 			this.callRoutineShowProgress5.ParameterBindings.Add(workflowparameterbinding21);
 			this.callRoutineShowProgress5.ParameterBindings.Add(workflowparameterbinding19);
@@ -654,7 +654,7 @@ namespace Ixtanix.IxleLix.Workflows
 			this.uiStateConfigurationSucceeded.HeaderResourceId = "ScenarioTypeSetTopBoxMappingSuccessfulHeader";
 			this.uiStateConfigurationSucceeded.IsBackAllowed = false;
 			this.uiStateConfigurationSucceeded.Name = "uiStateConfigurationSucceeded";
-			this.uiStateConfigurationSucceeded.SubHeaderResourceId = "SetTopBoxMappingADSLSuccessfulSubHeader";
+			this.uiStateConfigurationSucceeded.SubHeaderResourceId = "ScenarioTypeSetTopBoxMappingADSLSuccessfulSubHeader";
 			this.uiStateConfigurationSucceeded.ViewModelKey = "SetTopBoxMappingViewModel";
 			activitybind23.Name = "SetTopBoxMappingADSL01";
 			activitybind23.Path = "ScenarioModel";

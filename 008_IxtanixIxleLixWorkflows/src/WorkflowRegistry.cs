@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Ixtanix.IxleLix.Domain.Services;
-using Ixtanix.IxleLix.Workflows.ADSL;
-using Ixtanix.IxleLix.Workflows.CommonWorkflows;
 using Ixtanix.IxleLix.Workflows.EthernetWan;
 using Ixtanix.IxleLix.Workflows.SetTopBoxMapping;
-using Ixtanix.IxleLix.Workflows.VDSL;
 
 namespace Ixtanix.IxleLix.Workflows
 {

@@ -223,7 +223,7 @@ namespace Ixtanix.IxleLix.Domain.DeviceResolve
             {
                 // A wrong password is reported separately so the user can retry credentials; every
                 // other telnet failure is a generic error.
-                aThreadData.ResolvingResult = ex.Result == TelnetClientResult.SE_INCORRECT_PASSWORD ? DeviceResolvingResult.InvalidLoginOrPassword : DeviceResolvingResult.ResolveError;
+                aThreadData.ResolvingResult = ex.Result == TelnetClientResult.SE_INCORRECT_PASSWORD ? DeviceResolvingResult.IncorrectCredentials : DeviceResolvingResult.ResolveError;
                 DeviceToResolve.ResolvingResult = aThreadData.ResolvingResult;
                 aThreadData.ErrorText = ex.Message;
                 // Only TelnetClientException is caught; other exceptions escape the thread and the

@@ -3,7 +3,6 @@ using System.Windows.Threading;
 using Ixtanix.IxleLix.Domain.Model;
 using Ixtanix.IxleLix.Domain.Model.Infos;
 using Ixtanix.IxleLix.Domain.Services.Networking;
-using Ixtanix.IxleLix.Domain.Services.Rollback;
 
 namespace Ixtanix.IxleLix.Domain.DeviceSearch
 {

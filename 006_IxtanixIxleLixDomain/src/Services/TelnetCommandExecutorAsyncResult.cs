@@ -8,7 +8,6 @@ using Microsoft.Practices.EnterpriseLibrary.Logging;
 using Ixtanix.IxleLix.Domain.InfoBase;
 using Ixtanix.IxleLix.Domain.InfoBase.CommandFactories;
 using Ixtanix.IxleLix.Resources;
-using TCLib = TelnetCOMLib;
 
 namespace Ixtanix.IxleLix.Domain.Services
 {

@@ -4,7 +4,6 @@ using System.Threading;
 
 using Ixtanix.IxleLix.Domain.Telnet;
 using Ixtanix.IxleLix.Domain.InfoBase.CommandFactories;
-using Ixtanix.IxleLix.Domain.InfoBase.CommandFactories.AsyncCommands;
 using Ixtanix.IxleLix.Resources;
 using Ixtanix.IxleLix.Domain.Services;
 using Ixtanix.UIDrivenStateMachine.Services;

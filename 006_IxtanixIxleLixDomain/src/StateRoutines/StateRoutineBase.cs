@@ -6,7 +6,6 @@ using System.Threading;
 using System.Runtime.CompilerServices;
 using Ixtanix.IxleLix.Domain.Telnet;
 using Ixtanix.IxleLix.Domain.InfoBase.CommandFactories;
-using Ixtanix.IxleLix.Domain.InfoBase.CommandFactories.AsyncCommands;
 using Ixtanix.IxleLix.Resources;
 
 namespace Ixtanix.IxleLix.Domain.StateRoutines

@@ -848,10 +848,10 @@ namespace Ixtanix.IxleLix.Domain.Telnet
 
                 if (IsConnectionAlive)
                     Disconnect();
+                WriteLog("Уничтожение экземпляра TelnetClient");
                 TelnetCom = null;
 
                 IsDisposed = true;
-                WriteLog("Уничтожение экземпляра TelnetClient");
             }
         }
 

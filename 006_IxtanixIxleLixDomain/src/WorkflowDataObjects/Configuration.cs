@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices;
-using Ixtanix.IxleLix.Domain.WorkflowDataBase;
 
 namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects
 {

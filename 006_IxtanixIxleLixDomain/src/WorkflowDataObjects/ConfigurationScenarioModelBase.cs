@@ -302,7 +302,7 @@ namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects {
 			this.EnsureAllProgressItemsInList();
 
 			// Принудительно сбрасываем состояние элементов прогресса.
-			if (this.DataCollectingProgressItem.Status == ProgressItemStatusEnum.Unknown || this.DataCollectingProgressItem.Status == ProgressItemStatusEnum.Executing) {
+			if (this.DataCollectingProgressItem.Status == ProgressItemStatusEnum.NotExecuted || this.DataCollectingProgressItem.Status == ProgressItemStatusEnum.Executing) {
 				this.DataCollectingProgressItem.Status = ProgressItemStatusEnum.Succeeded;
 			}
 			this.ConnectionCheckingProgressItem.Status = ProgressItemStatusEnum.NotExecuted;
@@ -342,10 +342,10 @@ namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects {
 			this.EnsureAllProgressItemsInList();
 
 			// Принудительно сбрасываем состояние элементов прогресса.
-			if (this.DataCollectingProgressItem.Status == ProgressItemStatusEnum.Unknown || this.DataCollectingProgressItem.Status == ProgressItemStatusEnum.Executing) {
+			if (this.DataCollectingProgressItem.Status == ProgressItemStatusEnum.NotExecuted || this.DataCollectingProgressItem.Status == ProgressItemStatusEnum.Executing) {
 				this.DataCollectingProgressItem.Status = ProgressItemStatusEnum.Succeeded;
 			}
-			if (this.ConfigurationSavingProgressItem.Status == ProgressItemStatusEnum.Unknown || this.ConfigurationSavingProgressItem.Status == ProgressItemStatusEnum.Executing) {
+			if (this.ConfigurationSavingProgressItem.Status == ProgressItemStatusEnum.NotExecuted || this.ConfigurationSavingProgressItem.Status == ProgressItemStatusEnum.Executing) {
 				this.ConfigurationSavingProgressItem.Status = ProgressItemStatusEnum.Succeeded;
 			}
 
@@ -417,8 +417,8 @@ namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects {
 
 			// The client accepts any of these prompt spellings. The port is fixed at 23, the
 			// standard Telnet port.
-			aTelnetClient.SetLoginPrompts("Login:", "login:");
-			aTelnetClient.SetPasswordPrompts("Password:", "password:", "Password :", "password :");
+			aTelnetClient.SetLoginPrompts(new[] { "Login:", "login:" });
+			aTelnetClient.SetPasswordPrompts(new[] { "Password:", "password:", "Password :", "password :" });
 
 			aTelnetClient.HostIP = this.DeviceToConfigure.IPAddress.ToString();
 			aTelnetClient.HostPort = 23;

@@ -3,9 +3,7 @@ using System.Linq;
 using Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices;
 using Ixtanix.IxleLix.Domain.Model.Infos;
 using Ixtanix.IxleLix.Domain.Services;
-using Ixtanix.IxleLix.Domain.Services.Configurations;
 using Ixtanix.IxleLix.Domain.Services.Packaging;
-using Ixtanix.IxleLix.Domain.Services.Workflowing;
 using StructureMap;
 
 namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects

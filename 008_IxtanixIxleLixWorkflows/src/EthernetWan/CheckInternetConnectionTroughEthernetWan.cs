@@ -557,7 +557,7 @@ namespace Ixtanix.IxleLix.Workflows.EthernetWan {
             this.ShowError061MessageUIState.HeaderResourceId = "ConfigurationScenarioTypeEthernetWanConfigurationTitle";
             this.ShowError061MessageUIState.IsBackAllowed = false;
             this.ShowError061MessageUIState.Name = "ShowError061MessageUIState";
-            this.ShowError061MessageUIState.SubHeaderResourceId = "InternetTroughEthernetWanError061ConnectionErrorCausedByProviderSubHeader";
+            this.ShowError061MessageUIState.SubHeaderResourceId = "Err061ConnectionErrorCausedByProvider";
             this.ShowError061MessageUIState.ViewModelKey = "ErrorInfoViewModel";
             this.ShowError061MessageUIState.SetBinding(Ixtanix.UIDrivenStateMachine.UIStateActivity.ModelObjectProperty, ((System.Workflow.ComponentModel.ActivityBind)(activitybind8)));
             // 

@@ -36,8 +36,8 @@ namespace Ixtanix.IxleLix.Workflows.EthernetWan
 
         protected void IsAuthenticationRequiredCondition(object aSender, System.Workflow.Activities.ConditionalEventArgs aEventArgs)
         {
-            // Every access type except Plain leads to the login and password screen.
-            aEventArgs.Result = this.ScenarioModel.EthernetWanConfiguration.AccessType != AccessType.Plain;
+            // Every access type except FreeAccess leads to the login and password screen.
+            aEventArgs.Result = this.ScenarioModel.EthernetWanConfiguration.AccessType != AccessType.FreeAccess;
         }
 
         protected void SetDataCollectingSuccessful(object aSender, System.EventArgs aEventArgs)

@@ -66,8 +66,8 @@ namespace Ixtanix.IxleLix.Workflows.EthernetWan
         {
             get
             {
-                // Every access type other than Dynamic leads to the login screen.
-                return !(this.ScenarioModel.EthernetWanConfiguration.AccessType == Domain.InfoBase.Providers.AccessType.Dynamic);
+                // Every access type other than FreeAccess leads to the login screen.
+                return !(this.ScenarioModel.EthernetWanConfiguration.AccessType == Domain.InfoBase.Providers.AccessType.FreeAccess);
             }
         }
 

@@ -6,6 +6,7 @@ using System.Workflow.ComponentModel.Design;
 using System.Workflow.Activities;
 using System.Workflow.Activities.Rules;
 using Ixtanix.UIDrivenStateMachine;
+using SetStateActivity = Ixtanix.UIDrivenStateMachine.SetStateActivity;
 using StructureMap;
 
 using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
@@ -191,12 +192,12 @@ namespace Ixtanix.IxleLix.Workflows.EthernetWan
         }
 
         /// <summary>
-        /// Anything other than Done, including partial completion, sends the flow to
+        /// Anything other than Successful, including partial completion, sends the flow to
         /// FinalStateProcess and ends as failed.
         /// </summary>
         protected void IsConfigurationSavingSuccessful(object aSender, ConditionalEventArgs aEventArgs)
         {
-            aEventArgs.Result = (this.ScenarioModel.ConfigurationSavingCompleteness == StepCompleteness.Done);
+            aEventArgs.Result = (this.ScenarioModel.ConfigurationSavingCompleteness == StepCompleteness.Successful);
         }
 
         /// <summary>
@@ -208,7 +209,7 @@ namespace Ixtanix.IxleLix.Workflows.EthernetWan
         /// </summary>
         protected void IsWrongLoginPassword(object aSender, ConditionalEventArgs aEventArgs)
         {
-            aEventArgs.Result = this.ScenarioModel.CheckInternetConnectionResult == CheckInternetConnectionTroughEthernetWanStateRoutine.StateRoutineResult.WrongUsernameOrPassword.ToString();
+            aEventArgs.Result = this.ScenarioModel.CheckInternetConnectionResult == CheckInternetConnectionTroughEthernetWanStateRoutine.StateRoutineResult.Error691InvalidCredentials.ToString();
         }
 
         /// <summary>
@@ -217,7 +218,7 @@ namespace Ixtanix.IxleLix.Workflows.EthernetWan
         /// </summary>
         protected void codeOnCompleted_execute(object aSender, EventArgs aEventArgs)
         {
-            this.WorkflowResult = this.ScenarioModel.IsInternetConnectionExists ? WorkflowResultEnum.Completed : WorkflowResultEnum.FailedOrCancelled;
+            this.WorkflowResult = this.ScenarioModel.IsInternetConnectionExists ? WorkflowResultEnum.Succeeded : WorkflowResultEnum.FailedOrCancelled;
         }
 
         #endregion Event Handlers

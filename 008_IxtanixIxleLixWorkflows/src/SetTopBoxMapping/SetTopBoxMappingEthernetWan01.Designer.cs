@@ -8,6 +8,7 @@ namespace Ixtanix.IxleLix.Workflows.SetTopBoxMapping {
     using System.Workflow.Activities;
     using System.Workflow.Activities.Rules;
     using Ixtanix.UIDrivenStateMachine;
+    using SetStateActivity = Ixtanix.UIDrivenStateMachine.SetStateActivity;
     using Ixtanix.IxleLix.Domain.WorkflowDataObjects.SetTopBoxMapping;
     using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
     using Ixtanix.IxleLix.Domain.Telnet;

@@ -10,7 +10,6 @@ using System.Text.RegularExpressions;
 using Ixtanix.IxleLix.Resources;
 using System.Diagnostics;
 using System.Threading;
-using Ixtanix.UIDrivenStateMachine.Services.ExceptionHandling;
 
 namespace Ixtanix.IxleLix.Domain.InfoBase.CommandFactories
 {

@@ -14,7 +14,7 @@ namespace Ixtanix.IxleLix.Domain.Services.ExceptionHandling
         private const string cLogOnlyPolicy = "LogOnlyPolicy";
 
         [System.Diagnostics.DebuggerHidden]
-        public static void LogException(Exception aException)
+        public static void LogException(this Exception aException)
         {
             Exception outException;
             // The policy decides whether to rethrow; when it replaces the exception, outException

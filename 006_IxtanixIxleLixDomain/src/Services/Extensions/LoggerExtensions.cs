@@ -17,7 +17,7 @@ namespace Ixtanix.IxleLix.Domain.Services.Extensions
         /// The entry keeps the LogEntry default event id, so category routing follows the logging
         /// configuration.
         /// </summary>
-        public static void WriteVerbose(string message)
+        public static void WriteVerbose(this string message)
         {
             LogEntry logEntry = new LogEntry
             {
@@ -28,7 +28,7 @@ namespace Ixtanix.IxleLix.Domain.Services.Extensions
             Logger.Write(logEntry);
         }
 
-        public static void WriteVerboseWithCode(string message, int eventId)
+        public static void WriteVerboseWithCode(this string message, int eventId)
         {
             LogEntry logEntry = new LogEntry
             {

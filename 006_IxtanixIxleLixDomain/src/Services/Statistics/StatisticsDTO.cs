@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-using Ixtanix.IxleLix.Domain.Services.Info;
-using Ixtanix.IxleLix.Domain.Services.ServiceResults;
 
 namespace Ixtanix.IxleLix.Domain.Services.Statistics
 {

@@ -1,7 +1,6 @@
 using System;
 
 using UD = System.Diagnostics.Debug;
-using ER = Ixtanix.IxleLix.Resources.Errors;
 using LC = Ixtanix.IxleLix.Resources.Localizable;
 using Ixtanix.IxleLix.Domain.Model;
 using Ixtanix.IxleLix.Domain.Telnet;

@@ -5,7 +5,6 @@ using Ixtanix.IxleLix.Domain.DeviceSearch;
 using Ixtanix.IxleLix.Domain.Model;
 using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
 using Ixtanix.IxleLix.Resources;
-using Ixtanix.UIDrivenStateMachine.Core;
 using Ixtanix.UIDrivenStateMachine.Services;
 
 namespace Ixtanix.IxleLix.Domain.StateRoutines.Common

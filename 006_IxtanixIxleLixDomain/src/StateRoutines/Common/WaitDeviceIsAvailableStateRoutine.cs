@@ -1,7 +1,6 @@
 using System;
 
 using UD = System.Diagnostics.Debug;
-using ER = Ixtanix.IxleLix.Resources.Errors;
 using LC = Ixtanix.IxleLix.Resources.Localizable;
 using Ixtanix.IxleLix.Domain.Model;
 using Ixtanix.IxleLix.Domain.Telnet;
@@ -77,8 +76,8 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.Common
         // Allows up to 5 minutes 20 seconds in total, with each probe limited to 20 seconds, so
         // that a device that is rebooting has time to come back.
         lIsConnectionAlive = NetworkUtils.CheckConnectionSync(
-          networkTimeout: new TimeSpan(0, 5, 20), // Время ожидания связи из-за сетевых задержек
-          checkingTimeout: new TimeSpan(0, 0, 20), // Тайм-аут внутри каждой попытки
+          timeout: new TimeSpan(0, 5, 20), // Время ожидания связи из-за сетевых задержек
+          turnTimeout: new TimeSpan(0, 0, 20), // Тайм-аут внутри каждой попытки
           ipAddress: IPAddress, port: Port
         );
       }

@@ -2,8 +2,6 @@ using System.Diagnostics;
 using System.IO;
 using Ixtanix.IxleLix.Domain.Model;
 using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
-using Ixtanix.IxleLix.Domain.Services.ExceptionHandling.LogFormatters;
-using Ixtanix.IxleLix.Domain.Services.ExceptionHandling.ExceptionHandlers;
 using Ixtanix.IxleLix.Domain.StateRoutines;
 using Ixtanix.IxleLix.Domain.StateRoutines.Common;
 using Ixtanix.IxleLix.Domain.Telnet;

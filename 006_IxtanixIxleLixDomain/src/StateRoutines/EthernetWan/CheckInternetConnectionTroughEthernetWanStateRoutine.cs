@@ -112,8 +112,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.EthernetWan
     #region Обработка исключительных ситуаций
 
     /// <summary>
-    /// A TelnetClientException reports TelnetClientError and then falls through, so FailedWithError
-    /// is also reported; both calls run for that exception.
+    /// A TelnetClientException reports TelnetClientError; any other exception FailedWithError.
     /// </summary>
     protected override bool HandleException(Exception aException)
     {
@@ -125,6 +124,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.EthernetWan
         }
 
         NotifyCompleted(StateRoutineResult.TelnetClientError);
+        return true;
       }
 
       if (ProgressItem != null)

@@ -6,7 +6,6 @@ using Ixtanix.IxleLix.Domain.InfoBase.CommandFactories;
 using Ixtanix.IxleLix.Domain.InfoBase.Providers;
 using Ixtanix.IxleLix.Domain.Model;
 using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
-using Ixtanix.IxleLix.Domain.Services.IxleLixContext;
 using Ixtanix.IxleLix.Domain.StateRoutines.Common;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.EthernetWan;
 using Ixtanix.IxleLix.Resources;

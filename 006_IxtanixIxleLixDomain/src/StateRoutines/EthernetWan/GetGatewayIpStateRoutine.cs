@@ -36,8 +36,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.EthernetWan
     #region Обработка исключительных ситуаций
 
     /// <summary>
-    /// As in the connection check, a TelnetClientException reports TelnetClientError and then
-    /// FailedWithError as well.
+    /// As in the connection check, a TelnetClientException reports TelnetClientError only.
     /// </summary>
     protected override bool HandleException(Exception aException)
     {
@@ -49,6 +48,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.EthernetWan
         }
 
         NotifyCompleted(StateRoutineResult.TelnetClientError);
+        return true;
       }
 
       if (ProgressItem != null)

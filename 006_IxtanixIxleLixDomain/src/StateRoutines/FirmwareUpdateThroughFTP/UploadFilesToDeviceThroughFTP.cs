@@ -7,7 +7,6 @@ using Ixtanix.IxleLix.Domain.Model;
 using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
 using Ixtanix.IxleLix.Domain.Services.Networking;
 using Ixtanix.IxleLix.Domain.StateRoutines.Common;
-using Ixtanix.IxleLix.Domain.Utility;
 using Ixtanix.UIDrivenStateMachine.Services;
 
 namespace Ixtanix.IxleLix.Domain.StateRoutines.FirmwareUpdateThroughFTP

@@ -5,7 +5,6 @@ using Ixtanix.IxleLix.Domain.Model;
 using Ixtanix.IxleLix.Domain.Model.Infos;
 using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
 using Ixtanix.IxleLix.Domain.Telnet;
-using Ixtanix.IxleLix.Domain.Threading;
 using Ixtanix.IxleLix.Resources;
 using Ixtanix.UIDrivenStateMachine.Services;
 
@@ -116,7 +115,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.Homeplug
         private void OnConfigurationFinished(RoutineResult aResult)
         {
             Result = aResult.ToString();
-            ProgressItem.Status = aResult == RoutineResult.ErrDeviceConnectionLost ? ProgressItemStatusEnum.Failed : ProgressItemStatusEnum.Succeeded;
+            ProgressItem.Status = aResult == RoutineResult.ErrDeviceConnectionLost ? ProgressItemStatusEnum.FailedWithError : ProgressItemStatusEnum.Succeeded;
             
             NotifyCompleted(aResult);
         }

@@ -12,7 +12,6 @@ using Ixtanix.IxleLix.Resources;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Adsl;
 
 using Ixtanix.UIDrivenStateMachine.Services;
-using Ixtanix.IxleLix.Domain.InfoBase.Model;
 using Ixtanix.IxleLix.Domain.InfoBase.Providers;
 
 

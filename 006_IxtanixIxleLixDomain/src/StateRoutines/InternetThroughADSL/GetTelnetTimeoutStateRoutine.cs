@@ -1,7 +1,6 @@
 using System;
 
 using UD = System.Diagnostics.Debug;
-using ER = Ixtanix.IxleLix.Resources.Errors;
 using LC = Ixtanix.IxleLix.Resources.Localizable;
 using Ixtanix.IxleLix.Domain.Model;
 using Ixtanix.IxleLix.Domain.Telnet;
@@ -9,7 +8,6 @@ using Ixtanix.IxleLix.Domain.InfoBase.CommandFactories;
 using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
 using Ixtanix.UIDrivenStateMachine.Services;
 using Ixtanix.IxleLix.Domain.StateRoutines.Common;
-using Ixtanix.IxleLix.Domain.InfoBase.CommandFactories.AsyncCommands;
 
 namespace Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL
 {

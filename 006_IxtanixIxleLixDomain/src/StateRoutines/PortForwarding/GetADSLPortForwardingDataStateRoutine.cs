@@ -205,7 +205,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.PortForwarding
         private void OnConfigurationFinished(StateRoutineCommonResultEnum aResult)
         {
             Trace.WriteLine("GetPortForwardingDataStateRoutine finished. Status: '" + aResult + "'");
-            ProgressItem.Status = aResult == StateRoutineCommonResultEnum.Successful ? ProgressItemStatusEnum.Succeeded : ProgressItemStatusEnum.Failed;
+            ProgressItem.Status = aResult == StateRoutineCommonResultEnum.Successful ? ProgressItemStatusEnum.Succeeded : ProgressItemStatusEnum.FailedWithError;
             NotifyCompleted(aResult);
         }
 

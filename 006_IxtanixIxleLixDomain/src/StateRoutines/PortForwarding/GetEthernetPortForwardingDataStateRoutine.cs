@@ -109,7 +109,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.PortForwarding
         {
             var aRegexParserCommand = CommandFactory.Constants["REGEX_STATIC_DHCP_ENTRIES_PARSER"];
 
-            ITelnetCommand aGetStaticDHCPEntriesTelnetCmd = CommandFactory.CreateCommand("GET_STATIC_DHCP_TABLE");
+            ITelnetCommand aGetStaticDHCPEntriesTelnetCmd = (ITelnetCommand)CommandFactory.CreateCommand("GET_STATIC_DHCP_TABLE");
             aGetStaticDHCPEntriesTelnetCmd.TelnetClient = TelnetClient;
             aGetStaticDHCPEntriesTelnetCmd.Execute();
 
@@ -130,7 +130,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.PortForwarding
         {
             var aRegexParserCommand = CommandFactory.Constants["REGEX_NAT_RULES_PARSER"];
 
-            ITelnetCommand aGetNATRulesTelnetCmd = CommandFactory.CreateCommand("GET_NAT_RULES_TABLE");
+            ITelnetCommand aGetNATRulesTelnetCmd = (ITelnetCommand)CommandFactory.CreateCommand("GET_NAT_RULES_TABLE");
             aGetNATRulesTelnetCmd.TelnetClient = TelnetClient;
             aGetNATRulesTelnetCmd.Execute();
 
@@ -150,7 +150,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.PortForwarding
             // its final status.
             ProgressItem.Status = aResult == StateRoutineCommonResultEnum.Successful
                                       ? ProgressItemStatusEnum.Succeeded
-                                      : ProgressItemStatusEnum.Failed;
+                                      : ProgressItemStatusEnum.FailedWithError;
             NotifyCompleted(aResult);
         }
 

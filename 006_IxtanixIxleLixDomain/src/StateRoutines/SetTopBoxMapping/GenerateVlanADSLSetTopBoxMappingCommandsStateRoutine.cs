@@ -6,13 +6,10 @@ using Ixtanix.UIDrivenStateMachine.Services;
 using Ixtanix.IxleLix.Domain.InfoBase;
 using Ixtanix.IxleLix.Domain.Model;
 using Ixtanix.IxleLix.Domain.Model.DeviceRelative;
-using Ixtanix.IxleLix.Domain.InfoBase.DeviceConfigurations;
 using Ixtanix.IxleLix.Domain.InfoBase.CommandFactories;
 using Ixtanix.IxleLix.Domain.InfoBase.Providers;
 using Ixtanix.IxleLix.Domain.StateRoutines.Common;
 using System.Security.Cryptography;
-using Ixtanix.IxleLix.Domain.Model.Enums;
-using Ixtanix.IxleLix.Domain.InfoBase.FeatureInfos;
 using Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices;
 
 namespace Ixtanix.IxleLix.Domain.StateRoutines.SetTopBoxMapping

@@ -9,7 +9,6 @@ using Ixtanix.IxleLix.Domain.Model;
 using Ixtanix.IxleLix.Domain.Services.SysInfo;
 using Ixtanix.UIDrivenStateMachine.Services;
 
-using Ixtanix.IxleLix.Domain.InfoBase.Parameters;
 using Ixtanix.IxleLix.Domain.Telnet;
 
 namespace Ixtanix.IxleLix.Domain.StateRoutines.WiFiHotSpot
@@ -38,7 +37,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.WiFiHotSpot
 		/// This is the highest channel the weight array can hold and that ChannelSignal accepts.
 		/// </summary>
 		private const int cLastChannelIndex = 14;
-		private const int cLastRecommendedChannelIndex = 1;
+		private const int cLastRecommendedChannelIndex = 11;
 		private const string cScanWiFiChannelsCommandName = "ScanWiFiChannels";
 		private const string cScanWiFiChannelsOutputRegexPatternConstantName = "ScanWiFiChannelsOutputRegexPattern";
 		private const string cSignalGroupName = "Signal";

@@ -10,7 +10,6 @@ namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects.PortForwarding
     using Model;
     using Model.DeviceRelative;
     using Model.DeviceRelative.Parsing;
-    using Model.Firmware;
     using Model.Infos;
     using InfoBase.DeviceCache;
     using InfoBase.SupportedDevices.Database;

@@ -3,8 +3,6 @@ using Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices;
 using Ixtanix.IxleLix.Domain.Model.Infos;
 using Ixtanix.IxleLix.Domain.Services.Networking;
 using Ixtanix.IxleLix.Domain.Services.Statistics;
-using Ixtanix.IxleLix.Domain.Services.SupportedDevicesPreset;
-using Ixtanix.IxleLix.Domain.Services.SupportedDevicesServices;
 using System.Collections.Generic;
 using Ixtanix.UIDrivenStateMachine.Services;
 

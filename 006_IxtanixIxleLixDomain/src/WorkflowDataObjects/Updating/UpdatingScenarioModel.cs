@@ -63,12 +63,12 @@ namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects.Updating
 		}
 
 		/// <summary>
-		/// Returns true only when no pending update is in the Installed state, and true for an
+		/// Returns true only when every pending update is in the Installed state, and true for an
 		/// empty list.
 		/// </summary>
 		public bool CheckAllUpdatesSuccessfullyInstalled()
 		{
-			bool result = UpdateService.PendingUpdates.All(aItem => aItem.InstallState != UpdateInstallState.Installed);
+			bool result = UpdateService.PendingUpdates.All(aItem => aItem.InstallState == UpdateInstallState.Installed);
 
 			return result;
 		}

@@ -3,7 +3,6 @@ using Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Wan;
 using Ixtanix.IxleLix.Domain.InfoBase.Providers;
 using Ixtanix.IxleLix.Resources;
-using Ixtanix.IxleLix.Domain.WorkflowDataObjects.DevicePortal;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects;
 namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects.Vdsl
 {

@@ -519,16 +519,9 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.CommandFactories.Database
             // trigger further loads on the same context.
             lock (this._syncRoot)
             {
-                // The eager includes fetch the whole factory graph in one query; the IsLoaded
-                // checks in the Load* helpers then skip extra round trips, and only fall back to
-                // lazy loads for relations not included here, such as converter items and
-                // enumeration constants.
+                // The Load* helpers load each relation lazily (several collection includes make
+                // SQL that SQLite refuses).
                 lDatabaseCommandFactory = CommandFactoriesEntities.CommandFactories
-                    .Include("Constants")
-                    .Include("Converters")
-                    .Include("VariableTypes")
-                    .Include("Commands.CommandVariables")
-                    .Include("Commands.CommandLines.ValueExtractors")
                     .Where(lFactory => lFactory.Id == aCommandsId)
                     .FirstOrDefault();
                 // An unknown id leaves FirstOrDefault returning null, which LoadCommandFactory

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using StructureMap;
-using Ixtanix.IxleLix.Domain.Services.Localization;
 
 using System.Data.Objects.DataClasses;
 

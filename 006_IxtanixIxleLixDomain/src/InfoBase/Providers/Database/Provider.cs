@@ -264,7 +264,7 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.Providers.Database
                 IOrderedEnumerable<Tariff> tariffs = 
                     (from Tariff lTariff
                     in repo.Tariffs
-                    where lTariff.Provider.Id == this.Id
+                    where lTariff.InternalParentProvider.Id == this.Id
                     select lTariff).AsEnumerable().OrderBy(lTariff => lTariff.Name);
                 // Because of yield return, nothing is queried until a caller iterates, and the
                 // context must still be usable at that moment.

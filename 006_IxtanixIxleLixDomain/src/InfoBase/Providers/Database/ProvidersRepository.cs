@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.Objects;
 using System.Runtime.CompilerServices;
-using Ixtanix.IxleLix.Domain.Service;
-using Ixtanix.IxleLix.Domain.Explorer;
 
 namespace Ixtanix.IxleLix.Domain.InfoBase.Providers.Database
 {
@@ -168,6 +166,35 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.Providers.Database
         }
 
         /// <summary>
+        /// Countries, sorted by name, that have a region with a provider of the config type;
+        /// ConfigType.Unknown takes any provider.
+        /// </summary>
+        public IEnumerable<IArea> GetCountries(ConfigType aConfigType)
+        {
+            foreach ( IArea lCountry in Areas.Where(lArea => lArea.AreaType == AreaType.Country) )
+            {
+                if ( GetRegions(lCountry, aConfigType).Any() )
+                    yield return lCountry;
+            }
+        }
+
+        /// <summary>
+        /// Regions of the country, sorted by name, that have a provider of the config type;
+        /// ConfigType.Unknown takes any provider.
+        /// </summary>
+        public IEnumerable<IArea> GetRegions(IArea aParentCountry, ConfigType aConfigType)
+        {
+            foreach ( IArea lRegion in aParentCountry.SubAreas )
+            {
+                bool lHasProviders = ( aConfigType == ConfigType.Unknown )
+                    ? ProvidersEntities.Providers.Any(lProvider => lProvider.InternalParentArea.Id == lRegion.Id)
+                    : GetProviders(lRegion, aConfigType).Any();
+                if ( lHasProviders )
+                    yield return lRegion;
+            }
+        }
+
+        /// <summary>
         /// This is an iterator, so an unknown aConfigType throws ArgumentOutOfRangeException only
         /// when enumeration starts, not at the call. This method neither checks nor triggers Load.
         /// </summary>
@@ -183,31 +210,31 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.Providers.Database
                 case ConfigType.Adsl:
                     lProviders = (from lProvider in ProvidersEntities.Providers
                                   where ( lProvider.InternalParentArea.Id == aParentRegion.Id ) &&
-                                        ( lProvider.AdslConfigsExist.Any() )
+                                        ( lProvider.InternalTariffs.Any(lTariff => lTariff.InternalConfigs.OfType<AdslConfig>().Any()) )
                                   select lProvider);
                     break;
-                case ConfigType.Ethernet:
+                case ConfigType.EthernetWan:
                     lProviders = (from lProvider in ProvidersEntities.Providers
                                   where ( lProvider.InternalParentArea.Id == aParentRegion.Id ) &&
-                                        ( lProvider.EthernetConfigsExist.Any())
+                                        ( lProvider.InternalTariffs.Any(lTariff => lTariff.InternalConfigs.OfType<EthernetConfig>().Any()) )
                                   select lProvider);
                     break;
-                case ConfigType.Wifi:
+                case ConfigType.WiFi:
                     lProviders = (from lProvider in ProvidersEntities.Providers
                                   where ( lProvider.InternalParentArea.Id == aParentRegion.Id ) &&
-                                        ( lProvider.WifiConfigsExist.Any())
+                                        ( lProvider.InternalTariffs.Any(lTariff => lTariff.InternalConfigs.OfType<WiFiConfig>().Any()) )
                                   select lProvider);
                     break;
-                case ConfigType.Vdsl:
+                case ConfigType.VDSL:
                     lProviders = (from lProvider in ProvidersEntities.Providers
                                   where ( lProvider.InternalParentArea.Id == aParentRegion.Id ) &&
-                                        ( lProvider.VdslConfigsExist.Any())
+                                        ( lProvider.InternalTariffs.Any(lTariff => lTariff.InternalConfigs.OfType<VdslConfig>().Any()) )
                                   select lProvider);
                     break;
                 case ConfigType.Sip:
                     lProviders = (from lProvider in ProvidersEntities.Providers
                                   where ( lProvider.InternalParentArea.Id == aParentRegion.Id ) &&
-                                        ( lProvider.SipConfigsExist.Any())
+                                        ( lProvider.InternalTariffs.Any(lTariff => lTariff.InternalConfigs.OfType<SipConfig>().Any()) )
                                   select lProvider);
                     break;
                 default:
@@ -239,19 +266,19 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.Providers.Database
                                      ( lTariff.InternalConfigs.OfType<AdslConfig>().Any() )
                                select lTariff;
                     break;
-                case ConfigType.Ethernet:
+                case ConfigType.EthernetWan:
                     lTariffs = from lTariff in ProvidersEntities.Tariffs
                                where ( lTariff.InternalParentProvider.Id == aParentProvider.Id ) &&
                                      ( lTariff.InternalConfigs.OfType<EthernetConfig>().Any() )
                                select lTariff;
                     break;
-                case ConfigType.Wifi:
+                case ConfigType.WiFi:
                     lTariffs = from lTariff in ProvidersEntities.Tariffs
                                where ( lTariff.InternalParentProvider.Id == aParentProvider.Id ) &&
                                      ( lTariff.InternalConfigs.OfType<WiFiConfig>().Any() )
                                select lTariff;
                     break;
-                case ConfigType.Vdsl:
+                case ConfigType.VDSL:
                     lTariffs = from lTariff in ProvidersEntities.Tariffs
                                where ( lTariff.InternalParentProvider.Id == aParentProvider.Id ) &&
                                      ( lTariff.InternalConfigs.OfType<VdslConfig>().Any() )

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using Ixtanix.IxleLix.Domain.Services.Localization;
 
 using System.Data.Objects.DataClasses;
 

@@ -37,14 +37,15 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
 
         /// <summary>
         /// Projects each related FirmwareVersion to its Name. The iterator is lazy, so the related
-        /// collection is read only when a caller enumerates, and each enumeration reads it again.
-        /// If the versions have not been loaded into the context, the sequence is empty rather than
-        /// an error.
+        /// collection is loaded and read only when a caller enumerates.
         /// </summary>
         public IEnumerable<string> SupportedVersions
         {
 	        get 
 	        { 
+                if (EntityKey != null && this.InternalFirmwareVersions.IsLoaded == false)
+                    this.InternalFirmwareVersions.Load();
+
                 foreach (FirmwareVersion version in this.InternalFirmwareVersions)
                 {
                     yield return version.Name;
@@ -61,6 +62,9 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
         {
 	        get 
 	        {
+                if (EntityKey != null && this.InternalConfigurationScenarios.IsLoaded == false)
+                    this.InternalConfigurationScenarios.Load();
+
                 foreach (ConfigurationScenario scenario in this.InternalConfigurationScenarios)
                 {
                     yield return scenario;
@@ -77,6 +81,9 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
         {
 	        get 
 	        {
+                if (EntityKey != null && this.InternalDeviceParts.IsLoaded == false)
+                    this.InternalDeviceParts.Load();
+
                 foreach (DevicePart part in this.InternalDeviceParts)
                 {
                     yield return part;

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Ixtanix.IxleLix.Domain.Services.Localization;
 
 using System.Data.Objects.DataClasses;
 

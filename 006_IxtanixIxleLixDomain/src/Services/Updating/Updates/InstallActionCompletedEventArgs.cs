@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Diagnostics;
 
-using Ixtanix.IxleLix.Domain.Common;
 
 namespace Ixtanix.IxleLix.Domain.Services.Updating.Updates
 {

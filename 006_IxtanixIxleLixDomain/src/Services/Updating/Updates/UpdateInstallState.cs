@@ -8,7 +8,7 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating.Updates
         /// <summary>
         /// ResumeAfterRestart is set before closing; ResumedAfterRestart after the next launch.
         /// </summary>
-        NotDownloaded,
+        NotInstalled,
         Installing,
         ResumeAfterRestart,
         ResumedAfterRestart,
