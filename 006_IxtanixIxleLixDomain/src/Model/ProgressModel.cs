@@ -39,7 +39,7 @@ namespace Ixtanix.IxleLix.Domain.Model
         }
 
         /// <summary>
-        /// Raised by RequestCancel; a handler that stops the operation sets Cancel.
+        /// Asks the running operation to stop; a handler that stops it sets Cancel.
         /// </summary>
         public event CancelEventHandler CancelProgress;
 
@@ -51,18 +51,6 @@ namespace Ixtanix.IxleLix.Domain.Model
         public void StopProgress()
         {
             ActionInProgress = false;
-        }
-
-        /// <summary>
-        /// Asks the running operation to stop; true when a handler did.
-        /// </summary>
-        public bool RequestCancel()
-        {
-            var lEventArgs = new CancelEventArgs();
-            CancelEventHandler lHandler = CancelProgress;
-            if (lHandler != null)
-                lHandler(this, lEventArgs);
-            return lEventArgs.Cancel;
         }
 
         private void OnPropertyChanged(string aPropertyName)
