@@ -11,6 +11,7 @@ using Xunit;
 
 namespace IxleLix.Tests.InfoBase
 {
+    [Collection("ObjectFactory")]
     public class DatabaseSupportedDevicesTests
     {
         [DatabaseFact]

@@ -41,8 +41,9 @@ namespace IxleLix.Tests.InfoBase
         public Guid Insert(string aTable, string aColumns, params object[] aValues)
         {
             var lId = Guid.NewGuid();
-            Execute(string.Format("INSERT INTO [{0}] (Id{1}) VALUES (@p{2})", aTable, aColumns.Length > 0 ? ", " + aColumns : "",
-                string.Concat(aValues.Select((v, i) => ", @p" + i))), new[] { (object)lId }.Concat(aValues).ToArray());
+            object[] lValues = new object[] { lId }.Concat(aValues).ToArray();
+            Execute(string.Format("INSERT INTO [{0}] (Id{1}) VALUES ({2})", aTable, aColumns.Length > 0 ? ", " + aColumns : "",
+                string.Join(", ", lValues.Select((aValue, i) => "@p" + i))), lValues);
             return lId;
         }
 
@@ -54,7 +55,7 @@ namespace IxleLix.Tests.InfoBase
                 lConnection.Open();
                 lCommand.CommandText = aSql;
                 for (int i = 0; i < aValues.Length; i++)
-                    lCommand.Parameters.AddWithValue(i == 0 ? "@p" : "@p" + (i - 1), aValues[i]);
+                    lCommand.Parameters.AddWithValue("@p" + i, aValues[i]);
                 lCommand.ExecuteNonQuery();
             }
         }
