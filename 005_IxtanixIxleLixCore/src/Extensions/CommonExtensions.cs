@@ -18,7 +18,7 @@ namespace Ixtanix.IxleLix.Core.Extensions
         /// Returns the non-localizable resource named by the argument, or the argument itself when
         /// no such resource exists.
         /// </summary>
-        public static string GetNonLocalizableResOrOriginalString(string aOriginal)
+        public static string GetNonLocalizableResOrOriginalString(this string aOriginal)
         {
             if (NonLocalizable.ResourceManager == null)
             {
@@ -31,7 +31,7 @@ namespace Ixtanix.IxleLix.Core.Extensions
         /// Returns the localized resource named by the argument, or the argument itself when no
         /// such resource exists.
         /// </summary>
-        public static string GetLocalizableResOrOriginalString(string aOriginal)
+        public static string GetLocalizableResOrOriginalString(this string aOriginal)
         {
             if (Localizable.ResourceManager == null)
             {
@@ -44,7 +44,7 @@ namespace Ixtanix.IxleLix.Core.Extensions
         /// Parses a XAML FlowDocument stored as a localized string. Returns null when the resource
         /// is missing or is not a FlowDocument.
         /// </summary>
-        public static FlowDocument GetLocalizableFlowDocument(string aResourceId)
+        public static FlowDocument GetLocalizableFlowDocument(this string aResourceId)
         {
             if (Application.Current == null)
             {

@@ -40,7 +40,13 @@ namespace Ixtanix.IxleLix.Core.Services
     {
       IViewHostManager viewHostManager = ObjectFactory.GetInstance<IViewHostManager>();
       IViewModelFactory viewModelFactory = ObjectFactory.GetInstance<IViewModelFactory>();
-      ViewModelBase unhandledExceptionViewModel = viewModelFactory.GetViewModel( aException, "UnhandledExceptionViewModel" );
+      // The factory entry for this key builds its view model over an UnhandledExceptionModel.
+      var unhandledExceptionModel = new UnhandledExceptionModel
+      {
+        Exception = aException,
+        ErrorInfo = new Domain.Model.Infos.CommonErrorMessages().Err900UnknownError
+      };
+      ViewModelBase unhandledExceptionViewModel = viewModelFactory.GetViewModel( unhandledExceptionModel, "UnhandledExceptionViewModel" );
       viewHostManager.OpenViewModelInMainWindow( unhandledExceptionViewModel );
     }
   }

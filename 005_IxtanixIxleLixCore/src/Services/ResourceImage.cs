@@ -65,7 +65,7 @@ namespace Ixtanix.IxleLix.Core.Services
     private static ImageSource BitmapImage( string aResourceImageName )
     {
       // The name must refer to a Bitmap in the project resources.
-      Bitmap bitmap = Resources.ResourceManager.GetObject( aResourceImageName ) as Bitmap;
+      Bitmap bitmap = Properties.Resources.ResourceManager.GetObject( aResourceImageName ) as Bitmap;
       MemoryStream mem = new MemoryStream();
       // Saving in RawFormat keeps the original encoding, so PNG stays PNG, instead of converting
       // it.

@@ -68,7 +68,7 @@ namespace Ixtanix.IxleLix.Core.Services
       // Entry types not listed here also fall through to the plain form below.
       switch( telnetClientLogEntry.EntryType )
       {
-        case TelnetClientLogEntry.TelnetClientLogEntryType.None:
+        case TelnetClientLogEntry.TelnetClientLogEntryType.Common:
           {
             string result = string.Format( "{0} \t {1}", aLogEntry.TimeStamp, aLogEntry.Message );
             return result;
@@ -142,8 +142,8 @@ namespace Ixtanix.IxleLix.Core.Services
 
     private string RemoveParasiteChars( string aString )
     {
-      // \x1B7 - Save cursor position and attributes.
-      string backSpace = aString.Replace( "\x1B7", "" );
+      // ESC 7 ("\u001B7") - Save cursor position and attributes.
+      string backSpace = aString.Replace( "\u001B7", "" );
       // Only ESC followed by '7' is removed, and other escape sequences stay in the log.
       return backSpace;
     }

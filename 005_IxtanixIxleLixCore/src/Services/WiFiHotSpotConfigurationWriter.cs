@@ -35,12 +35,12 @@ namespace Ixtanix.IxleLix.Core.Services
 
             switch (HotSpotConfiguration.HotSpotMode)
             {
-                case HotSpotMode.Unknown:
+                case HotSpotMode.Inactive:
                     {
                         aWriter.WriteLine("WiFi точка доступа выключена.");
                         break;
                     }
-                case HotSpotMode.NoSecurity:
+                case HotSpotMode.Open:
                     {
                         aWriter.WriteLine("Доступ к WiFi точке доступа открыт.");
                         aWriter.WriteLine("Имя сети (SSID): {0}", HotSpotConfiguration.HotSpotName);
@@ -73,8 +73,8 @@ namespace Ixtanix.IxleLix.Core.Services
         {
             switch (HotSpotConfiguration.HotSpotMode)
             {
-                case HotSpotMode.Unknown:
-                case HotSpotMode.NoSecurity:
+                case HotSpotMode.Inactive:
+                case HotSpotMode.Open:
                     return string.Empty;
                 case HotSpotMode.Wep64:
                     return "WEP (64 bit)";

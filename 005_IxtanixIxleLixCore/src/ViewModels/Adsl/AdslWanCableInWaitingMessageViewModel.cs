@@ -5,7 +5,6 @@ using Ixtanix.IxleLix.Core.ViewModels.Common;
 using Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Adsl;
 using Ixtanix.IxleLix.Resources;
-using Ixtanix.IxleLix.Resources.Images;
 using System.Threading;
 using Ixtanix.UIDrivenStateMachine.Services;
 
@@ -45,8 +44,8 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
 
 		protected internal override void StateRoutineGetADSLLineStatus_ExecutionCompleted(object sender, StateRoutineCompletedEventArgs e)
 		{
-			// The result is compared with the enum name as a string, for example "WAN".
-			if (e.Result == GetADSLLineStatusStateRoutine.RoutineResult.WAN.ToString())
+			// The result is compared with the enum name as a string, for example "AdslNotDown".
+			if (e.Result == GetADSLLineStatusStateRoutine.RoutineResult.AdslNotDown.ToString())
 			{
 				// The completion arrives on a background thread, so termination is marshalled to
 				// the UI dispatcher.
@@ -54,7 +53,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
 			}
 			else
 			{
-				// Any result other than WAN, including a failure, makes it poll again with no
+				// Any result other than AdslNotDown, including a failure, makes it poll again with no
 				// retry limit.
 				this.ContinueWaiting();
 			}

@@ -31,9 +31,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
         {
             
             // Unsync or down
-            if ((e.Result == GetADSLLineStatusStateRoutine.RoutineResult.LineIsDOWN.ToString()) ||
-                (e.Result == GetADSLLineStatusStateRoutine.RoutineResult.LineIsNOSYNC.ToString())
-                ) 
+            if (e.Result == GetADSLLineStatusStateRoutine.RoutineResult.AdslDown.ToString()) 
             {
                 // Waiting ends through the WPF dispatcher because the completion event may be
                 // raised off the UI thread.

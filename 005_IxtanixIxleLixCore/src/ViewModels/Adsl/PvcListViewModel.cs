@@ -126,9 +126,9 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl {
 				IList<EnumerationDescription<ServiceType>> aResult = new Collection<EnumerationDescription<ServiceType>>();
 				foreach (PvcViewModel aPvc in this.Pvcs) {
 					ServiceType aServiceType = aPvc.ServiceType;
-					// None is left out so it is never removed from the allowed types.
-					if (aServiceType == ServiceType.None) {
-						// skip None value
+					// Unknown is left out so it is never removed from the allowed types.
+					if (aServiceType == ServiceType.Unknown) {
+						// skip Unknown value
 						continue;
 					}
 					

@@ -254,19 +254,19 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
             // previous values, false on construction.
             switch (PvcConfiguration.EncapsulationType)
             {
-                case EncapsulationType.NapEncRoute:
-                case EncapsulationType.CroutedCip:
+                case EncapsulationType.Pppoe:
+                case EncapsulationType.Pppoa:
                     IsDynamicWanIpEnabled = true;
                     CanSetWanIpMask = false;
                     CanSetWanIpGate = false;
                     break;
-                case EncapsulationType.Bridged8021:
+                case EncapsulationType.Rfc1483:
                     IsDynamicWanIpEnabled = false;
                     CanSetWanIpMask = false;
                     CanSetWanIpGate = false;
                     IsWanIpDynamic = false;
                     break;
-                case EncapsulationType.NapEnc8021:
+                case EncapsulationType.EnetEncap:
                     IsDynamicWanIpEnabled = true;
                     CanSetWanIpMask = true;
                     CanSetWanIpGate = true;

@@ -86,10 +86,10 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
             {
                 if (mEncapsulationType == value) { return; }
                 mEncapsulationType = value;
-                // Only PPPoA bridge mode implies bridging; every other encapsulation switches to
+                // Only RFC 1483 (bridge mode) implies bridging; every other encapsulation switches to
                 // routing. Changing the encapsulation therefore overwrites any routing mode chosen
                 // before.
-                IsRouting = (EncapsulationType != EncapsulationType.PppoaBridgeMode);
+                IsRouting = (EncapsulationType != EncapsulationType.Rfc1483);
                 OnPropertyValueChanged("EncapsulationType");
                 OnPropertyValueChanged("EncapsulationTypeName");
                 OnPropertyValueChanged("IsFirstPageValid");
@@ -113,16 +113,16 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
             }
         }
         /// <summary>
-        /// This is a view of RoutingMode rather than a stored flag. Its setter maps true to Routing
-        /// and false to Bridging.
+        /// This is a view of RoutingMode rather than a stored flag. Its setter maps true to Route
+        /// and false to Bridge.
         /// </summary>
         public bool IsRouting
         {
-            get { return (RoutingMode == RoutingMode.Routing); }
+            get { return (RoutingMode == RoutingMode.Route); }
             set
             {
-                if ((RoutingMode == RoutingMode.Routing) == value) { return; }
-                RoutingMode = (value ? RoutingMode.Routing : RoutingMode.Bridging);
+                if ((RoutingMode == RoutingMode.Route) == value) { return; }
+                RoutingMode = (value ? RoutingMode.Route : RoutingMode.Bridge);
                 OnPropertyValueChanged("IsRouting");
                 OnPropertyValueChanged("IsFirstPageValid");
             }
@@ -349,7 +349,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
         }
 
         /// <summary>
-        /// The list is built once and cached. Unspecified is left out so the user cannot choose a
+        /// The list is built once and cached. Unknown is left out so the user cannot choose a
         /// value that validation would reject.
         /// </summary>
         public IEnumerable<EnumerationDescription<EncapsulationType>> AllowedEncapsulationTypes
@@ -362,7 +362,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
                     var lDescriptions = EnumerationDescription<EncapsulationType>.AllDescriptions;
                     foreach (var lDescription in lDescriptions)
                     {
-                        if (lDescription.Value == EncapsulationType.Unspecified) { continue; }
+                        if (lDescription.Value == EncapsulationType.Unknown) { continue; }
                         mAllowedEncapsulationTypes.Add(lDescription);
                     }
                 }
@@ -379,7 +379,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
                     var lDescriptions = EnumerationDescription<MultiplexType>.AllDescriptions;
                     foreach (var lDescription in lDescriptions)
                     {
-                        if (lDescription.Value == MultiplexType.Unspecified) { continue; }
+                        if (lDescription.Value == MultiplexType.Unknown) { continue; }
                         mAllowedMultiplexTypes.Add(lDescription);
                     }
                 }
@@ -585,13 +585,13 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
                     else { lErrorMessage = (IsVpiVciPairUnique() ? null : Resources.Localizable.UIServiceVpiVciPairMustBeUnigueError); }
                     break;
                 case "MultiplexType":
-                    if (MultiplexType == MultiplexType.Unspecified)
+                    if (MultiplexType == MultiplexType.Unknown)
                     {
                         lErrorMessage = Resources.Localizable.MultiplexTypeNotSpecified;
                     }
                     break;
                 case "EncapsulationType":
-                    if (EncapsulationType == EncapsulationType.Unspecified)
+                    if (EncapsulationType == EncapsulationType.Unknown)
                     {
                         lErrorMessage = Resources.Localizable.EncapsulationTypeNotSpecified;
                     }
@@ -665,8 +665,8 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
 
         private bool NextCommandCanExecute(RelayCommand aCommand)
         {
-            // Next is blocked in PPPoA bridge mode because there is no second page for it.
-            var lWrapper = (IsFirstPageVisible && (EncapsulationType != EncapsulationType.PppoaBridgeMode) && IsFirstPageValid);
+            // Next is blocked in RFC 1483 bridge mode because there is no second page for it.
+            var lWrapper = (IsFirstPageVisible && (EncapsulationType != EncapsulationType.Rfc1483) && IsFirstPageValid);
             return (lWrapper);
         }
         private void NextCommandExecuted(RelayCommand aCommand)
@@ -723,7 +723,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
 
         /// <summary>
         /// Cancel and Back are always present. The last button is Next on the first page of a
-        /// two-page setup, and Save otherwise. PPPoA bridge mode has only one page and shows Save
+        /// two-page setup, and Save otherwise. RFC 1483 bridge mode has only one page and shows Save
         /// straight away.
         /// </summary>
         private void GetCommands(ICollection<ICommand> aCommands)
@@ -731,7 +731,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
             aCommands.Clear();
             aCommands.Add(CancelCommand);
             aCommands.Add(BackCommand);
-            if (IsFirstPageVisible && (EncapsulationType != EncapsulationType.PppoaBridgeMode))
+            if (IsFirstPageVisible && (EncapsulationType != EncapsulationType.Rfc1483))
             {
                 aCommands.Add(NextCommand);
             }
@@ -766,36 +766,36 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
         }
         /// <summary>
         /// Each encapsulation decides which fields are editable and therefore validated and saved.
-        /// Static mode alone allows a mask and a gateway, and only the PPP-style modes require
-        /// credentials. A value not listed here, such as Unspecified, leaves the previous flags
+        /// ENET ENCAP alone allows a mask and a gateway, and only the PPP-style modes require
+        /// credentials. A value not listed here, such as Unknown, leaves the previous flags
         /// unchanged.
         /// </summary>
         private void UpdateConditionalParameters()
         {
             switch (EncapsulationType)
             {
-                case EncapsulationType.ClipMode:
+                case EncapsulationType.Pppoe:
                     CanSetServiceName = true;
                     IsDynamicWanIpEnabled = true;
                     CanSetWanIPAddressMask = false;
                     CanSetWanIPGate = false;
                     RequiresCredentials = true;
                     break;
-                case EncapsulationType.RelayMode:
+                case EncapsulationType.Pppoa:
                     CanSetServiceName = false;
                     IsDynamicWanIpEnabled = true;
                     CanSetWanIPAddressMask = false;
                     CanSetWanIPGate = false;
                     RequiresCredentials = true;
                     break;
-                case EncapsulationType.PppoaBridgeMode:
+                case EncapsulationType.Rfc1483:
                     CanSetServiceName = false;
                     IsDynamicWanIpEnabled = true;
                     CanSetWanIPAddressMask = false;
                     CanSetWanIPGate = false;
                     RequiresCredentials = false;
                     break;
-                case EncapsulationType.StaticMode:
+                case EncapsulationType.EnetEncap:
                     CanSetServiceName = false;
                     IsDynamicWanIpEnabled = true;
                     CanSetWanIPAddressMask = true;

@@ -178,9 +178,9 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
             switch (aPropertyName)
             {
                 case "SelectedModulationType":
-                    // NotSelected is the value meaning the user has not picked a modulation yet,
+                    // Unknown is the value meaning the user has not picked a modulation yet,
                     // and it blocks saving.
-                    if (SelectedModulationType == ModulationType.NotSelected)
+                    if (SelectedModulationType == ModulationType.Unknown)
                     {
                         return Localizable.UIAdslModulationTypeNotSelectedError;
                     }

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Resources;
-using Ixtanix.IxleLix.Core.Controls.UIDrivenStateMachine;
 using Ixtanix.IxleLix.Core.Services;
-using Ixtanix.IxleLix.Core.ViewModelMetaData;
-using Ixtanix.IxleLix.Domain.Helpers;
 using Ixtanix.IxleLix.Domain.Model;
-using Ixtanix.IxleLix.Domain.IxleLixConfigurationSections;
 using Ixtanix.IxleLix.Domain.Services;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Application;
@@ -17,7 +13,6 @@ using Ixtanix.UIDrivenStateMachine.Services;
 using System.ComponentModel;
 using System.Globalization;
 using System.Linq.Expressions;
-using Ixtanix.IxleLix.Workflows.ExternalDataExchange;
 using StructureMap;
 using System.Collections.ObjectModel;
 
@@ -199,26 +194,9 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
                 return;
             }
 
-            // Union keeps the first occurrence of each scenario and drops duplicates, so this
-            // chain fixes the display order: CreateNetopia and SerialPortAndNetopia first, then
-            // SerialPort, Firmware, HFCSerialPortAndNetopia, NetSNMPAndNetopia and NetopiaOnly. A
-            // scenario listed twice on the device appears once.
-            IEnumerable<IConfigurationScenario> lSortedScenarios = DeviceToConfigure.ConfigurationScenarios
-                 .Where(lScenario => lScenario.ConfigurationScenarioType == ConfigurationScenarioType.CreateNetopia || lScenario.ConfigurationScenarioType == ConfigurationScenarioType.SerialPortAndNetopia)
-                 .Union(DeviceToConfigure.ConfigurationScenarios.Where(lScenario => lScenario.ConfigurationScenarioType == ConfigurationScenarioType.SerialPort))
-                 .Union(DeviceToConfigure.ConfigurationScenarios.Where(lScenario => lScenario.ConfigurationScenarioType == ConfigurationScenarioType.Firmware))
-                 .Union(DeviceToConfigure.ConfigurationScenarios.Where(lScenario => lScenario.ConfigurationScenarioType == ConfigurationScenarioType.HFCSerialPortAndNetopia))
-                 .Union(DeviceToConfigure.ConfigurationScenarios.Where(lScenario => lScenario.ConfigurationScenarioType == ConfigurationScenarioType.NetSNMPAndNetopia))
-                 .Union(DeviceToConfigure.ConfigurationScenarios.Where(lScenario => lScenario.ConfigurationScenarioType == ConfigurationScenarioType.NetopiaOnly));
-
-            // Catches scenarios of any type not named above so that none is dropped. The query is
-            // lazy and runs the sorted query again for each element it tests.
-            IEnumerable<IConfigurationScenario> lUnSortedScenarios = DeviceToConfigure.ConfigurationScenarios.Where(lScenario => !lSortedScenarios.Contains(lScenario));
-
-            // The preferred scenarios come first and the rest follow in the device's own order.
-            // Union removes any repeat between the two groups.
-            foreach (IConfigurationScenario lSortedScenario in lSortedScenarios.Select(lSortedScenario => lSortedScenario)
-                                                                                .Union(lUnSortedScenarios.Select(lUnsortedScenario => lUnsortedScenario)))
+            // The scenarios follow in the device's own order; Distinct shows a scenario listed
+            // twice on the device once.
+            foreach (IConfigurationScenario lSortedScenario in DeviceToConfigure.ConfigurationScenarios.Distinct())
             {
                 ConfigurationScenarioViewModel lViewModel = new ConfigurationScenarioViewModel(lSortedScenario);
                 aScenarios.Add(lViewModel);

@@ -169,7 +169,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
             Stream lStream = new MemoryStream();
             // The resource bitmap is written into memory as JPEG so WPF can decode it from a
             // stream; the position is reset because Save leaves it at the end.
-            Resources.IxtanixLogo.Save(lStream, ImageFormat.Jpeg);
+            Properties.Resources.IxtanixLogo.Save(lStream, ImageFormat.Jpeg);
             lStream.Position = 0;
 
             // Convert {lStream} into {BitmapImage}

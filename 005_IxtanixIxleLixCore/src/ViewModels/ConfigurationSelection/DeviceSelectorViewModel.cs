@@ -312,14 +312,14 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
                         break;
                     }
                 }
-                case DeviceResolvingResult.CouldNotResolveDevice:
+                case DeviceResolvingResult.ResolveError:
                 {
                     // Removing the device from the cache also removes its row, through the
                     // collection handler. It still counts as finished below.
                     this.RemoveDeviceFromList(aArgs.Device);
                     break;
                 }
-                case DeviceResolvingResult.AuthenticationFailed:
+                case DeviceResolvingResult.IncorrectCredentials:
                 {
                     if (!mDevicesHasBeenRevampedThisSession)
                     {
@@ -381,7 +381,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
                 this.ShowBlockingActionProgress = false;
                 // There is no return here, so after the error response any nodes the searcher
                 // holds are still added below.
-                if (aEventArgs.Result != DeviceSearchResult.FoundDevices)
+                if (aEventArgs.Result != DeviceSearchResult.Succeeded)
                 {
                     this.IsBlockingActionInProgress = false;
                     this.HandleDeviceSearchError(deviceSearcher, aEventArgs.Result);
@@ -434,27 +434,27 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
             switch (searchResult)
             {
                 case DeviceSearchResult.None:
-                case DeviceSearchResult.FoundDevices:
-                case DeviceSearchResult.CustomArgumentExceptionOccurred:
+                case DeviceSearchResult.Succeeded:
+                case DeviceSearchResult.UnknownError:
                 {
                     return;
                 }
-                case DeviceSearchResult.EthernetNotPresent:
+                case DeviceSearchResult.AdapterNotPresent:
                 {
                     err032EthernetAdapterNotPresent = this.ErrorMessages.Err032EthernetAdapterNotPresent;
                     break;
                 }
-                case DeviceSearchResult.NetworkCablesAreUnplugged:
+                case DeviceSearchResult.CableNotConnected:
                 {
                     err032EthernetAdapterNotPresent = this.ErrorMessages.Err033NetworkCableIsNotConnected;
                     break;
                 }
-                case DeviceSearchResult.DisabledAdapters:
+                case DeviceSearchResult.AllAdaptersDisabled:
                 {
                     err032EthernetAdapterNotPresent = this.ErrorMessages.Err031AllAdaptersDisabled;
                     break;
                 }
-                case DeviceSearchResult.CouldNotFindAdaptersWithDescriptionOrWithDescriptionButWithoutIPAddress:
+                case DeviceSearchResult.DevicesNotFound:
                 {
                     return;
                 }
@@ -486,7 +486,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
         private bool RaiseUIErrorIfUpdatesExist()
         {
             UpdateService updateService = ObjectFactory.GetInstance<UpdateService>();
-            if (updateService.Status == UpdateServiceUpdateStatus.NoUpdatesAvailable)
+            if (updateService.Status == UpdateServiceUpdateStatus.NoUpdates)
             {
                 return false;
             }
@@ -652,7 +652,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
             try
             {
                 this._currentSearcher = new DeviceSearcher();
-                this._currentSearcher.DeviceSearchMode = DeviceSearchMode.FindDevicesByAddingAnonymousInformationToArpTable;
+                this._currentSearcher.DeviceSearchMode = DeviceSearchMode.Full;
                 this._currentSearcher.SearchFinished += new EventHandler<DeviceSearchEventArgs>(this.DeviceSearchFinished);
                 this._currentSearcher.BeginSearch(60000);
             }
@@ -926,7 +926,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
                 // A device whose login was refused opens the credentials popup and is then
                 // deselected. A resolved device sends NEXT, and any other result is stored without
                 // a response.
-                if (this.DeviceToConfigure != null && this.DeviceToConfigure.ResolvingResult == DeviceResolvingResult.AuthenticationFailed)
+                if (this.DeviceToConfigure != null && this.DeviceToConfigure.ResolvingResult == DeviceResolvingResult.IncorrectCredentials)
                 {
                     this.RequestAccessCredentialsForSelectedDevice();
                     this.DeselectCurrentDevice();

@@ -143,18 +143,18 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
         {
             set
             {
-                // This flag maps to AccessType.PppoeViaL2TP, not a plain L2TP member.
-                if ((AccessType == AccessType.PppoeViaL2TP) == value)
+                // This flag maps to AccessType.L2tp.
+                if ((AccessType == AccessType.L2tp) == value)
                 {
                     return;
                 }
 
-                AccessType = AccessType.PppoeViaL2TP;
+                AccessType = AccessType.L2tp;
             }
 
             get
             {
-                return AccessType == AccessType.PppoeViaL2TP;
+                return AccessType == AccessType.L2tp;
             }
         }
 

@@ -74,7 +74,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
                 // Choosing the computer adapter mode copies the adapter address into MacAddress,
                 // so the stored address follows the chosen source. The other modes leave
                 // MacAddress unchanged.
-                if (value == MacAddressSettingMode.ComputerNic)
+                if (value == MacAddressSettingMode.ComputerAdapterMac)
                 {
                     MacAddress = ComputerAdapterMacAddress;
                 }
@@ -111,15 +111,15 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
         {
             get
             {
-                return MacAddressSettingMode == MacAddressSettingMode.CurrentDevice;
+                return MacAddressSettingMode == MacAddressSettingMode.CurrentDeviceMac;
             }
             set
             {
-                if ((MacAddressSettingMode == MacAddressSettingMode.CurrentDevice) == value)
+                if ((MacAddressSettingMode == MacAddressSettingMode.CurrentDeviceMac) == value)
                 {
                     return;
                 }
-                MacAddressSettingMode = MacAddressSettingMode.CurrentDevice;
+                MacAddressSettingMode = MacAddressSettingMode.CurrentDeviceMac;
                 OnPropertyValueChanged("IsCurrentDeviceMacSelected");
             }
         }
@@ -131,15 +131,15 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
         {
             get
             {
-                return MacAddressSettingMode == MacAddressSettingMode.FactoryDevice;
+                return MacAddressSettingMode == MacAddressSettingMode.FactoryDeviceMac;
             }
             set
             {
-                if ((MacAddressSettingMode == MacAddressSettingMode.FactoryDevice) == value)
+                if ((MacAddressSettingMode == MacAddressSettingMode.FactoryDeviceMac) == value)
                 {
                     return;
                 }
-                MacAddressSettingMode = MacAddressSettingMode.FactoryDevice;
+                MacAddressSettingMode = MacAddressSettingMode.FactoryDeviceMac;
                 OnPropertyValueChanged("IsFactoryDeviceMacSelected");
             }
         }
@@ -149,14 +149,14 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
         /// </summary>
         public bool IsComputerAdapterMacSelected
         {
-            get { return MacAddressSettingMode == MacAddressSettingMode.ComputerNic; }
+            get { return MacAddressSettingMode == MacAddressSettingMode.ComputerAdapterMac; }
             set
             {
-                if ((MacAddressSettingMode == MacAddressSettingMode.ComputerNic) == value)
+                if ((MacAddressSettingMode == MacAddressSettingMode.ComputerAdapterMac) == value)
                 {
                     return;
                 }
-                MacAddressSettingMode = MacAddressSettingMode.ComputerNic;
+                MacAddressSettingMode = MacAddressSettingMode.ComputerAdapterMac;
                 OnPropertyValueChanged("IsComputerAdapterMacSelected");
             }
         }

@@ -341,21 +341,20 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
             // The server field is editable only for the VPN access types.
             IsAuthenticationServerEnabled = EthernetWanConfiguration.IsVpnAccessType;
             IsPhysicalWanDhcpPresent = EthernetWanConfiguration.IsPhysicalWanDhcpPresent;
-            // The DHCP option is shown only for manual configuration with DHCP authentication
+            // The DHCP option is shown only for manual configuration with IEEE 802.1x
             // access.
             IsPhysicalWanDhcpPresentVisible = EthernetWanConfiguration.IsManualConfiguration &&
-                                              EthernetWanConfiguration.AccessType == AccessType.DhcpAuthentication;
+                                              EthernetWanConfiguration.AccessType == AccessType.Ieee8021x;
             // The label follows the access type: a placeholder when no server is used, a service
-            // name for DHCP authentication, and a VPN server for PPPoE or PPTP. For any other
+            // name for IEEE 802.1x, and a VPN server for PPPoE or PPTP. For any other
             // value the label keeps its previous text.
             switch (EthernetWanConfiguration.AccessType)
             {
-                case AccessType.None:
-                case AccessType.StaticIp:
+                case AccessType.FreeAccess:
                     AuthenticationServerLabelText = cLabelNotUsedText;
                     break;
 
-                case AccessType.DhcpAuthentication:
+                case AccessType.Ieee8021x:
                     AuthenticationServerLabelText = Localizable.ServiceNameLabel;
                     break;
 
@@ -459,7 +458,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
                     break;
                 case "AuthenticationServer":
                     // The server field means different things for each access type. PPPoE and PPTP
-                    // need a server address, DHCP authentication needs a service name, and all
+                    // need a server address, IEEE 802.1x needs a service name, and all
                     // other access types skip the check.
                     switch (EthernetWanConfiguration.AccessType)
                     {
@@ -467,7 +466,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
                         case AccessType.Pptp:
                             leResult = CheckAuthenticationServer();
                             break;
-                        case AccessType.DhcpAuthentication:
+                        case AccessType.Ieee8021x:
                             leResult = CommonValidation.ValidatePPPServiceName(AuthenticationServer);
                             break;
                     }

@@ -28,9 +28,8 @@ namespace Ixtanix.IxleLix.Core.ViewModels.HomePlug
                         return Localizable.DAKDeviceStateOffline;
                     case DAKDeviceStateEnum.Online:
                         return Localizable.DAKDeviceStateOnline;
-                    // A device missing from the association list is shown with the "unknown" text,
-                    // not a text of its own.
-                    case DAKDeviceStateEnum.NotInListAssociation:
+                    // A device whose state is not known yet is shown with the "unknown" text.
+                    case DAKDeviceStateEnum.Unknown:
                         return Localizable.DAKDeviceStateUnknown;
                     default:
                         // Any DAKDeviceStateEnum value without a case above throws here, so a new

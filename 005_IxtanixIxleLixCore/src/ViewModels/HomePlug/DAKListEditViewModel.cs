@@ -267,7 +267,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.HomePlug
             var lastDakDevice = dakDevices[dakDevices.Count - 1];
 
             ////Save to list.
-            if (lastDakDevice.State == DAKDeviceStateEnum.Registered)
+            if (lastDakDevice.State == DAKDeviceStateEnum.Online)
             {
                 ////Save to current list.
                 var dakDeviceViewModel = new DAKItemViewModel(lastDakDevice);

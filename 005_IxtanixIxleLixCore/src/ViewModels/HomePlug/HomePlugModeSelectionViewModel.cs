@@ -2,7 +2,6 @@ using System;
 using System.Security.Cryptography;
 using System.Text;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Homeplug;
-using Ixtanix.IxleLix.Core.ExceptionHandling;
 using Ixtanix.IxleLix.Resources;
 using System.Text.RegularExpressions;
 

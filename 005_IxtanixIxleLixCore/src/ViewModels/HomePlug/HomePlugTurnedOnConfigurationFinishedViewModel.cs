@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Homeplug;
 using System.Windows.Documents;
 using Ixtanix.IxleLix.Core.ViewModels.Common;
-using Ixtanix.IxleLix.Core.ExceptionHandling;
 using Ixtanix.IxleLix.Core.Extensions;
 using Ixtanix.IxleLix.Resources;
 using Ixtanix.IxleLix.Domain.InfoBase.DeviceCache.XmlFile;
@@ -199,12 +198,12 @@ namespace Ixtanix.IxleLix.Core.ViewModels.HomePlug
             // Model.DAKDevices must not be null, or the foreach throws.
             foreach (DAKDevice lDAK in Model.DAKDevices)
             {
-                // Every device is listed whatever its state; any state other than Active counts as
+                // Every device is listed whatever its state; any state other than Online counts as
                 // inactive.
                 DAKItems.Add(new DAKItemViewModel(lDAK));
 
                 //One of the DAK devices is inactive
-                if (lDAK.State != DAKDeviceStateEnum.Active)
+                if (lDAK.State != DAKDeviceStateEnum.Online)
                 {
                     InactiveDAKsPresent = true;
                 }

@@ -2,16 +2,11 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
-using Ixtanix.IxleLix.Core.Presenters.SetTopBoxMapping;
-using Ixtanix.IxleLix.Core.Views.SetTopBoxMapping;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.SetTopBoxMapping;
 using Ixtanix.IxleLix.Core.ViewModels.Common;
-using Ixtanix.IxleLix.Core.ExceptionHandling;
 using Ixtanix.IxleLix.Core.Extensions;
-using Ixtanix.IxleLix.Services.CalculateNextWorkflowTask;
 using Ixtanix.IxleLix.Core.Services;
 using Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices;
-using Ixtanix.IxleLix.Domain.InfoBase.ModulationTypes;
 using Ixtanix.IxleLix.Resources;
 
 namespace Ixtanix.IxleLix.Core.ViewModels.SetTopBoxMapping

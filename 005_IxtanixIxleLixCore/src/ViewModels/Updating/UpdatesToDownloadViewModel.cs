@@ -305,7 +305,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Updating
 
             // The constructor seeds the bar from pending totals; from here on, progress events
             // replace those values.
-            mProgressItem.Status = ProgressItemStatusEnum.InProgress;
+            mProgressItem.Status = ProgressItemStatusEnum.Executing;
             this.ShowProgressImage = true;
         }
 
@@ -322,13 +322,13 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Updating
             {
                 if (aEventArgs.Error != null) 
                 {
-                    mProgressItem.Status = ProgressItemStatusEnum.Error;
+                    mProgressItem.Status = ProgressItemStatusEnum.FailedWithError;
                     // "Unable to download update."
                     this.RaiseUIError("DownloadError");
                 } 
                 else 
                 {
-                    mProgressItem.Status = ProgressItemStatusEnum.Success;
+                    mProgressItem.Status = ProgressItemStatusEnum.Succeeded;
                     // "Update successfuly downloaded. Please click 'Next' button to continue."
                     this.RaiseUIError("DownloadSuccessful");
                 }

@@ -241,7 +241,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.WiFiHotSpot
                     return false;
                 }
 
-                var aIsEnabled = !(SelectedWiFiHotSpotMode.HotSpotMode == HotSpotMode.Off);
+                var aIsEnabled = !(SelectedWiFiHotSpotMode.HotSpotMode == HotSpotMode.Inactive);
 
                 return aIsEnabled;
             }
@@ -260,10 +260,10 @@ namespace Ixtanix.IxleLix.Core.ViewModels.WiFiHotSpot
                     return(false);
                 }
 
-                // Secure means any mode other than Off and OpenSystem, which covers all the WEP
+                // Secure means any mode other than Inactive and Open, which covers all the WEP
                 // and WPA variants.
-                var aIsSecureConnection = SelectedWiFiHotSpotMode.HotSpotMode != HotSpotMode.Off &&
-                    !(SelectedWiFiHotSpotMode.HotSpotMode == HotSpotMode.OpenSystem);
+                var aIsSecureConnection = SelectedWiFiHotSpotMode.HotSpotMode != HotSpotMode.Inactive &&
+                    !(SelectedWiFiHotSpotMode.HotSpotMode == HotSpotMode.Open);
 
                 return aIsSecureConnection;            
             }            
@@ -390,7 +390,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.WiFiHotSpot
                 case cAccessKey:
                     if (!WiFiHotSpotConfiguration.IsAccessKeyValid)
                     {
-                        // The key message depends on the selected mode. For Off and OpenSystem it
+                        // The key message depends on the selected mode. For Inactive and Open it
                         // is null, so the base message is used instead.
                         aResult = GetAccessKeyFormatDescription();
                     }
@@ -399,7 +399,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.WiFiHotSpot
                 case cConfigurationFilePath:
                     // No file path is required while the hotspot is off. This check does not look
                     // at DoSaveConfigurationIntoFile.
-                    if (WiFiHotSpotConfiguration.HotSpotMode == HotSpotMode.Off)
+                    if (WiFiHotSpotConfiguration.HotSpotMode == HotSpotMode.Inactive)
                     {                        
                         break;
                     }
@@ -537,31 +537,31 @@ namespace Ixtanix.IxleLix.Core.ViewModels.WiFiHotSpot
             // Any mode not listed here leaves the description null.
             switch (SelectedWiFiHotSpotMode.HotSpotMode)
             {
-                case HotSpotMode.Off:
-                case HotSpotMode.OpenSystem:
+                case HotSpotMode.Inactive:
+                case HotSpotMode.Open:
                     break;
 
-                case HotSpotMode.SharedKeyWep64:
+                case HotSpotMode.Wep64:
                     aFormatDescription = String.Format(
                         Localizable.WepAccessKeyFormatDescription,
                         cWep64KeyCharCount, cWep64KeyHexCharCount);
                     break;
 
-                case HotSpotMode.SharedKeyWep128:
+                case HotSpotMode.Wep128:
                     aFormatDescription = String.Format(
                         Localizable.WepAccessKeyFormatDescription,
                         cWep128KeyCharCount, cWep128KeyHexCharCount);
                     break;
 
-                case HotSpotMode.SharedKeyWep256:
+                case HotSpotMode.Wep256:
                     aFormatDescription = String.Format(
                         Localizable.WepAccessKeyFormatDescription,
                         cWep256KeyCharCount, cWep256KeyHexCharCount);
                     break;
 
                 // These two modes get a not-supported message instead of a key format.
-                case HotSpotMode.WpaSecure:
-                case HotSpotMode.Wpa2Secure:
+                case HotSpotMode.Wpa:
+                case HotSpotMode.Wpa2:
                     aFormatDescription = Localizable.WpaAndWpa2NotSupported;
                     break;
 

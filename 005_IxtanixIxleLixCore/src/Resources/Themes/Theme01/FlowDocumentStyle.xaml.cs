@@ -6,7 +6,7 @@ using System.Windows.Input;
 using System.Windows.Navigation;
 
 
-namespace Ixtanix.IxleLix.Core.Resources.Themes.Theme01
+namespace Ixtanix.IxleLix.Core.Themes.Theme01
 {
     public partial class FlowDocumentStyle
     {

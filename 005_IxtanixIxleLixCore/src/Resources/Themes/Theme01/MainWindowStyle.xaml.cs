@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Input;
 
-namespace Ixtanix.IxleLix.Core.Resources.Themes.Theme01 {
+namespace Ixtanix.IxleLix.Core.Themes.Theme01 {
 
     public partial class MainWindowStyle {
 
