@@ -14,9 +14,14 @@ namespace Ixtanix.IxleLix
     [STAThread]
     static void Main()
     {
-      using (var lMutex = new Mutex(true, InstallIxleLixAction.IxleLixMutexName))
+      bool lOwned;
+      using (var lMutex = new Mutex(true, InstallIxleLixAction.IxleLixMutexName, out lOwned))
       {
         EntryPoint.Run();
+        if (lOwned)
+        {
+          lMutex.ReleaseMutex();
+        }
       }
     }
   }

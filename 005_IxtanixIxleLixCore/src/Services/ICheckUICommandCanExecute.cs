@@ -1,7 +1,7 @@
 namespace Ixtanix.IxleLix.Core.Services
 {
     /// <summary>
-    /// View model, решающая, доступна ли UI-команда (имя команды в верхнем регистре).
+    /// A view model that decides whether a UI command (its name in upper case) can execute.
     /// </summary>
     public interface ICheckUICommandCanExecute
     {

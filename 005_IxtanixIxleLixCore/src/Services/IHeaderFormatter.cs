@@ -1,7 +1,7 @@
 namespace Ixtanix.IxleLix.Core.Services
 {
     /// <summary>
-    /// View model, форматирующая заголовок и подзаголовок своей страницы.
+    /// A view model that formats the header and the sub-header of its page.
     /// </summary>
     public interface IHeaderFormatter
     {

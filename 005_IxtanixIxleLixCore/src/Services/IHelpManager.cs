@@ -3,7 +3,7 @@ using System;
 namespace Ixtanix.IxleLix.Core.Services
 {
     /// <summary>
-    /// Сопоставляет идентификатор ошибки странице файла справки.
+    /// Maps an error id to a page of the help file.
     /// </summary>
     public interface IHelpManager
     {

@@ -1,7 +1,7 @@
 namespace Ixtanix.IxleLix.Core.Services
 {
     /// <summary>
-    /// Передает переводчику строку, которую он должен найти.
+    /// Passes the translator a string to find.
     /// </summary>
     public interface ILocalizerNotifier
     {

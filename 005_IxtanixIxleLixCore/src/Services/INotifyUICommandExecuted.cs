@@ -1,7 +1,7 @@
 namespace Ixtanix.IxleLix.Core.Services
 {
     /// <summary>
-    /// View model, уведомляемая о выполнении UI-команды.
+    /// A view model notified when a UI command has executed.
     /// </summary>
     public interface INotifyUICommandExecuted
     {

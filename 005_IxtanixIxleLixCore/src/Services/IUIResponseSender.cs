@@ -3,7 +3,7 @@ using System;
 namespace Ixtanix.IxleLix.Core.Services
 {
     /// <summary>
-    /// View model, сама отправляющая ответ workflow'у.
+    /// A view model that sends its response to the workflow itself.
     /// </summary>
     public interface IUIResponseSender
     {

@@ -4,42 +4,42 @@ using Ixtanix.IxleLix.Core.ViewModels;
 namespace Ixtanix.IxleLix.Core.Services
 {
     /// <summary>
-    /// Менеджер view model'ей для окон разного типа (модальных / немодальных).
+    /// Shows view models in the windows of each kind (modal / modeless).
     /// </summary>
     public interface IViewHostManager
     {
         /// <summary>
-        /// Открыть view model во всплывающем окне (модально, если subscribeViewModelEvents равен true).
+        /// Opens the view model in a popup window (modal when subscribeViewModelEvents is true).
         /// </summary>
         void OpenViewModelInPopupWindow(ViewModelBase aViewModel, bool subscribeViewModelEvents);
 
         /// <summary>
-        /// Открыть view model во всплывающем окне с шаблоном представления по ключу aViewKey.
+        /// Opens the view model in a popup window with the view template of key aViewKey.
         /// </summary>
         void OpenViewModelInPopupWindow(ViewModelBase aViewModel, bool aDoShowAsDialog, string aViewKey);
 
         /// <summary>
-        /// Открыть страницу справки.
+        /// Opens a help page.
         /// </summary>
         void OpenPageInHelpWindow(Uri aPageUri);
 
         /// <summary>
-        /// Закрыть всплывающее окно, в котором была открыта view model.
+        /// Closes the popup window that shows the view model.
         /// </summary>
         void CloseViewModelPopupWindow(ViewModelBase aViewModel);
 
         /// <summary>
-        /// Открыть view model в главном окне.
+        /// Opens the view model in the main window.
         /// </summary>
         void OpenViewModelInMainWindow(ViewModelBase aViewModel);
 
         /// <summary>
-        /// Получить текущую view model в главном окне.
+        /// Gets the view model shown in the main window.
         /// </summary>
         ViewModelBase GetCurrentViewModelInMainWindow();
 
         /// <summary>
-        /// Вывести главное окно на переднюю панель.
+        /// Brings the main window to the foreground.
         /// </summary>
         void SetMainWindowAsForeground();
     }

@@ -4,7 +4,7 @@ using Ixtanix.IxleLix.Core.ViewModels;
 namespace Ixtanix.IxleLix.Core.Services
 {
     /// <summary>
-    /// Фабрика view model'ей.
+    /// View model factory.
     /// </summary>
     public interface IViewModelFactory
     {

@@ -4,7 +4,7 @@ using Ixtanix.IxleLix.Domain.Services.ExceptionHandling;
 namespace Ixtanix.IxleLix.Domain.DeviceResolve
 {
 	/// <summary>
-	/// Ошибка определения устройства.
+	/// Error while identifying a device.
 	/// </summary>
 	public class DeviceResolvingException : DomainException
 	{

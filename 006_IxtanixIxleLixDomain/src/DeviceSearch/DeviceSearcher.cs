@@ -12,8 +12,8 @@ using Ixtanix.IxleLix.Domain.Services.Networking;
 namespace Ixtanix.IxleLix.Domain.DeviceSearch
 {
 	/// <summary>
-	/// Ищет устройства в локальной сети через поисковый модуль ADS3 (COM <see cref="DSEClass"/>) и
-	/// откатывает сделанные им изменения сетевых настроек.
+	/// Searches the local network for devices through the ADS3 search engine (COM <see cref="DSEClass"/>) and
+	/// rolls back the changes it made to the network settings.
 	/// </summary>
 	public sealed class DeviceSearcher
 	{

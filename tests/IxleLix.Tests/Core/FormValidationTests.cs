@@ -4,17 +4,23 @@ namespace IxleLix.Tests.Core
   using System.Collections.Generic;
   using System.ComponentModel;
   using System.Net;
+  using System.Reflection;
   using Ixtanix.IxleLix.Core.ViewModels.Adsl;
   using Ixtanix.IxleLix.Core.ViewModels.DevicePassword;
   using Ixtanix.IxleLix.Core.ViewModels.PortForwarding;
   using Ixtanix.IxleLix.Core.ViewModels.Wan;
+  using Ixtanix.IxleLix.Core.ViewModels.WiFiHotSpot;
   using Ixtanix.IxleLix.Domain.InfoBase.Providers;
   using Ixtanix.IxleLix.Domain.Model;
+  using Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices;
   using Ixtanix.IxleLix.Domain.Model.DeviceRelative;
+  using Ixtanix.IxleLix.Domain.Services;
   using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Adsl;
+  using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Application;
   using Ixtanix.IxleLix.Domain.WorkflowDataObjects.ChangeDevicePassword;
   using Ixtanix.IxleLix.Domain.WorkflowDataObjects.EthernetWan;
   using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Wan;
+  using Ixtanix.IxleLix.Domain.WorkflowDataObjects.WiFiHotSpot;
   using IxleLix.Tests.TestDoubles;
   using Xunit;
   using L = Ixtanix.IxleLix.Resources.Localizable;
@@ -51,6 +57,9 @@ namespace IxleLix.Tests.Core
       yield return Row("single port", () => Ports("80", "80"), "PortFinish", null);
       yield return Row("port not a number", () => Ports("http", "80"), "PortStart", L.UIValidationPortForwardingRuleIncorrectPortRange);
       yield return Row("last port missing", () => Ports("80", ""), "PortFinish", L.UIValidationPortForwardingRulePortFinishIsEmpty);
+      yield return Row("WEP 128 key of 12 characters", () => WiFi(HotSpotMode.Wep128, "0123456789ab"), "AccessKey", string.Format(L.WepAccessKeyFormatDescription, 13, 26));
+      yield return Row("WEP 128 key of 26 hex digits", () => WiFi(HotSpotMode.Wep128, "0x" + new string('a', 26)), "AccessKey", null);
+      yield return Row("WPA PSK key of 7 characters", () => WiFi(HotSpotMode.WpaPsk, "1234567"), "AccessKey", L.WpaPskAccessKeyFormatDescription);
     }
 
     [Theory]
@@ -111,6 +120,38 @@ namespace IxleLix.Tests.Core
       var lDevice = new NetworkDevice { IPAddress = IPAddress.Parse("192.168.1.33") };
       return new PortForwardingAddItemViewModel(new PortForwardingRule(), new PortForwardingRuleTemplate[0], new[] { lDevice },
         new Dictionary<NetworkDevice, string>()) { PortStart = aStart, PortFinish = aFinish };
+    }
+
+    /// <summary>The Wi-Fi page of a device whose Wi-Fi part offers aMode, with aMode selected and aAccessKey entered.</summary>
+    private static IDataErrorInfo WiFi(HotSpotMode aMode, string aAccessKey)
+    {
+      var lDevice = new NetworkDevice();
+      typeof(NetworkDevice).GetField("mFirmwareInfo", BindingFlags.NonPublic | BindingFlags.Instance)
+        .SetValue(lDevice, new FirmwareWithPart(new FakeDevicePart { SupportedWiFiHotSpotModes = new[] { aMode } }));
+      ObjectStorage.PutObject(new ApplicationWorkflowData { DeviceToConfigure = lDevice });
+      var lScenario = new WiFiHotSpotConfigurationScenarioModel();
+      lScenario.InitializeConfiguration();
+      ObjectStorage.PutObject(null, typeof(ApplicationWorkflowData).FullName);
+      lScenario.WiFiHotSpotConfiguration.HotSpotMode = aMode;
+      return new WiFiHotSpotConfigurationViewModel(lScenario) { AccessKey = aAccessKey };
+    }
+
+    /// <summary>The catalogue's entry of the device's firmware: only its device part is read.</summary>
+    private class FirmwareWithPart : IFirmwareInfo
+    {
+      private readonly IDevicePart mPart;
+
+      public FirmwareWithPart(IDevicePart aPart)
+      {
+        mPart = aPart;
+      }
+
+      public string Name { get; set; }
+      public Guid CommandFactoryId { get; set; }
+      public IEnumerable<string> SupportedVersions => null;
+      public IEnumerable<IDevicePart> DeviceParts => null;
+      public IEnumerable<IConfigurationScenario> ConfigurationScenarios => null;
+      public T GetDevicePart<T>() where T : IDevicePart => (T)mPart;
     }
   }
 

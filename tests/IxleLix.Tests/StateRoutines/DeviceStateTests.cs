@@ -68,7 +68,7 @@ namespace IxleLix.Tests.StateRoutines
         {
             var lFactory = CommandFactoryBuilder.Build("ScanWiFiChannels");
             lFactory.Constants["ScanWiFiChannelsOutputRegexPattern"] = "ch(?<Channel>\\d+) (?<Signal>\\d+)";
-            mRouter.Reply = aLine => "ch1 90\nch2 60";
+            mRouter.Reply = aLine => "ch1 90\nch6 90";
             var lPart = new FakeDevicePart();
             lPart.Parameters["SupportsWlanScan"] = "1";
             var lConfiguration = new WiFiHotSpotConfiguration(lPart);
@@ -76,7 +76,7 @@ namespace IxleLix.Tests.StateRoutines
             Assert.Equal("Success", RoutineRunner.Result(new GetBestWiFiChannelStateRoutine
                 { WiFiHotSpotConfiguration = lConfiguration, TelnetClient = mRouter, CommandFactory = lFactory }));
 
-            Assert.Equal(6, lConfiguration.RecommendedChannel);
+            Assert.Equal(10, lConfiguration.RecommendedChannel);
         }
     }
 }

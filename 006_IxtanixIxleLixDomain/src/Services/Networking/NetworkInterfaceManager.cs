@@ -4,7 +4,7 @@ using System.Net.NetworkInformation;
 
 namespace Ixtanix.IxleLix.Domain.Services.Networking {
   /// <summary>
-  /// Сетевые интерфейсы компьютера.
+  /// Network interfaces of the computer.
   /// </summary>
   public static class NetworkInterfaceManager {
     public static IEnumerable<NetworkInterface> GetNetworkInterfaces() {

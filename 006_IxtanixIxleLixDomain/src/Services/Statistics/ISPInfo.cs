@@ -6,8 +6,8 @@ using System.Xml.Serialization;
 namespace Ixtanix.IxleLix.Domain.Services.Statistics
 {
     /// <summary>
-    /// Провайдер из базы провайдеров, по которой настроен Интернет.
-    /// В статистике записывается как "СТРАНА/ГОРОД/ПРОВАЙДЕР/ТАРИФ".
+    /// Provider from the providers database with which the Internet was configured.
+    /// Written to the statistics as "COUNTRY/CITY/PROVIDER/TARIFF".
     /// </summary>
     [Serializable]
     public class ISPInfo : IXmlSerializable

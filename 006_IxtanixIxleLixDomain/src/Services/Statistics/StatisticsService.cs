@@ -14,7 +14,7 @@ using Ixtanix.IxleLix.Domain.Services.Networking;
 namespace Ixtanix.IxleLix.Domain.Services.Statistics
 {
     /// <summary>
-    /// Отправляет статистику использования на сервер статистики: XML <see cref="StatisticsDTO"/> методом POST.
+    /// Sends usage statistics to the statistics server: the <see cref="StatisticsDTO"/> XML by POST.
     /// </summary>
     public class StatisticsService
     {

@@ -6,7 +6,7 @@ using Ixtanix.IxleLix.Domain.Services.Updating.Updates;
 namespace Ixtanix.IxleLix.Domain.Services.Updating
 {
     /// <summary>
-    /// Представляет обновление: файл для загрузки, действие для его установки и состояния загрузки и установки.
+    /// An update: the file to download, the action that installs it, and its download and install states.
     /// </summary>
     public class Update : IDownloadableFile
     {
@@ -30,22 +30,22 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating
         public string FileName { get; set; }
 
         /// <summary>
-        /// Папка загрузок; задаётся менеджером обновлений.
+        /// Download folder; set by the update manager.
         /// </summary>
         public string DownloadFolder { get; set; }
 
         /// <summary>
-        /// Имя действия установки (<see cref="UpdateService.InstallActions"/>).
+        /// Name of the install action (<see cref="UpdateService.InstallActions"/>).
         /// </summary>
         public string ActionName { get; set; }
 
         /// <summary>
-        /// Модель устройства для прошивки или версия IxleLix.
+        /// Device model for a firmware, or the IxleLix version.
         /// </summary>
         public object CustomData { get; set; }
 
         /// <summary>
-        /// Путь к загруженному файлу.
+        /// Path of the downloaded file.
         /// </summary>
         public string FilePath
         {

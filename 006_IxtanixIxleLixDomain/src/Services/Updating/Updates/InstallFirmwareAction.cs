@@ -4,8 +4,8 @@ using System.IO;
 namespace Ixtanix.IxleLix.Domain.Services.Updating.Updates
 {
     /// <summary>
-    /// Устанавливает загруженную прошивку: копирует её файл в папку прошивок, где её находит
-    /// <see cref="FirmwareUpdating.FirmwareVersionFilesManager"/> по контрольной сумме.
+    /// Installs a downloaded firmware: copies its file into the firmwares folder, where
+    /// <see cref="FirmwareUpdating.FirmwareVersionFilesManager"/> finds it by its checksum.
     /// </summary>
     public class InstallFirmwareAction : IInstallAction
     {

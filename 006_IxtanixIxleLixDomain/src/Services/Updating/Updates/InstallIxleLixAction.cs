@@ -5,18 +5,18 @@ using System.IO;
 namespace Ixtanix.IxleLix.Domain.Services.Updating.Updates
 {
     /// <summary>
-    /// Устанавливает новую версию IxleLix: запускает SetupStarter, который дожидается закрытия IxleLix
-    /// (освобождения её мьютекса и завершения процесса) и запускает загруженный установщик.
+    /// Installs a new IxleLix version: starts SetupStarter, which waits until IxleLix has closed
+    /// (its mutex released and its process ended) and then starts the downloaded installer.
     /// </summary>
     public class InstallIxleLixAction : IInstallAction
     {
         /// <summary>
-        /// Имя мьютекса, который удерживает работающая IxleLix.
+        /// Name of the mutex that the running IxleLix holds.
         /// </summary>
         public const string IxleLixMutexName = "Ixtanix.IxleLix.Running";
 
         /// <summary>
-        /// Имя процесса IxleLix.
+        /// Process name of IxleLix.
         /// </summary>
         public const string IxleLixProcessName = "IxleLix";
 

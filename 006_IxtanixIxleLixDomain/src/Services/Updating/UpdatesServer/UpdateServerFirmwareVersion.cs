@@ -3,7 +3,7 @@ using Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices;
 namespace Ixtanix.IxleLix.Domain.Services.Updating.UpdatesServer
 {
     /// <summary>
-    /// Актуальная версия прошивки по данным сервера обновлений; её файл можно загрузить.
+    /// Current firmware version according to the update server; its file can be downloaded.
     /// </summary>
     public class UpdateServerFirmwareVersion : IFirmwareVersion
     {
