@@ -34,7 +34,7 @@ namespace Ixtanix.UIDrivenStateMachine.Design
             //
             ListBox lDropDownList = new ListBox();
             lDropDownList.BorderStyle = BorderStyle.None;
-            PopulateDropDownList(lDropDownList);
+            PopulateDropDownList(lDropDownList, aTypeDescriptorContext);
             // The handler is attached after filling the list, so adding items cannot fire it and
             // close the drop-down early.
             lDropDownList.SelectedIndexChanged += DataSourceDropDownSelectedIndexChanged;
@@ -50,7 +50,7 @@ namespace Ixtanix.UIDrivenStateMachine.Design
             return aValue;
         }
 
-        private void PopulateDropDownList(ListBox aDropDownList)
+        protected virtual void PopulateDropDownList(ListBox aDropDownList, System.ComponentModel.ITypeDescriptorContext aTypeDescriptorContext)
         {
             foreach (string lCommand in AllowedCommands.Commands)
             {

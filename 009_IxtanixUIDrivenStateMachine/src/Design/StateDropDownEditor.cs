@@ -1,7 +1,4 @@
-using System;
-using System.Windows.Forms.Design;
 using System.Windows.Forms;
-using System.Drawing.Design;
 using System.Workflow.ComponentModel;
 
 namespace Ixtanix.UIDrivenStateMachine.Design
@@ -10,41 +7,12 @@ namespace Ixtanix.UIDrivenStateMachine.Design
     /// Drop-down editor that offers the names of the states of the enclosing
     /// UIDrivenStateMachineActivity and returns the one picked.
     /// </summary>
-    public class StateDropDownEditor : UITypeEditor
+    public class StateDropDownEditor : CommandNameEditor
     {
-        private IWindowsFormsEditorService EditorService { get; set; }
-        private object SelectedObject { get; set; }
-
-        public override UITypeEditorEditStyle GetEditStyle(System.ComponentModel.ITypeDescriptorContext aTypeDescriptorContext)
+        protected override void PopulateDropDownList(ListBox aDropDownList, System.ComponentModel.ITypeDescriptorContext aTypeDescriptorContext)
         {
-            return UITypeEditorEditStyle.DropDown;
-        }
-
-        public override object EditValue(System.ComponentModel.ITypeDescriptorContext aTypeDescriptorContext, IServiceProvider aServiceProvider, object aValue)
-        {
-            if (aServiceProvider == null)
-            {
-                throw new ArgumentNullException("aServiceProvider");
-            }
-            EditorService = (IWindowsFormsEditorService)aServiceProvider.GetService(typeof(IWindowsFormsEditorService));
-            //
-            ListBox lDropDownList = new ListBox();
-            lDropDownList.BorderStyle = BorderStyle.None;
-            PopulateDropDownList(lDropDownList, aTypeDescriptorContext == null ? null : aTypeDescriptorContext.Instance as Activity);
-            lDropDownList.SelectedIndexChanged += DataSourceDropDownSelectedIndexChanged;
-            //
-            EditorService.DropDownControl(lDropDownList);
-            //
-            if ((lDropDownList.SelectedIndex != -1) && (SelectedObject != null))
-            {
-                return SelectedObject;
-            }
-            return aValue;
-        }
-
-        private void PopulateDropDownList(ListBox aDropDownList, Activity aActivity)
-        {
-            UIDrivenStateMachineActivity lStateMachine = aActivity == null ? null : StateMachineTools.FindStateMachine(aActivity);
+            Activity lActivity = aTypeDescriptorContext == null ? null : aTypeDescriptorContext.Instance as Activity;
+            UIDrivenStateMachineActivity lStateMachine = lActivity == null ? null : StateMachineTools.FindStateMachine(lActivity);
             if (lStateMachine == null)
             {
                 return;
@@ -52,21 +20,6 @@ namespace Ixtanix.UIDrivenStateMachine.Design
             foreach (Activity lState in lStateMachine.EnabledActivities)
             {
                 aDropDownList.Items.Add(lState.Name);
-            }
-        }
-
-        private void DataSourceDropDownSelectedIndexChanged(object aSender, EventArgs e)
-        {
-            EditorService.CloseDropDown();
-            SelectedObject = null;
-            ListBox lListBox = aSender as ListBox;
-            if (lListBox == null)
-            {
-                throw new ArgumentNullException("aSender");
-            }
-            if (lListBox.SelectedIndex >= 0)
-            {
-                SelectedObject = lListBox.Items[lListBox.SelectedIndex];
             }
         }
     }
