@@ -76,6 +76,21 @@ namespace Microsoft.Practices.EnterpriseLibrary.Common.Configuration
         internal abstract string Key { get; }
     }
 
+    /// <summary>An element of a list kept under its name attribute: a category or a policy.</summary>
+    public abstract class NamedElement : KeyedElement
+    {
+        [ConfigurationProperty("name", IsRequired = true, IsKey = true)]
+        public string Name
+        {
+            get { return (string)this["name"]; }
+        }
+
+        internal override string Key
+        {
+            get { return Name; }
+        }
+    }
+
     /// <summary>An &lt;add&gt; list of elements, each under its own key.</summary>
     public class ElementCollection<T> : ConfigurationElementCollection where T : KeyedElement, new()
     {

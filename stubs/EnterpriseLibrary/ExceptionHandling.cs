@@ -66,14 +66,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.Configuration
     public class CustomHandlerData : CustomTypeData {}
 
     /// <summary>A policy of the section: &lt;add name="..." rethrow="..."&gt; with its handlers.</summary>
-    public class PolicyData : KeyedElement
+    public class PolicyData : NamedElement
     {
-        [ConfigurationProperty("name", IsRequired = true, IsKey = true)]
-        public string Name
-        {
-            get { return (string)this["name"]; }
-        }
-
         [ConfigurationProperty("rethrow", DefaultValue = false)]
         public bool Rethrow
         {
@@ -84,11 +78,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.Configuration
         public ElementCollection<CustomHandlerData> Handlers
         {
             get { return (ElementCollection<CustomHandlerData>)this["handlers"]; }
-        }
-
-        internal override string Key
-        {
-            get { return Name; }
         }
     }
 }

@@ -103,23 +103,12 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.Configuration
     public class CustomFormatterData : CustomTypeData {}
 
     /// <summary>A category of the section: &lt;add name="..."&gt; with an optional formatter.</summary>
-    public class CategoryData : KeyedElement
+    public class CategoryData : NamedElement
     {
-        [ConfigurationProperty("name", IsRequired = true, IsKey = true)]
-        public string Name
-        {
-            get { return (string)this["name"]; }
-        }
-
         [ConfigurationProperty("formatter")]
         public CustomFormatterData Formatter
         {
             get { return (CustomFormatterData)this["formatter"]; }
-        }
-
-        internal override string Key
-        {
-            get { return Name; }
         }
     }
 }
