@@ -294,6 +294,7 @@ namespace Interop.ADS3Lib {
     
     [System.Runtime.InteropServices.TypeLibTypeAttribute(((short)(4288)))]
     [System.Runtime.InteropServices.GuidAttribute("CC8422FA-55F2-4808-A397-35DA9B10734D")]
+    [System.Runtime.InteropServices.InterfaceTypeAttribute(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIDispatch)]
     [System.Runtime.InteropServices.ComImportAttribute()]
     public interface IDSE {
         

@@ -134,6 +134,7 @@ namespace Ixtanix.IxleLix.Workflows
             callRoutineGenerateChangePasswordCommands.ParameterBindings.Add(BindParameter("TelnetCommandsToExecute", "ScenarioModel.TelnetCommands"));
             callRoutineGenerateChangePasswordCommands.ParameterBindings.Add(BindParameter("TelnetClient", "ScenarioModel.TelnetClient"));
             callRoutineGenerateChangePasswordCommands.ParameterBindings.Add(BindParameter("NewPassword", "ScenarioModel.NewPassword"));
+            callRoutineGenerateChangePasswordCommands.ParameterBindings.Add(BindParameter("Progress", "ScenarioModel.ProgressModel"));
             callRoutineGenerateChangePasswordCommands.RoutineType = typeof(GenerateChangePasswordCommandsStateRoutine);
 
             // Init telnet client

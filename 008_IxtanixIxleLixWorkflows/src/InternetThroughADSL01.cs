@@ -133,8 +133,12 @@ namespace Ixtanix.IxleLix.Workflows
                         layout.Branch(null, layout.SetState("prcConfigure")))),
                 layout.UIState("uiStateEnterLoginPassword", "PVCEnterLoginPasswordView", "PVCEnterLoginPasswordViewModel", HeaderResourceId, "PVCEnterLoginPasswordViewSubHeader", true,
                     "ScenarioModel.InternetPvc",
-                    layout.Command("Next", "prcConfigure"),
+                    layout.Command("Next", "prcCheckStaticIP"),
                     layout.Command("Cancel", "prcCompleted")),
+                layout.Process("prcCheckStaticIP",
+                    layout.IfElse(
+                        layout.Branch(this.ConditionIsStaticIPRequired, layout.SetState("uiStateEnterStaticIP")),
+                        layout.Branch(null, layout.SetState("prcConfigure")))),
                 layout.UIState("uiStateEnterStaticIP", "PVCEnterStaticIPView", "PVCEnterStaticIPViewModel", HeaderResourceId, "PVCEnterStaticIPViewSubHeader", true,
                     "ScenarioModel.InternetPvc",
                     layout.Command("Next", "prcConfigure"),

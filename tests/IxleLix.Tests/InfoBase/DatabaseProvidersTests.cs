@@ -47,5 +47,26 @@ namespace IxleLix.Tests.InfoBase
             Assert.Equal(new[] { "Adsl and VDSL" }, lRepository.GetTariffs(lProvider, ConfigType.Adsl).Select(t => t.Name));
             Assert.Equal(new[] { "Fibre" }, lRepository.GetTariffs(lProvider, ConfigType.EthernetWan).Select(t => t.Name));
         }
+
+        [DatabaseFact]
+        public void TheLogosLoadedForTheSelectorsReachTheirProvidersAndTariffs()
+        {
+            var lDatabase = new TestDatabase("Providers");
+            Guid lLogo = lDatabase.Insert("Logos", "ImageData, Name", new byte[] { 71, 73, 70 }, "net.gif");
+            Guid lNames = lDatabase.Insert("ResourceStrings", "");
+            lDatabase.Insert("ResourceStringEntries", "Culture, String, FK_ResourceStringEntry_ResourceString", "en", "North", lNames);
+            Guid lRegion = lDatabase.Insert("Areas", "AreaTypeId, FK_Area_ResourceString", (int)AreaType.Region, lNames);
+            Guid lNet = lDatabase.Insert("Providers", "Name, IsRedirectPageEnabled, FK_Provider_Area, LogoProvider", "Net", false, lRegion, lLogo);
+            Guid lTariff = lDatabase.Insert("Tariffs", "Name, FK_Tariff_Provider, LogoTariff", "Fibre", lNet, lLogo);
+            lDatabase.Insert("Configs", "Discriminator, FK_Config_Tariff", "EthernetConfig", lTariff);
+            var lRepository = new ProvidersRepository(new ProvidersEntities(lDatabase.ConnectionString("ProvidersEntities")));
+
+            // As ConfigurationSelectorViewModel does before it builds the provider and tariff selectors.
+            lRepository.Logos.ToList();
+
+            IProvider lProvider = Assert.Single(lRepository.GetProviders(lRepository.Areas.Single(), ConfigType.EthernetWan));
+            Assert.Equal("net.gif", lProvider.Logo.Name);
+            Assert.Equal(new byte[] { 71, 73, 70 }, Assert.Single(lRepository.GetTariffs(lProvider, ConfigType.EthernetWan)).Logo.ImageData);
+        }
     }
 }

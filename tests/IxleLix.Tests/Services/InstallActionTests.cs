@@ -61,5 +61,20 @@ namespace IxleLix.Tests.Services
       Assert.Equal("", SetupStarterTests.WaitForFile(Path.Combine(lFolder, "started.txt")));
       Directory.Delete(lFolder, true);
     }
+
+    [Fact]
+    public void TheProgramUpdateResumedAfterTheRestartSucceedsWithoutStartingSetupStarter()
+    {
+      var lFolder = Path.Combine(Path.GetTempPath(), "Setup" + Guid.NewGuid().ToString("N"));
+      var lInstaller = SetupStarterTests.WriteInstallerScript(lFolder);
+      var lUpdate = new Update { DownloadFolder = lFolder, FileName = Path.GetFileName(lInstaller), InstallState = UpdateInstallState.ResumedAfterRestart };
+
+      var lResult = Install(new InstallIxleLixAction(), lUpdate);
+
+      Assert.Equal(InstallActionResult.Succeeded, lResult.InstallActionResult);
+      System.Threading.Thread.Sleep(2000);
+      Assert.False(File.Exists(Path.Combine(lFolder, "started.txt")));
+      Directory.Delete(lFolder, true);
+    }
   }
 }

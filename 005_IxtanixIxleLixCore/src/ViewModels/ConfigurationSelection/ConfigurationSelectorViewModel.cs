@@ -28,6 +28,9 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
             }
 
             Model = aConfigurationSelectorModel;
+            // The logo rows are loaded into the context once, so that the providers and tariffs
+            // that the selectors read find their logos.
+            ProvidersRepository.Logos.ToList();
             // The lower levels start from the choices already in the model (when the user comes
             // back to this page), the country list loads on its own.
             mRegionSelector = CreateRegionSelector();

@@ -40,21 +40,29 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating.Updates
 
         /// <summary>
         /// Starts SetupStarter from the program folder and raises <see cref="InstallationCompleted"/>
-        /// with <see cref="InstallActionResult.ResumeAfterRestart"/> before it returns.
+        /// with <see cref="InstallActionResult.ResumeAfterRestart"/> before it returns. An update
+        /// resumed after the restart has been installed already and succeeds without starting anything.
         /// </summary>
         public void InstallAsync(Update aUpdate)
         {
             InstallActionCompletedEventArgs lEventArgs;
             try
             {
-                ProcessStartInfo lStartInfo = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, cSetupStarterFileName));
-                lStartInfo.UseShellExecute = false;
-                lStartInfo.EnvironmentVariables["NF2SetupStarter_START_FILE"] = aUpdate.FilePath;
-                lStartInfo.EnvironmentVariables["NF2SetupStarter_START_FILE_ARGUMENTS"] = cInstallerArguments;
-                lStartInfo.EnvironmentVariables["NF2SetupStarter_CHECK_MUTEX"] = IxleLixMutexName;
-                lStartInfo.EnvironmentVariables["NF2SetupStarter_CHECK_PROCESSNAME"] = IxleLixProcessName;
-                Process.Start(lStartInfo);
-                lEventArgs = new InstallActionCompletedEventArgs(InstallActionResult.ResumeAfterRestart, aUpdate, null);
+                if (aUpdate.InstallState == UpdateInstallState.ResumedAfterRestart)
+                {
+                    lEventArgs = new InstallActionCompletedEventArgs(InstallActionResult.Succeeded, aUpdate, null);
+                }
+                else
+                {
+                    ProcessStartInfo lStartInfo = new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, cSetupStarterFileName));
+                    lStartInfo.UseShellExecute = false;
+                    lStartInfo.EnvironmentVariables["NF2SetupStarter_START_FILE"] = aUpdate.FilePath;
+                    lStartInfo.EnvironmentVariables["NF2SetupStarter_START_FILE_ARGUMENTS"] = cInstallerArguments;
+                    lStartInfo.EnvironmentVariables["NF2SetupStarter_CHECK_MUTEX"] = IxleLixMutexName;
+                    lStartInfo.EnvironmentVariables["NF2SetupStarter_CHECK_PROCESSNAME"] = IxleLixProcessName;
+                    Process.Start(lStartInfo);
+                    lEventArgs = new InstallActionCompletedEventArgs(InstallActionResult.ResumeAfterRestart, aUpdate, null);
+                }
             }
             catch (Exception lException)
             {
