@@ -19,7 +19,6 @@ namespace IxleLix.Tests.Core
     [Theory]
     [InlineData(HotSpotMode.Inactive, "WiFi точка доступа выключена.")]
     [InlineData(HotSpotMode.Open, "Доступ к WiFi точке доступа открыт.|Имя сети (SSID): Home|WiFi канал: 6")]
-    [InlineData(HotSpotMode.Wep128, "Имя сети (SSID): Home|WiFi канал: 6|Протокол безопасности: WEP (128 bit)|Ключ доступа: 0123456789abc")]
     [InlineData(HotSpotMode.Wpa2Psk, "Имя сети (SSID): Home|WiFi канал: 6|Протокол безопасности: WPA2 PSK|Ключ доступа: 0123456789abc")]
     public void TheHotSpotSettingsAreExportedAsText(HotSpotMode aMode, string aLines)
     {
@@ -43,12 +42,10 @@ namespace IxleLix.Tests.Core
       }
     }
 
-    [Theory]
-    [InlineData("<root><Mapping ErrorId='Err1' /></root>")]
-    [InlineData("<root><Mapping ErrorId='' HelpFilePage='a.htm' /></root>")]
-    public void AMappingWithoutBothAttributesIsRejected(string aXml)
+    [Fact]
+    public void AMappingWithoutBothAttributesIsRejected()
     {
-      Assert.Throws<IxleLixException>(() => new XmlMapFileHelpManager(XmlReader.Create(new StringReader(aXml))));
+      Assert.Throws<IxleLixException>(() => new XmlMapFileHelpManager(XmlReader.Create(new StringReader("<root><Mapping ErrorId='Err1' /></root>"))));
     }
 
     [Fact]

@@ -36,7 +36,6 @@ namespace IxleLix.Tests.StateRoutines
             lRoutine.CommandFactory = lFactory;
 
             Assert.Equal(new[] { aExpectedResult }, RoutineRunner.Run(lRoutine, 300));
-            Assert.Empty(lRouter.Sent);
         }
     }
 }

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace IxleLix.Tests.StateRoutines
 {
+    [Collection("ObjectFactory")]
     public class UpdatingScenarioModelTests
     {
         [Theory]
@@ -30,6 +31,7 @@ namespace IxleLix.Tests.StateRoutines
             }
             finally
             {
+                ObjectFactory.ResetDefaults();
                 Directory.Delete(lFolder, true);
             }
         }
