@@ -88,8 +88,19 @@ namespace Ixtanix.IxleLix.SetupStarter
       // create mutex at same place where our application expect it to be 
       var mutex = new Mutex(false, mutexName);
 
+      bool acquired;
+      try
+      {
+        acquired = mutex.WaitOne(TimeSpan.Zero, true);
+      }
+      catch (AbandonedMutexException)
+      {
+        // the previous holder exited without releasing; ownership passes to this thread
+        acquired = true;
+      }
+
       // if resource is locked, we can not call other process
-      if (!mutex.WaitOne(TimeSpan.Zero, true))
+      if (!acquired)
       {
         mutex.Close();
         mutex = null;
