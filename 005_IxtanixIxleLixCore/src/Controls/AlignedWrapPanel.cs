@@ -263,13 +263,13 @@ namespace Ixtanix.IxleLix.Core.Controls
 
                     if (DoubleUtil.GreaterThan(lItemMeasureSize.U, lPanelArrangeSize.U))
                     {
-                        i++;
-                        ArrangeLine(lLineV, lItemMeasureSize.V, i, i, lIsItemUSet, lItemU);
+                        ArrangeLine(lLineV, lItemMeasureSize.V, i, i + 1, lIsItemUSet, lItemU);
                         lLineV += lItemMeasureSize.V;
                         lCurrentLineSize = new UVSize(Orientation);
+                        lChildIndexLineStart = i + 1;
                     }
-
-                    lChildIndexLineStart = i;
+                    else
+                        lChildIndexLineStart = i;
                 }
                 else
                 {
@@ -364,8 +364,8 @@ namespace Ixtanix.IxleLix.Core.Controls
                 lChild.Arrange(new Rect(
                     isHorizontal ? lElementU : aLineV,
                     isHorizontal ? aLineV : lElementU,
-                    isHorizontal ? lChild.DesiredSize.Width : lChild.DesiredSize.Height,
-                    isHorizontal ? lChild.DesiredSize.Height : lChild.DesiredSize.Width));
+                    lChild.DesiredSize.Width,
+                    lChild.DesiredSize.Height));
                 lElementU += isHorizontal ? lChild.DesiredSize.Width : lChild.DesiredSize.Height;
             }
         }
