@@ -201,7 +201,7 @@ namespace Ixtanix.IxleLix.Core.Controls
       // Text that does not parse, such as a partly filled address, leaves IPAddress at its
       // previous value.
       if (aEventArgs.NewValue != null &&
-          IPAddress.TryParse((string)aEventArgs.NewValue, out newIp))
+          IPAddress.TryParse(GenerateIPAddressText(), out newIp))
       {
         IPAddress = newIp;
       }
