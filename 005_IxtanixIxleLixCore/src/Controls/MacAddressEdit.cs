@@ -161,7 +161,7 @@ namespace Ixtanix.IxleLix.Core.Controls
 			{
 				// Incomplete text such as "00:1A:::::" fails to parse and is swallowed, so
 				// MacAddress keeps its last full value; PhysicalAddress.None is never pushed back.
-				PhysicalAddress physicalAddress = PhysicalAddress.Parse(((String)aEventArgs.NewValue).Replace(cPartDelimiter, "-"));
+				PhysicalAddress physicalAddress = PhysicalAddress.Parse(((String)aEventArgs.NewValue).Replace(cPartDelimiter, "-").ToUpperInvariant());
 				if (!PhysicalAddress.None.Equals(physicalAddress)) MacAddress = physicalAddress;
 			}
 			catch
