@@ -32,6 +32,8 @@ namespace Ixtanix.IxleLix.Core
     private const string ApplicationWorkflowKey = "ApplicationWorkflow";
     private const string ClearUpdatesCacheStartArgument = "clearupdatesdata";
 
+    private bool mShutdownRequested;
+
     /// <summary>
     /// Runs once per type and affects every FrameworkElement. Tooltips stay visible for
     /// Int32.MaxValue milliseconds instead of closing after the default delay.
@@ -66,6 +68,8 @@ namespace Ixtanix.IxleLix.Core
     protected override void OnStartup( StartupEventArgs aEventArgs )
     {
       CheckOtherIxleLixCopies();
+      if ( mShutdownRequested )
+        return;
       InitializeWorkflowRuntime();
       StartCoreWorkflow();
       var deviceSearcher = new DeviceSearcher();
@@ -103,10 +107,13 @@ namespace Ixtanix.IxleLix.Core
     {
       if ( IsIxleLix1Launched() )
       {
-        MainWindow.Close();
+        if ( MainWindow != null )
+          MainWindow.Close();
         MessageBox.Show( IxleLix.Resources.Localizable.CannotLaunchBecauseOfIxleLix1, IxleLix.Resources.Localizable.UIError, MessageBoxButton.OK, MessageBoxImage.Asterisk );
         Trace.WriteLine( "Приложение завершено, так как уже запущен IxleLix 1." );
+        mShutdownRequested = true;
         Shutdown();
+        return;
       }
 
       Process ixleLix2WithOtherProcessID = IsAnotherIxleLixLaunched();
@@ -116,17 +123,34 @@ namespace Ixtanix.IxleLix.Core
         ShowWindowAsync( ixleLix2WithOtherProcessID.MainWindowHandle, (int)ShowWindowConstants.SW_SHOWMINIMIZED );
         ShowWindowAsync( ixleLix2WithOtherProcessID.MainWindowHandle, (int)ShowWindowConstants.SW_RESTORE );
         Trace.WriteLine( "Приложение завершено, так как уже запущен другой IxleLix 2." );
+        mShutdownRequested = true;
         Shutdown();
       }
     }
 
     private bool IsIxleLix1Launched()
     {
-      // Every process named IxleLix is matched, including this one. Reading MainModule of
-      // another process can throw if that process is not accessible.
+      // Every process named IxleLix is matched, including this one. A process whose
+      // MainModule cannot be read is not counted.
       Process[] processes = Process.GetProcessesByName("IxleLix");
-      bool isIxleLix1Launched = processes.Where( aProcess => aProcess.MainModule.FileVersionInfo.FileMajorPart == 1 ).Any();
+      bool isIxleLix1Launched = processes.Where( aProcess => IsIxleLix1Process( aProcess ) ).Any();
       return isIxleLix1Launched;
+    }
+
+    private static bool IsIxleLix1Process( Process aProcess )
+    {
+      try
+      {
+        return aProcess.MainModule.FileVersionInfo.FileMajorPart == 1;
+      }
+      catch ( System.ComponentModel.Win32Exception )
+      {
+        return false;
+      }
+      catch ( InvalidOperationException )
+      {
+        return false;
+      }
     }
 
     private Process IsAnotherIxleLixLaunched()
