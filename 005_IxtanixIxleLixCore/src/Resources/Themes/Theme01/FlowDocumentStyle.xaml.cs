@@ -24,7 +24,7 @@ namespace Ixtanix.IxleLix.Core.Themes.Theme01
         /// <summary>
         /// Only these schemes are handed to the shell; the check ignores case.
         /// </summary>
-        static readonly string[] ALLOWED_PROTOCOLS = { "http", "ftp" };
+        static readonly string[] ALLOWED_PROTOCOLS = { "http", "https", "ftp" };
 
 
         void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
