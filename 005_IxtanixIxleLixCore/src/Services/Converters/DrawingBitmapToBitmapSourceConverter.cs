@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Data;
 using System.Windows.Media.Imaging;
 using System.Windows.Interop;
+using System.Runtime.InteropServices;
 using System.Windows.Media;
 
 namespace Ixtanix.IxleLix.Core.Services.Converters
@@ -13,6 +14,10 @@ namespace Ixtanix.IxleLix.Core.Services.Converters
   /// </summary>
   public class DrawingBitmapToBitmapSourceConverter : IValueConverter
   {
+    [DllImport( "gdi32.dll" )]
+    [return: MarshalAs( UnmanagedType.Bool )]
+    private static extern bool DeleteObject( IntPtr aObject );
+
     #region IValueConverter Members
 
     /// <summary>
@@ -24,12 +29,20 @@ namespace Ixtanix.IxleLix.Core.Services.Converters
       {
         System.Drawing.Bitmap drawingBitmapImage = (System.Drawing.Bitmap)aValue;
         // Int32Rect.Empty copies the whole bitmap, and IntPtr.Zero passes no palette.
-        BitmapSource bitmapSourceImage = 
-          Imaging.CreateBitmapSourceFromHBitmap( drawingBitmapImage.GetHbitmap(),
-                                                                           IntPtr.Zero,
-                                                                           Int32Rect.Empty,
-                                                                           BitmapSizeOptions.FromEmptyOptions());
-        return bitmapSourceImage;
+        IntPtr hBitmap = drawingBitmapImage.GetHbitmap();
+        try
+        {
+          BitmapSource bitmapSourceImage = 
+            Imaging.CreateBitmapSourceFromHBitmap( hBitmap,
+                                                                             IntPtr.Zero,
+                                                                             Int32Rect.Empty,
+                                                                             BitmapSizeOptions.FromEmptyOptions());
+          return bitmapSourceImage;
+        }
+        finally
+        {
+          DeleteObject( hBitmap );
+        }
       }
       // A null source gives null, so the bound image shows nothing.
       return null;
