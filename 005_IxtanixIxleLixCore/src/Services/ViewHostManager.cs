@@ -80,6 +80,15 @@ namespace Ixtanix.IxleLix.Core.Services
             // window closes. CloseViewModelPopupWindow finds the window through this entry.
             // Dictionary.Add throws if the same view model is already open in a popup.
             OpenedPopupWindows.Add(aViewModel, popupWindow);
+            // However the window is closed, its entry is dropped and a modal popup re-enables the main window.
+            popupWindow.Closed += (aSender, aArgs) =>
+            {
+                OpenedPopupWindows.Remove(aViewModel);
+                if (aDoShowAsDialog)
+                {
+                    MainWindow.IsEnabled = true;
+                }
+            };
 
             // Запись в лог
             string logString =
@@ -96,8 +105,8 @@ namespace Ixtanix.IxleLix.Core.Services
             }
             logString.WriteVerboseWithCode(LoggerExtensions.EVENT_ID_UI_TRANSITIONS);
 
-            // The main window is disabled for the lifetime of a modal popup. Only
-            // CloseViewModelPopupWindow re-enables it.
+            // The main window is disabled for the lifetime of a modal popup. Closing the
+            // popup re-enables it.
             if (aDoShowAsDialog)
             {
                 // Открываем всплывающее окно в модальном режиме
