@@ -39,7 +39,7 @@ namespace Ixtanix.IxleLix.Core.Services
 		#region Private fields
 
 		/// <summary>
-		/// Plain collection with no locking; each add, remove and snapshot works on it directly.
+		/// Plain collection; each add, remove and snapshot locks on the collection itself.
 		/// </summary>
 		private readonly Collection<Subscription> mSubscriptions;
 		#endregion
@@ -70,7 +70,10 @@ namespace Ixtanix.IxleLix.Core.Services
 			                   		QueueName = aNotificationQueueName
 			                   	};
 
-			mSubscriptions.Add(subscription);
+			lock (mSubscriptions)
+			{
+				mSubscriptions.Add(subscription);
+			}
 		}
 
 		public void UnsubscribeOnWorkflowCompleted(Guid aInstanceId, IComparable aNotificationQueueName)
@@ -79,13 +82,16 @@ namespace Ixtanix.IxleLix.Core.Services
 			{
 				// Single throws when there is no match, and also when the same subscription was
 				// added twice. Either case is reported below as "not subscribed". Queue names are
-				// compared with ==, so two equal but separate name objects do not match.
-				Subscription subscription = mSubscriptions.Single(
-					aSubscription =>
-						aSubscription.CalledInstanceId == aInstanceId &&
-						aSubscription.CallerInstanceId == WorkflowEnvironment.WorkflowInstanceId &&
-						aSubscription.QueueName == aNotificationQueueName);
-				mSubscriptions.Remove(subscription);
+				// compared with Equals, so two equal but separate name objects match.
+				lock (mSubscriptions)
+				{
+					Subscription subscription = mSubscriptions.Single(
+						aSubscription =>
+							aSubscription.CalledInstanceId == aInstanceId &&
+							aSubscription.CallerInstanceId == WorkflowEnvironment.WorkflowInstanceId &&
+							Equals(aSubscription.QueueName, aNotificationQueueName));
+					mSubscriptions.Remove(subscription);
+				}
 			}
 			catch (InvalidOperationException e)
 			{
@@ -179,7 +185,10 @@ namespace Ixtanix.IxleLix.Core.Services
 			// Iterates over a snapshot, so a subscriber that unsubscribes while being notified
 			// does not break the loop.
 			var subscriptions = new List<Subscription>();
-			subscriptions.AddRange(mSubscriptions);
+			lock (mSubscriptions)
+			{
+				subscriptions.AddRange(mSubscriptions);
+			}
 
 			// Subscriptions are not removed after notifying; each caller must unsubscribe itself.
 			foreach (Subscription subscription in subscriptions.Where(aSubscription => aSubscription.CalledInstanceId == aNotification.InstanceId))
