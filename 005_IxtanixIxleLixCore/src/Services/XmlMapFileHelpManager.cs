@@ -39,10 +39,10 @@ namespace Ixtanix.IxleLix.Core.Services
 
     public XmlMapFileHelpManager()
     {
-      // Get mappings from the XML file contained within the calling assembly .
-      using( Stream mappingXmlFileStream = Assembly.GetCallingAssembly().GetManifestResourceStream( cDefaultXmlMapFileResourceName ) )
+      // Get mappings from the XML file contained within this class's assembly .
+      using( Stream mappingXmlFileStream = typeof( XmlMapFileHelpManager ).Assembly.GetManifestResourceStream( cDefaultXmlMapFileResourceName ) )
       {
-        // If the calling assembly has no such resource, the stream is null and XmlReader.Create
+        // If this class's assembly has no such resource, the stream is null and XmlReader.Create
         // throws ArgumentNullException.
         using( XmlReader mappingXmlReader = XmlReader.Create( mappingXmlFileStream ) )
         {
