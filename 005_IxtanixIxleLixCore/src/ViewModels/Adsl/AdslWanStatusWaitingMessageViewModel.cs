@@ -126,8 +126,10 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
 			// Blocks the calling thread for 2.5 s between polls. The caller is the routine's
 			// completion thread, not the UI thread.
 			System.Threading.Thread.Sleep(2500);
-			// This throws NullReferenceException if waiting has already been terminated.
-			StateRoutineGetADSLLineStatus.BeginExecution();
+			// Does nothing if waiting has already been terminated.
+			GetADSLLineStatusStateRoutine routine = StateRoutineGetADSLLineStatus;
+			if (routine != null)
+				routine.BeginExecution();
 		}
 
 		protected internal abstract void StateRoutineGetADSLLineStatus_ExecutionCompleted(object sender, StateRoutineCompletedEventArgs e);
