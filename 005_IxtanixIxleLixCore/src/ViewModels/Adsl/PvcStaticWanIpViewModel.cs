@@ -199,9 +199,9 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
             WanIp = PvcConfiguration.WanIp;
             WanIpMask = PvcConfiguration.WanIpMask;
             EnetEncapGateIp = PvcConfiguration.EnetEncapGateIp;
-            // Dynamic addressing is offered exactly when the stored configuration is dynamic,
-            // replacing the value set from the encapsulation type.
-            IsDynamicWanIpEnabled = PvcConfiguration.IsWanIpDynamic;
+            // Dynamic addressing is offered when the encapsulation type allows it, and also when
+            // the stored configuration is dynamic.
+            IsDynamicWanIpEnabled = IsDynamicWanIpEnabled || PvcConfiguration.IsWanIpDynamic;
         }
 
         protected override void SaveToModel()
