@@ -232,7 +232,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Common
         }
 		
         /// <summary>
-        /// ErrorId must be non-null and at least six characters long, or Substring throws.
+        /// ErrorId must be non-null. Ids shorter than six characters give null.
         /// "Err042Timeout" gives "042", which is 42, while "ErrTimeout" gives "Tim", which is null.
         /// </summary>
         private int? ParseErrorCode()
@@ -240,6 +240,11 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Common
             string errorCodeText = ErrorInfo.ErrorId;
 
             // ErrCode prefix
+            if (errorCodeText.Length < cErrToken.Length + 3)
+            {
+                return null;
+            }
+
             errorCodeText = errorCodeText.Substring(cErrToken.Length, 3);
 
             int errorCodeInt;
