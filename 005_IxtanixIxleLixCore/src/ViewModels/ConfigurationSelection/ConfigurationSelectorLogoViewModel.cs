@@ -116,7 +116,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
             get
             {
                 // Select tariff logo
-                ImageSource lSelection = ParentViewModel.ProviderSelector != null ? ParentViewModel.TariffSelector.Logo : null;
+                ImageSource lSelection = ParentViewModel.TariffSelector != null ? ParentViewModel.TariffSelector.Logo : null;
 
                 // Return selection
                 return lSelection;
