@@ -198,6 +198,11 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
                         lInterface.Id ==
                         ScenarioModel.DeviceToConfigure.NetworkInterfaceId).FirstOrDefault();
 
+                    if (networkInterface == null)
+                    {
+                        return string.Empty;
+                    }
+
                     PhysicalAddress physicalAddress = networkInterface.GetPhysicalAddress();
 
                     string macAddres = physicalAddress.ToString();
