@@ -462,7 +462,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.PortForwarding
             if (SelectedPortForwardingRuleTemplate.Value != null)
             {
                 IsCustomRule = false;
-                CustomApplicationName = NonLocalizable.ResourceManager.GetString(SelectedPortForwardingRuleTemplate.Value.ApplicationNameResID);
+                CustomApplicationName = SelectedPortForwardingRuleTemplate.Value.ApplicationNameResID.GetNonLocalizableResOrOriginalString();
                 PortStart = SelectedPortForwardingRuleTemplate.Value.Ports.Start.ToString();
                 PortFinish = SelectedPortForwardingRuleTemplate.Value.Ports.Finish.ToString();
 
