@@ -299,7 +299,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.PortForwarding
                 // A template is hidden only when an existing rule has exactly the same range. A
                 // template that merely overlaps an existing rule is still offered, and it is then
                 // rejected by the overlap check.
-                var lItem = Items.SingleOrDefault(aItem => aItem.PortForwardingRule.Ports.Equals(lTemplate.Ports));
+                var lItem = Items.FirstOrDefault(aItem => aItem.PortForwardingRule.Ports.Equals(lTemplate.Ports));
                 if (lItem == null)
                 {
                     lResult.Add(lTemplate);
