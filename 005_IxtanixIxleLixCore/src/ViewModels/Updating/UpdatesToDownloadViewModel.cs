@@ -297,7 +297,9 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Updating
             // Rquest download and continue with state machine
             IsDownloadInProgress = true;
             // Handlers are attached before ContinueDownload so that early events are not missed.
-            // They are attached again on each start and never removed.
+            // They are detached first so that each start holds only one subscription.
+            UpdateService.DownloadProgress -= OnDownloadProgress;
+            UpdateService.DownloadCompleted -= OnDownloadCompleted;
             UpdateService.DownloadProgress += OnDownloadProgress;
             UpdateService.DownloadCompleted += OnDownloadCompleted;
 
@@ -314,6 +316,8 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Updating
         /// </summary>
         void OnDownloadCompleted(object aSender, UpdatesDownloadEventArgs aEventArgs) 
         {
+            UpdateService.DownloadProgress -= OnDownloadProgress;
+            UpdateService.DownloadCompleted -= OnDownloadCompleted;
             IViewHostManager hostManager = ObjectFactory.GetInstance<IViewHostManager>();
             WorkflowPageHostViewModel currentHostViewModel = (WorkflowPageHostViewModel)hostManager.GetCurrentViewModelInMainWindow();
             // The result is reported only while this page is still the one shown, so a page that
