@@ -12,7 +12,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Validation
         /// letters only, at least 2 of them.
         /// </summary>
         private const string cDomainNamePattern = @"^([a-zA-Z0-9]([a-zA-Z0-9\-]{0,61}[a-zA-Z0-9])?\.)+[a-zA-Z]{2,}$";     // адрес домена
-        private const string cIpAddressPattern = @"^([0-9]{1,3})\.([0-9]{1,3})\.([0-9]{1,3})\.([0-9]{1,3})$";
+        private const string cIpAddressPattern = @"^(25[0-5]|2[0-4][0-9]|[01]?[0-9]{1,2})\.(25[0-5]|2[0-4][0-9]|[01]?[0-9]{1,2})\.(25[0-5]|2[0-4][0-9]|[01]?[0-9]{1,2})\.(25[0-5]|2[0-4][0-9]|[01]?[0-9]{1,2})$";
         /// <summary>
         /// Six hex pairs, each followed by ':' or '-' or the end; mixed separators such as
         /// "aa:bb-cc:dd:ee:ff" pass.
