@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Ixtanix.IxleLix.Core.ViewModels.Validation;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.Wan;
@@ -84,6 +85,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Wan
 
         protected override void SaveToModel()
         {
+            WanConfiguration.DnsServers.Clear();
             SetDnsServerAtIndex(0, Dns1IpAddress);
             SetDnsServerAtIndex(1, Dns2IpAddress);
             SetDnsServerAtIndex(2, Dns3IpAddress);
@@ -119,26 +121,26 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Wan
         }
 
         /// <summary>
-        /// Inserts rather than replaces, so entries already at or after the index move down one
-        /// place.
+        /// Inserts at the index, or at the end when the list is shorter; the list is cleared
+        /// before saving, so entries are rebuilt in field order.
         /// </summary>
         private void SetDnsServerAtIndex(int aIndex, string aServer)
         {
-            // Empty entries are skipped, so clearing a field in the view never removes a server
+            // Empty entries are skipped, so clearing a field in the view removes that server
             // from the configuration.
             if (string.IsNullOrEmpty(aServer))
             {
                 return;
             }
-            // An address already present anywhere in the list is not added again, so saving
-            // unchanged values does not duplicate them.
+            // An address already present anywhere in the list is not added again, so the same
+            // address in two fields is stored once.
             if (WanConfiguration.DnsServers.Any(aConfiguration => aConfiguration.IpAddress == aServer))
             {
                 return;
             }
-            // Insert throws if the index is past the end of the list, for example index 2 when the
-            // list holds one server and the second field was left empty.
-            WanConfiguration.DnsServers.Insert(aIndex, new DnsServerConfiguration(aServer));
+            // The index is limited to the list length, for example when the second field was
+            // left empty and the third is filled.
+            WanConfiguration.DnsServers.Insert(Math.Min(aIndex, WanConfiguration.DnsServers.Count), new DnsServerConfiguration(aServer));
         }
 
         private string GetDnsServerAtIndex(int aIndex)
