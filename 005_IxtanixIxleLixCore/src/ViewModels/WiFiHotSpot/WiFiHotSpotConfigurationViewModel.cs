@@ -535,7 +535,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.WiFiHotSpot
             String aFormatDescription = null;
 
             // Any mode not listed here leaves the description null.
-            switch (SelectedWiFiHotSpotMode.HotSpotMode)
+            switch (WiFiHotSpotConfiguration.HotSpotMode)
             {
                 case HotSpotMode.Inactive:
                 case HotSpotMode.Open:
@@ -603,11 +603,15 @@ namespace Ixtanix.IxleLix.Core.ViewModels.WiFiHotSpot
             }
             catch (UnauthorizedAccessException aException)
             {
-                // Access and I/O errors are only logged, so the wizard continues without the file.
+                // Access, I/O and path errors are only logged, so the wizard continues without the file.
                 // Any other exception reaches the page host.
                 ExceptionHandlingPolicy.LogException(aException);
             }
             catch (IOException aException)
+            {
+                ExceptionHandlingPolicy.LogException(aException);
+            }
+            catch (ArgumentException aException)
             {
                 ExceptionHandlingPolicy.LogException(aException);
             }
