@@ -72,6 +72,7 @@ namespace Ixtanix.IxleLix.Core.Views
             if (htmlPropertyInfo != null)
             {
                 string htmlString = htmlPropertyInfo.GetValue(aViewModel, null) as string;
+                if (string.IsNullOrEmpty(htmlString)) { htmlString = "<html></html>"; }
                 webBrowser.NavigateToString(htmlString);
             }
         }
