@@ -226,10 +226,16 @@ namespace Ixtanix.IxleLix.Domain.DeviceResolve
                 aThreadData.ResolvingResult = ex.Result == TelnetClientResult.SE_INCORRECT_PASSWORD ? DeviceResolvingResult.IncorrectCredentials : DeviceResolvingResult.ResolveError;
                 DeviceToResolve.ResolvingResult = aThreadData.ResolvingResult;
                 aThreadData.ErrorText = ex.Message;
-                // Only TelnetClientException is caught; other exceptions escape the thread and the
-                // finished event is never raised.
+                // Telnet failures are wrapped; other exceptions are handled by the next catch.
                 aThreadData.Exception = new DeviceResolvingException(Localizable.CannotConnectToDeviceOrExecuteCommands,
                                                                      ex);
+            }
+            catch (Exception ex)
+            {
+                aThreadData.ResolvingResult = DeviceResolvingResult.ResolveError;
+                DeviceToResolve.ResolvingResult = DeviceResolvingResult.ResolveError;
+                aThreadData.ErrorText = ex.Message;
+                aThreadData.Exception = ex;
             }
             finally
             {
