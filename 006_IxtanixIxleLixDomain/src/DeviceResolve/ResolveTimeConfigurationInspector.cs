@@ -178,6 +178,7 @@ namespace Ixtanix.IxleLix.Domain.DeviceResolve
             Logger.Write("Вошёл в ResolveTimeConfigurationInspector.CheckHomePlug");
 
             var lEvent = new AutoResetEvent(false);
+            bool lIsEncryptButtonCheckNeeded = false;
 
             var lRoutine = new GetHomePlugBaseParametersStateRoutine()
             {
@@ -197,12 +198,9 @@ namespace Ixtanix.IxleLix.Domain.DeviceResolve
                     // used decides the outcome.
                     if (HasDeviceEncryptButton())
                     {
-                        // This starts a nested routine and blocks inside the callback for up to 10
-                        // seconds; a timeout there reads as not used and flags the device.
-                        if (!IsEncryptButtonUsed())
-                        {
-                            lIsConfigurationOk = false;
-                        }
+                        // The nested button routine runs after the wait on the calling thread; a
+                        // timeout there reads as not used and flags the device.
+                        lIsEncryptButtonCheckNeeded = true;
                     }
                     else if (lRoutine.OutHomePlugNMK == cDefaultNmk)
                     {
@@ -221,9 +219,13 @@ namespace Ixtanix.IxleLix.Domain.DeviceResolve
             Logger.Write("Начата проверка конфигурации HomePlug компонента в отдельном потоке.");
             lRoutine.BeginExecution();
             Logger.Write("Ожидаем завершения работы потока...");
-            // Shorter 10-second limit than the other checks; the nested button check can push the
-            // callback past it, so the warning may arrive after return.
-            lEvent.WaitOne(10000);
+            // Shorter 10-second limit than the other checks; the nested button check runs after
+            // it, so its warning is added before return.
+            if (lEvent.WaitOne(10000) && lIsEncryptButtonCheckNeeded && !IsEncryptButtonUsed())
+            {
+                Logger.Write("HomePlug компонент настроен с ошибками.");
+                aInspectionDetails.Messages.Add(ConfigurationScenarioType.HomePlugConfiguration, Localizable.NetworkNotSecured);
+            }
             Logger.Write("Вышел из ResolveTimeConfigurationInspector.CheckHomePlug");
         }
 
