@@ -195,8 +195,8 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.CommandFactories
             if (!result && ((output == null) || string.IsNullOrEmpty(output.Trim())))
             {
                 var lResultEx = new TelnetLineCommandTimeOutException(String.Format(
-                    Localizable.CannotExecuteTelnetCommandLine, processedLine));
-                lResultEx.Line = processedLine;
+                    Localizable.CannotExecuteTelnetCommandLine, processedLineToLog ?? processedLine));
+                lResultEx.Line = processedLineToLog ?? processedLine;
                 lResultEx.LineReply = output;
 
                 throw lResultEx;
