@@ -119,11 +119,20 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.DeviceCache.Database
 		}
 
 		/// <summary>
-		/// Replaces every stored row with the current Devices list: all rows are deleted and
-		/// committed first, then new rows with fresh ids are added and committed in a second save.
+		/// Replaces every stored row with the current Devices list: all rows are deleted first, then
+		/// new rows with fresh ids are added in a second save; both saves share one transaction.
 		/// </summary>
 		public void SaveDevices()
 		{
+			bool wasOpen = InfoBaseEntities.Connection.State == System.Data.ConnectionState.Open;
+			if (!wasOpen)
+			{
+				InfoBaseEntities.Connection.Open();
+			}
+			try
+			{
+			using (System.Data.Common.DbTransaction transaction = InfoBaseEntities.Connection.BeginTransaction())
+			{
 			foreach (KnownDevice objectToDelete in InfoBaseEntities.KnownDevices)
 			{
 				InfoBaseEntities.DeleteObject(objectToDelete);
@@ -154,9 +163,19 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.DeviceCache.Database
 					ExceptionHandlingPolicy.LogException(ex2);
 				}
 			}
-			// If this save fails, the earlier delete is already committed and the table stays
-			// empty.
+			// If this save fails, the transaction is not committed and the earlier delete is
+			// rolled back.
 			InfoBaseEntities.SaveChanges();
+			transaction.Commit();
+			}
+			}
+			finally
+			{
+				if (!wasOpen)
+				{
+					InfoBaseEntities.Connection.Close();
+				}
+			}
 		}
 	}
 }
