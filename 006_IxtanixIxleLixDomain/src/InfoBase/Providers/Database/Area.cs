@@ -99,8 +99,9 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.Providers.Database
         {
             get
             {
-                // Unlike the collection load below, this runs with no key or state check.
-                if (!InternalNamesReference.IsLoaded)
+                // Like the collection load below, this is skipped for areas with no stored key.
+                if (EntityKey != null && EntityState != EntityState.Added && EntityState != EntityState.Detached
+                    && !InternalNamesReference.IsLoaded)
                 {
                     InternalNamesReference.Load();
                 }
