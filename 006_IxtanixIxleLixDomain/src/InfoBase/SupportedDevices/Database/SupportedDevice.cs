@@ -28,6 +28,8 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
       {
         // A detached object has no EntityKey and cannot load from the store, so loading is skipped
         // and only entries already attached in memory are searched.
+        if (EntityKey != null && OfficialNameResourceStringReference.IsLoaded == false)
+          OfficialNameResourceStringReference.Load();
         if (EntityKey != null && OfficialNameResourceString.ResourceStringEntries.IsLoaded == false)
           OfficialNameResourceString.ResourceStringEntries.Load();
 
@@ -54,6 +56,8 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
       get
       {
         // Same lazy load as OfficialName, skipped for detached objects.
+        if (EntityKey != null && DescriptionResourceStringReference.IsLoaded == false)
+          DescriptionResourceStringReference.Load();
         if (EntityKey != null && DescriptionResourceString.ResourceStringEntries.IsLoaded == false)
           DescriptionResourceString.ResourceStringEntries.Load();
 
@@ -165,10 +169,8 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
       // scenarios, e.g. counts 2, 5, 5 pick the first firmware with 5.
       if (lSupportedVersionFirmware == null)
       {
-        // Max throws InvalidOperationException when there are no firmwares at all, so a device
-        // with an empty firmware list and an unmatched version fails here instead of returning
-        // null.
-        int lMaximumScenariosCount = Firmwares.Max(aFirmwareInfo => aFirmwareInfo.ConfigurationScenarios.Count());
+        // With no firmwares at all the maximum defaults to 0 and the lookup below returns null.
+        int lMaximumScenariosCount = Firmwares.Select(aFirmwareInfo => aFirmwareInfo.ConfigurationScenarios.Count()).DefaultIfEmpty().Max();
         // Ties go to the first firmware in collection order that reaches the maximum; Firmwares is
         // re-enumerated, so the collection must not change between the two passes.
         lSupportedVersionFirmware = Firmwares.FirstOrDefault(aFirmwareInfo => aFirmwareInfo.ConfigurationScenarios.Count() == lMaximumScenariosCount);
@@ -357,8 +359,8 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
     }
 
     /// <summary>
-    /// Hidden from property grids; OfficialName loads through the related entity rather than this
-    /// reference.
+    /// Hidden from property grids; OfficialName loads this reference before the related entity's
+    /// entries.
     /// </summary>
     [BrowsableAttribute(false)]
     [DataMember()]
