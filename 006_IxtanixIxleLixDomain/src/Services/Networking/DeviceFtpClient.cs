@@ -432,7 +432,7 @@ namespace Ixtanix.IxleLix.Domain.Services.Networking
 				{
 					// Every failed attempt is logged with its number before the next one starts.
 					Logger.Write(string.Format("Попытка #{0} из {1} загрузить файл '{2}' на устройство не удалась.", attemptNumber, 3, aRemoteFileName));								
-					if (e.InnerException == null && attemptNumber >= 3)
+					if (attemptNumber >= 3)
 					{
 						Logger.Write(string.Format("Количество попыток загрузить файл '{0}' на устройство превысило максимальное.", aRemoteFileName));
 						throw;					
@@ -569,7 +569,11 @@ namespace Ixtanix.IxleLix.Domain.Services.Networking
 				ControlWriter.WriteLine(aCommand);
 				ControlWriter.Flush();
 
-				ReceiveStatus();
+				var status = ReceiveStatus();
+				if (status.Length > 0 && (status[0] == '4' || status[0] == '5'))
+				{
+					throw new DeviceFtpClientException(string.Format("Устройство отклонило команду '{0}': {1}", commandForLog, status.Trim()));
+				}
 			}
 			catch (IOException e)
 			{
