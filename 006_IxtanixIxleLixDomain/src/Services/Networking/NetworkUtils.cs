@@ -22,7 +22,7 @@ namespace Ixtanix.IxleLix.Domain.Services.Networking{
 
     /// <summary>
     /// Retries a TCP connect until one succeeds or the overall timeout has passed, with each try
-    /// waiting up to turnTimeout. The port argument is not used; every attempt goes to port 23.
+    /// waiting up to turnTimeout. Every attempt goes to the given port.
     /// </summary>
     public static bool CheckConnectionSync(TimeSpan timeout, TimeSpan turnTimeout, IPAddress ipAddress, int port) {
       DateTime lEndtime = DateTime.Now;
@@ -39,12 +39,14 @@ namespace Ixtanix.IxleLix.Domain.Services.Networking{
         try {
           using(Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.IP)) {
             Trace.WriteLine("NetworkUtils Socket.BeginConnect");
-            IAsyncResult p = socket.BeginConnect(ipAddress, 23, new AsyncCallback(aAr =>
+            IAsyncResult p = socket.BeginConnect(ipAddress, port, new AsyncCallback(aAr =>
               Trace.WriteLine("NetworkUtils Socket.Callback")), null);
-            p.AsyncWaitHandle.WaitOne(turnTimeout, true);
+            bool lCompleted = p.AsyncWaitHandle.WaitOne(turnTimeout, true);
             try {
               Trace.WriteLine("NetworkUtils Socket.EndConnect");
-              socket.EndConnect(p);
+              if(lCompleted) {
+                socket.EndConnect(p);
+              }
             } catch(SocketException se) {
               // These connect failures (network unreachable, aborted, timed out, refused, host
               // down, no route) are logged and count as "not connected", so the loop tries again.
