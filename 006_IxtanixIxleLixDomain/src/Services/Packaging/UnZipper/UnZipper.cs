@@ -196,9 +196,9 @@ namespace Ixtanix.IxleLix.Domain.Services.Packaging.UnZipper {
           Int16 FileNameLength = aReader.ReadInt16();
           lRetVal.ExtraFieldLength = aReader.ReadInt16();
 
-          // ReadChars uses the reader's default UTF-8 decoding. This assumes single-byte names,
+          // The name is read as raw bytes and decoded as UTF-8,
           // because the length is a byte count.
-          lRetVal.RelativePath = new string(aReader.ReadChars(FileNameLength));
+          lRetVal.RelativePath = System.Text.Encoding.UTF8.GetString(aReader.ReadBytes(FileNameLength));
           lRetVal.DataStartPosition = checked((int)(aReader.BaseStream.Position + lRetVal.ExtraFieldLength));
           // Moves to the next header by skipping the extra field plus the compressed data.
           aReader.BaseStream.Seek(lRetVal.ExtraFieldLength + lRetVal.CompressedSize, SeekOrigin.Current);
