@@ -88,7 +88,12 @@ namespace Ixtanix.IxleLix.Domain.Services
                 // Пробуем прервать поток "жестко" в том случае, если он по какой-либо причине "завис"
                 // или же выполняется в течение долгого времени. 
 
-                mExecutionThread.Abort("AbortExecution");
+                var tThread = mExecutionThread;
+                if (tThread == null)
+                {
+                    return true;
+                }
+                tThread.Abort("AbortExecution");
                 if (!mWaitHandle.WaitOne(500))
                 {
                     return false;
@@ -187,6 +192,8 @@ namespace Ixtanix.IxleLix.Domain.Services
             }
             finally
             {
+                mExecutionThread = null;
+                IsRunning = false;
                 mWaitHandle.Set();
             }
         }
