@@ -117,7 +117,7 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating
 
         public IEnumerable<Update> PendingDownloads
         {
-            // This is empty until CheckForUpdates actually queries the server.
+            // This is empty until CheckForUpdates actually queries the server or a download starts.
             get { return this.UpdatesToDownload; }
         }
         #endregion
@@ -162,8 +162,9 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating
                 throw new InvalidOperationException("Download already in process");
             }
             IsDownloadingStarted = true;
-            List<Update> lUpdatesToDownload = new List<Update>();
-            lUpdatesToDownload.AddRange(this.UpdateManager.GetAvailableDownloads());
+            this.UpdatesToDownload.Clear();
+            this.UpdatesToDownload.AddRange(this.UpdateManager.GetAvailableDownloads());
+            List<Update> lUpdatesToDownload = new List<Update>(this.UpdatesToDownload);
             // The sizes are summed over every update in UpdateManager.Updates, including ones that
             // are already partly or fully downloaded, so progress starts from the bytes already on
             // disk.
