@@ -291,8 +291,8 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating.Updates
 
 
         /// <summary>
-        /// Installs pending updates in order until none are left. It stops at the first cancelled
-        /// or failed install, which stays pending for the next call.
+        /// Installs pending updates in order until none are left. It stops at the first cancelled,
+        /// failed or restart-requiring install, which stays pending for the next call.
         /// </summary>
         public void InstallUpdates()
         {
@@ -313,6 +313,11 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating.Updates
                     sb.ToString().WriteVerbose();
                     // Returning here stops the loop from picking the same failed update again,
                     // because InstallError and InstallCanceled are still pending states.
+                    return;
+                }
+                if (result == InstallActionResult.ResumeAfterRestart)
+                {
+                    // The update continues only after a restart, so it is not installed again here.
                     return;
                 }
             }
