@@ -112,9 +112,9 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.Common
                 // Starts the text at 0 of 1, which shows 0 percent before any command runs.
                 this.SetProgressCompletedText(0, 1);
 
-                // Cancel stays off here; any cancel request still reaches the handler hooked up on
+                // Cancel is turned on here; a cancel request reaches the handler hooked up on
                 // the next line.
-                this.Progress.CanCancel = false;
+                this.Progress.CanCancel = true;
                 this.Progress.CancelProgress += this.Progress_CancelProgress;
             }
         }
