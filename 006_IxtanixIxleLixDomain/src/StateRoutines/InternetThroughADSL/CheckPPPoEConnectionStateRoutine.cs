@@ -107,6 +107,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL
             cmdSetWanNodeNailedUpOff.TelnetClient = TelnetClient;
 
             var stateRoutineTelnetHelper = new StateRoutineTelnetCommandsHelper(CommandFactory, TelnetClient);
+            bool restoreNeeded = false;
 
             try
             {
@@ -140,6 +141,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL
 
                 // Nailed-up is switched off and saved before the drop, so the connection can be
                 // dropped and dialled by hand.
+                restoreNeeded = true;
                 cmdSetWanNodeNailedUpOff.Execute();
                 cmdWanNodeSave.Execute();
 
@@ -173,7 +175,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL
                     output = output + secondPart;
                 }
                 // Logging and nailed-up mode are restored and saved before the output is judged.
-                // If an exception occurs earlier, these steps are skipped.
+                // If a telnet exception occurs earlier, the outer handler restores them.
                 cmdSetSysLogState["ENABLED"] = "FALSE";
                 cmdSetSysLogState.Execute();
 
@@ -181,6 +183,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL
                 cmdWanNodeSelect.Execute();
                 cmdSetWanNodeNailedUpOn.Execute();
                 cmdWanNodeSave.Execute();
+                restoreNeeded = false;
 
                 switch (ParsePoeDialOutput(output, CommandFactory.Constants))
                 {
@@ -243,12 +246,38 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL
             catch (TelnetClientException ex)
             {
                 ExceptionHandlingPolicy.LogException(ex);
+                if (restoreNeeded)
+                    RestoreLoggingAndNailedUp(cmdSetSysLogState, cmdWanNodeSelect, cmdSetWanNodeNailedUpOn, cmdWanNodeSave);
                 OnConfigurationFinished(RoutineResult.ErrTelnetConnectionIsLost);
             }
             catch (TelnetLineCommandTimeOutException ex)
             {
                 ExceptionHandlingPolicy.LogException(ex);
+                if (restoreNeeded)
+                    RestoreLoggingAndNailedUp(cmdSetSysLogState, cmdWanNodeSelect, cmdSetWanNodeNailedUpOn, cmdWanNodeSave);
                 OnConfigurationFinished(RoutineResult.ErrTelnetConnectionIsLost);
+            }
+        }
+
+        private void RestoreLoggingAndNailedUp(TelnetCommand cmdSetSysLogState, TelnetCommand cmdWanNodeSelect, TelnetCommand cmdSetWanNodeNailedUpOn, TelnetCommand cmdWanNodeSave)
+        {
+            try
+            {
+                if (!TelnetClient.IsConnectionAlive)
+                    TelnetClient.Connect();
+                cmdSetSysLogState["ENABLED"] = "FALSE";
+                cmdSetSysLogState.Execute();
+                cmdWanNodeSelect.Execute();
+                cmdSetWanNodeNailedUpOn.Execute();
+                cmdWanNodeSave.Execute();
+            }
+            catch (TelnetClientException ex)
+            {
+                ExceptionHandlingPolicy.LogException(ex);
+            }
+            catch (TelnetLineCommandTimeOutException ex)
+            {
+                ExceptionHandlingPolicy.LogException(ex);
             }
         }
 
