@@ -396,7 +396,11 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL
     {
       Trace.WriteLine("WaitADSLLineSetupState. Telnet connection lost");
       Result = RoutineResult.ErrTelnetConnectionLost.ToString();
-      // This path leaves _isWorking set, unlike OnConfigurationFinished.
+      // Like OnConfigurationFinished, this path clears _isWorking so the routine can be started again.
+      lock (_sync)
+      {
+        _isWorking = false;
+      }
       ProgressItem.Status = ProgressItemStatusEnum.FailedWithError;
       NotifyCompleted();
     }
@@ -462,6 +466,10 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL
         if (adslLineStatus.Value == null)
         {
           // Line status is unknown, check it again.
+          if (timeSinceLastCheck >= adslWaitUpTime)
+          {
+            break;
+          }
         }
         else if (adslLineStatus.Value == ADSL_LINE_STATUS_UP)
         {
