@@ -103,9 +103,9 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.SetTopBoxMapping
             
             try
             {
-                // Queries device indices 1 to 7: i starts at 1 and stops before cMaxPvcCount (8),
-                // giving 7 iterations.
-                for (int i = 1; i < cMaxPvcCount; i++)
+                // Queries device indices 1 to 8: i starts at 1 and stops at cMaxPvcCount (8),
+                // giving 8 iterations.
+                for (int i = 1; i <= cMaxPvcCount; i++)
                 {
                     ((IFirmwareCommand)selectWanCommand)["INDEX"] = i.ToString();
                     selectWanCommand.Execute();
@@ -128,7 +128,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.SetTopBoxMapping
                     }
                     if (isExist)
                     {
-                        // DeviceIndex stores the device's own index (1..7), not the position in
+                        // DeviceIndex stores the device's own index (1..8), not the position in
                         // the list.
                         DeviceExistingPVC item = new DeviceExistingPVC() { DeviceIndex = i, IsActive = isActive, PVCName = pvcName };
                         PortMappingPVCs.Add(item);
