@@ -104,6 +104,7 @@ namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects {
 							this.InitializeTelnetClient(this.mTelnetClient);
 						}
 						catch (NullReferenceException e) {
+							this.mTelnetClient = null;
 							throw new TelnetClientException("Не удалось настроить Telnet-клиент.", e);
 						}
 					}
