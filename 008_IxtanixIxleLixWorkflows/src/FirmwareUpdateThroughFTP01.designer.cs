@@ -427,7 +427,7 @@ namespace Ixtanix.IxleLix.Workflows
             // 
             this.routineCommandActivity6.Name = "routineCommandActivity6";
             this.routineCommandActivity6.RoutineResult = "Failed";
-            this.routineCommandActivity6.TargetStateName = "prcCompleted";
+            this.routineCommandActivity6.TargetStateName = "uiStateErr972ErrorWhileInstallingFirmware";
             // 
             // routineCommandActivity5
             // 
