@@ -142,7 +142,7 @@ namespace Ixtanix.UIDrivenStateMachine.Design
 
             // The text starts after a margin, the image width and a second margin; with Margin 4
             // and a 16-pixel image it begins 24 pixels right of the designer.
-            rect.X = aActivityDesigner.Location.X + Margin.Width * 2 + aActivityDesigner.Image.Width;
+            rect.X = aActivityDesigner.Location.X + Margin.Width * 2 + (aActivityDesigner.Image != null ? aActivityDesigner.Image.Width : 0);
             rect.Y = aActivityDesigner.Location.Y + Margin.Height;
             // Adding 1 before truncating keeps fractional widths from clipping the text; 52.3
             // becomes 53.
