@@ -205,10 +205,10 @@ namespace Ixtanix.UIDrivenStateMachine
             var executionContext = sender as ActivityExecutionContext;
             var workflowQueuingService = executionContext.GetService(typeof(WorkflowQueuingService)) as WorkflowQueuingService;
             var queue = workflowQueuingService.GetWorkflowQueue(SetStateQueueName);
-            ProcessSetStateQueueItems(queue, executionContext);
-            // The handler is removed after one batch, so it handles one transition;
+            // The handler is removed before each batch, so it handles one transition;
             // ChildActivityClosed attaches it again when the next state ends.
             queue.QueueItemAvailable -= SetStateQueueItemAvailable;
+            ProcessSetStateQueueItems(queue, executionContext);
             Trace.WriteLine(string.Format("Exited from UIDrivenStateMachineActivity.SetStateQueueItemAvailable named '{0}'", QualifiedName));
         }
 
@@ -220,13 +220,18 @@ namespace Ixtanix.UIDrivenStateMachine
         {
             Trace.WriteLine(string.Format("Entered into UIDrivenStateMachineActivity.ProcessSetStateQueueItems named '{0}'", QualifiedName));
             string targetState = null;
-            // All pending requests are drained and only the last one is used, so earlier requests
-            // are dropped. If the queue holds no string, targetState stays null.
+            // All pending requests are drained and only the last one naming a child state is used,
+            // so earlier requests are dropped. If none does, the machine waits for the next request.
             while (aQueue.Count > 0)
             {
-                targetState = aQueue.Dequeue() as string;
+                var requestedState = aQueue.Dequeue() as string;
+                if (requestedState != null && StateMachineTools.FindChildByName(this, requestedState) != null)
+                    targetState = requestedState;
             }
-            ExecuteChildStateInNewContext(targetState, aExecutionContext);
+            if (targetState == null)
+                aQueue.QueueItemAvailable += SetStateQueueItemAvailable;
+            else
+                ExecuteChildStateInNewContext(targetState, aExecutionContext);
             Trace.WriteLine(string.Format("Exited from UIDrivenStateMachineActivity.ProcessSetStateQueueItems named '{0}'", QualifiedName));
         }
 
