@@ -349,10 +349,10 @@ namespace Ixtanix.UIDrivenStateMachine
 
             Trace.WriteLine("Получена предопределённая команда \"Вернуться к предыдущему состоянию\".");
             var lStateMachineActivity = StateMachineTools.FindStateMachine(this);
-            // The stack holds only the current page when the count is 1. For example,
-            // History=[Start] means Back from the start page completes the state machine rather
-            // than popping.
-            if (lStateMachineActivity.History.Count == 1)
+            // The stack holds no earlier page when its count equals the current page's own
+            // entries. For example, History=[Start] means Back from the start page completes the
+            // state machine rather than popping.
+            if (lStateMachineActivity.History.Count == (DoAddToHistory ? 1 : 0))
             {
                 Trace.WriteLine(
                     "Получена предопределённая команда Back, но в стеке истории нет ни одного элемента. Похоже, что последняя отображённая страница является стартовой страницей потока задач, но содержит команду Back.");
@@ -365,9 +365,9 @@ namespace Ixtanix.UIDrivenStateMachine
             // The first pop drops the current state and the second yields the state to return to.
             // For example, [A,B,C] becomes [A] with C current, and the machine goes to B; B's
             // Execute then pushes B again, giving [A,B].
-            lStateMachineActivity.History.Pop(); //Причина такой тактики: текущее состояние может оказаться нужно позже, для дальнейших переходов.
-            // A count of 0 here would make Pop throw, which happens if this state was entered with
-            // DoAddToHistory false and no earlier entries exist.
+            // A state entered with DoAddToHistory false was never pushed, so nothing is dropped.
+            if (DoAddToHistory)
+                lStateMachineActivity.History.Pop(); //Причина такой тактики: текущее состояние может оказаться нужно позже, для дальнейших переходов.
             string lPreviousStateName = lStateMachineActivity.History.Pop();
             if (!string.IsNullOrEmpty(lPreviousStateName))
             {
