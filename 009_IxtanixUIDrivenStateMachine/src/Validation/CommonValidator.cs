@@ -121,8 +121,7 @@ namespace Ixtanix.UIDrivenStateMachine.Validation
 
         /// <summary>
         /// Adds at most one error: either the name is missing, or the named activity is not a valid
-        /// target. A name that finds no activity gives a null target, which IsConnectionValid
-        /// accepts.
+        /// target. A name that finds no activity is reported as a target that is not valid.
         /// </summary>
         public static void ValidateTargetStateName(Activity aActivity, string aTargetStateName, ICollection<ValidationError> aErrors)
         {
@@ -137,7 +136,7 @@ namespace Ixtanix.UIDrivenStateMachine.Validation
                 // The name is looked up from the command itself, so the result depends on what
                 // GetActivityByName can reach from that activity.
                 Activity lTargetStateActivity = aActivity.GetActivityByName(aTargetStateName);
-                if (!IsConnectionValid(aActivity, lTargetStateActivity))
+                if (lTargetStateActivity == null || !IsConnectionValid(aActivity, lTargetStateActivity))
                 {
                     lValidationError = ValidationErrors.CreateValidationError(ValidationErrors.TargetStateTypeIsNotValid);
                     aErrors.Add(lValidationError);
