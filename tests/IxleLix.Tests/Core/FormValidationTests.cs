@@ -3,6 +3,7 @@ namespace IxleLix.Tests.Core
   using System;
   using System.Collections.Generic;
   using System.ComponentModel;
+  using System.Linq;
   using System.Net;
   using System.Reflection;
   using Ixtanix.IxleLix.Core.ViewModels.Adsl;
@@ -37,6 +38,7 @@ namespace IxleLix.Tests.Core
 
       yield return Row("route address missing", () => Route(null, 24), "IpAddress", L.IpAddressIsNotSpecified);
       yield return Row("route address malformed", () => Route("10.0.0", 24), "IpAddress", L.UIValidationIPAddressIncorrectFormat);
+      yield return Row("route address octet above 255", () => Route("10.0.0.256", 24), "IpAddress", L.UIValidationIPAddressIncorrectFormat);
       yield return Row("route mask under 8 bits", () => Route("10.0.0.0", 7), "IpAddressMask", L.SubnetMaskIsNotSpecified);
       yield return Row("route valid", () => Route("10.0.0.0", 8), "IpAddressMask", null);
       yield return Row("VPI above 240", () => new VpiVciViewModel(Pvc()) { Vpi = 241 }, "Vpi", L.UIVpiValueError);
@@ -69,6 +71,15 @@ namespace IxleLix.Tests.Core
       Assert.True(aError == aEdit()[aProperty], aCase);
     }
 
+    [Fact]
+    public void SavedDnsServersAreTheFieldsInOrder()
+    {
+      var lWan = WanWithTwoDnsServers();
+      new DnsServersViewModel(lWan) { Dns1IpAddress = "8.8.8.8", Dns2IpAddress = "" }.NotifyUICommandExecuted("NEXT");
+
+      Assert.Equal(new[] { "8.8.8.8" }, lWan.DnsServers.Select(aServer => aServer.IpAddress));
+    }
+
     private static IDataErrorInfo Route(string aAddress, byte aMaskBits)
     {
       return new StaticRouteViewModel(new StaticRouteConfiguration()) { IpAddress = aAddress, IpAddressMask = aMaskBits };
@@ -99,12 +110,17 @@ namespace IxleLix.Tests.Core
       return lSecond;
     }
 
-    private static IDataErrorInfo Dns(Action<DnsServersViewModel> aEdit)
+    private static EthernetWanConfiguration WanWithTwoDnsServers()
     {
       var lWan = new EthernetWanConfiguration(new FakeDevicePart());
       lWan.DnsServers.Add(new DnsServerConfiguration("192.168.1.1"));
       lWan.DnsServers.Add(new DnsServerConfiguration("192.168.1.2"));
-      return new DnsServersViewModel(lWan).With(aEdit);
+      return lWan;
+    }
+
+    private static IDataErrorInfo Dns(Action<DnsServersViewModel> aEdit)
+    {
+      return new DnsServersViewModel(WanWithTwoDnsServers()).With(aEdit);
     }
 
     private static IDataErrorInfo Password(string aPassword, string aConfirmation, bool aConfirmationRequired)

@@ -1,5 +1,9 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
 using IxleLix.Tests.TestDoubles;
 using Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices;
+using Ixtanix.IxleLix.Domain.Services.Networking;
 using Ixtanix.IxleLix.Domain.StateRoutines.Homeplug;
 using Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL;
 using Ixtanix.IxleLix.Domain.StateRoutines.WiFiHotSpot;
@@ -77,6 +81,22 @@ namespace IxleLix.Tests.StateRoutines
                 { WiFiHotSpotConfiguration = lConfiguration, TelnetClient = mRouter, CommandFactory = lFactory }));
 
             Assert.Equal(10, lConfiguration.RecommendedChannel);
+        }
+
+        [Fact]
+        public void DeviceAvailabilityIsCheckedOnTheGivenPort()
+        {
+            var lDevice = new TcpListener(IPAddress.Loopback, 0);
+            lDevice.Start();
+            try
+            {
+                Assert.True(NetworkUtils.CheckConnectionSync(TimeSpan.FromSeconds(2), TimeSpan.FromSeconds(1), IPAddress.Loopback,
+                    ((IPEndPoint)lDevice.LocalEndpoint).Port));
+            }
+            finally
+            {
+                lDevice.Stop();
+            }
         }
     }
 }
