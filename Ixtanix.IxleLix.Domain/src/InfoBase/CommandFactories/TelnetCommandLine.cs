@@ -278,7 +278,7 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.CommandFactories
             MatchCollection lMatches = lRegexVar.Matches(Line);
             var lStringBuilder = new StringBuilder(Line);
 
-            int lorriginalToConvertedIndicesOffset = 0;
+            int lOriginalToConvertedIndicesOffset = 0;
 
             // при каждой замене смещение индексов следующих совпадений меняется на разницу длин значения и шаблона
             foreach (Match lVarMatch in lMatches)
@@ -304,7 +304,7 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.CommandFactories
                 {
                     // Match indices refer to the original Line, so earlier replacements that
                     // changed the length are corrected here.
-                    lCorrectIndex = lVarMatch.Index + lorriginalToConvertedIndicesOffset;
+                    lCorrectIndex = lVarMatch.Index + lOriginalToConvertedIndicesOffset;
 
                     lStringBuilder.Remove(lCorrectIndex, lVarMatch.Length);
                     lStringBuilder.Insert(lCorrectIndex, lVarValue);
@@ -319,7 +319,7 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.CommandFactories
 
                     // Added only after a successful insert; a value shorter than its placeholder
                     // makes the offset negative, which is intended.
-                    lorriginalToConvertedIndicesOffset += lVarValue.Length - lVarMatch.Length;
+                    lOriginalToConvertedIndicesOffset += lVarValue.Length - lVarMatch.Length;
             }
 
                 string result = lStringBuilder.ToString();

@@ -158,9 +158,9 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.DeviceCache.Database
 					};
 					InfoBaseEntities.AddToKnownDevices(objectToCreate);
 				}
-				catch (Exception ex2)
+				catch (Exception ex)
 				{
-					ExceptionHandlingPolicy.LogException(ex2);
+					ExceptionHandlingPolicy.LogException(ex);
 				}
 			}
 			// If this save fails, the transaction is not committed and the earlier delete is

@@ -184,7 +184,7 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.DeviceCache.XmlFile
 
             // Читаем защищенную часть данных, если имеется
             string lPrivateDataPath = this.GetPrivateDataPathForDevice(aMacAddress);
-            DevicePrivateData lPrivataData = null;
+            DevicePrivateData lPrivateData = null;
 
             // A missing private file is allowed and leaves login and password unset.
             if (File.Exists(lPrivateDataPath))
@@ -192,10 +192,10 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.DeviceCache.XmlFile
                 var lSerializedProtectedData = File.ReadAllBytes(lPrivateDataPath);
                 // DPAPI with CurrentUser scope: the file can only be read by the same Windows user
                 // who saved it, otherwise Unprotect throws.
-                lPrivataData = DecryptPrivateData(lSerializedProtectedData);
+                lPrivateData = DecryptPrivateData(lSerializedProtectedData);
             }
 
-            NetworkDevice lDevice = CreateDeviceFromData(lPublicData, lPrivataData);
+            NetworkDevice lDevice = CreateDeviceFromData(lPublicData, lPrivateData);
 
             return lDevice;
         }

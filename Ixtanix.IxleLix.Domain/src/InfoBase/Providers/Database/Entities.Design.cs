@@ -804,17 +804,17 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.Providers.Database
             {
                 // The value must be the Provider entity. null is allowed and detaches the tariff,
                 // which also deletes it if it has a key.
-                Provider lTariff = value as Provider;
-                if(value != null && lTariff == null)
+                Provider lProvider = value as Provider;
+                if(value != null && lProvider == null)
                 {
                     throw new System.ArgumentException(
                         "Добавляемый объект должен быть создан методом Create данного класса.", "value");
                 }
-                this.InternalParentProvider = lTariff;
+                this.InternalParentProvider = lProvider;
                 // Setting ParentProvider to null on a tariff that has an EntityKey deletes the
                 // tariff from the context, so detaching a saved tariff removes it. A tariff that
                 // has no key is only unlinked.
-                if(lTariff == null && this.EntityKey != null)
+                if(lProvider == null && this.EntityKey != null)
                 {
                 	// The context is resolved from the StructureMap container. DeleteObject acts
                 	// on the context that tracks the tariff, so the container must return that

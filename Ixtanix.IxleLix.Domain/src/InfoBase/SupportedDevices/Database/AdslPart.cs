@@ -116,8 +116,8 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
 
         // Each stored id is cast straight to the enum, so an id with no matching member yields an
         // unnamed enum value rather than failing.
-        foreach (var id in AdslPartModulationTypes)
-          yield return (ModulationType)id.ModulationTypeId;
+        foreach (var adslPartModulationType in AdslPartModulationTypes)
+          yield return (ModulationType)adslPartModulationType.ModulationTypeId;
       }
     }
 
@@ -130,8 +130,8 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
         if (null != EntityKey && !AdslPartAnnexTypes.IsLoaded)
           AdslPartAnnexTypes.Load();
 
-        foreach (var id in AdslPartAnnexTypes)
-          yield return (AnnexType)id.AnnexTypeId;
+        foreach (var adslPartAnnexType in AdslPartAnnexTypes)
+          yield return (AnnexType)adslPartAnnexType.AnnexTypeId;
       }
     }
 
@@ -144,8 +144,8 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
         if (null != EntityKey && !InternalPortMappings.IsLoaded)
           InternalPortMappings.Load();
 
-        foreach (var id in InternalPortMappings)
-          yield return id;
+        foreach (var portMapping in InternalPortMappings)
+          yield return portMapping;
       }
     }
     #endregion

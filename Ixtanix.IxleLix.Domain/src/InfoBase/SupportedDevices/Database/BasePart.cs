@@ -70,8 +70,8 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
 
         // Ids are cast without checking, so an unknown id surfaces as an unnamed ConnectionType
         // value.
-        foreach (var id in BasePartConnectionTypes)
-          yield return (ConnectionType)id.ConnectionTypeId;
+        foreach (var basePartConnectionType in BasePartConnectionTypes)
+          yield return (ConnectionType)basePartConnectionType.ConnectionTypeId;
       }
     }
 

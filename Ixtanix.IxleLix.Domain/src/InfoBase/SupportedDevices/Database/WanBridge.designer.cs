@@ -57,8 +57,8 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
         private string GetDisplayName()
         {
             string displayName;
-            int deviceCount = DevicePorts.Count();
-            switch (deviceCount)
+            int portCount = DevicePorts.Count();
+            switch (portCount)
             {
                 case 0:
                     displayName = Resources.Localizable.PortsNotSpecified;
@@ -70,9 +70,9 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices.Database
                     break;
                 default:
                     string allPorts = string.Empty;
-                    for (int index = 0; index < deviceCount; index++)
+                    for (int index = 0; index < portCount; index++)
                     {
-                        if (index < deviceCount - 1)
+                        if (index < portCount - 1)
                         {
                             allPorts += string.Format("{0}, ", DevicePorts.ElementAt(index).OnBoxTitle);
                         }
