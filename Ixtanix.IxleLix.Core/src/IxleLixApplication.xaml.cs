@@ -116,7 +116,7 @@ namespace Ixtanix.IxleLix.Core
         return;
       }
 
-      Process ixleLix2WithOtherProcessID = IsAnotherIxleLixLaunched();
+      Process ixleLix2WithOtherProcessID = FindAnotherIxleLixProcess();
       if ( ixleLix2WithOtherProcessID != null )
       {
         //Отображаем существующее окно если оно свернуто обнуляя состояние и возвращая этой обратно ( определил аналогично старой IxleLix1 )
@@ -153,7 +153,7 @@ namespace Ixtanix.IxleLix.Core
       }
     }
 
-    private Process IsAnotherIxleLixLaunched()
+    private Process FindAnotherIxleLixProcess()
     {
       Process[] processes = Process.GetProcessesByName("IxleLix");
       var lThisProcessId = Process.GetCurrentProcess().Id;

@@ -184,7 +184,7 @@ namespace Ixtanix.IxleLix.Core.Controls
 		{
 			TextBox textBox = (TextBox)aSender;
 			TextBox newTextBox;
-			var toastFocus = (aEventArgs.KeyboardDevice.Modifiers & ModifierKeys.Control) != 0;
+			var controlKeyPressed = (aEventArgs.KeyboardDevice.Modifiers & ModifierKeys.Control) != 0;
 			var selectionEqualsText = textBox.SelectionLength == textBox.Text.Length && textBox.Text.Length > 0;
 			switch (aEventArgs.Key)
 			{
@@ -220,7 +220,7 @@ namespace Ixtanix.IxleLix.Core.Controls
 					}
 					break;
 				case Key.Left:
-					if(selectionEqualsText && !toastFocus)
+					if(selectionEqualsText && !controlKeyPressed)
 					{
 						textBox.SelectionLength = 0;
 						aEventArgs.Handled = true;
@@ -228,7 +228,7 @@ namespace Ixtanix.IxleLix.Core.Controls
 					else if(textBox.CaretIndex == 0 && (textBox.SelectionLength == 0 || selectionEqualsText))
 					{
 						if (FocusBackwardIfAvailable(textBox, out newTextBox))
-							if(toastFocus)
+							if(controlKeyPressed)
 								newTextBox.SelectAll();
 							else
 								newTextBox.CaretIndex = newTextBox.Text.Length;
@@ -239,7 +239,7 @@ namespace Ixtanix.IxleLix.Core.Controls
 					//Apply only when text box contains some text at least 1 char
 					if(textBox.Text.Length > 0)
 					{
-						if(selectionEqualsText && !toastFocus)
+						if(selectionEqualsText && !controlKeyPressed)
 						{
 							textBox.CaretIndex = textBox.Text.Length;
 							aEventArgs.Handled = true;
@@ -247,7 +247,7 @@ namespace Ixtanix.IxleLix.Core.Controls
 						else if (textBox.CaretIndex == textBox.Text.Length || (selectionEqualsText))
 						{
 							if (FocusForwardIfAvailable(textBox, out newTextBox))
-								if(toastFocus)
+								if(controlKeyPressed)
 									newTextBox.SelectAll();
 								else
 									newTextBox.CaretIndex = 0;

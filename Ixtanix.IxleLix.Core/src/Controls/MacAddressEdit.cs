@@ -337,7 +337,7 @@ namespace Ixtanix.IxleLix.Core.Controls
 			TextBox textBox = (TextBox) aSender;
 			// Ctrl held: arrow moves that cross boxes select the whole target box instead of
 			// placing the caret.
-			var toastFocus = ((aEventArgs.KeyboardDevice.Modifiers & ModifierKeys.Control) != 0);
+			var controlKeyPressed = ((aEventArgs.KeyboardDevice.Modifiers & ModifierKeys.Control) != 0);
 			var selectionEqualsText = textBox.SelectionLength == textBox.Text.Length && textBox.Text.Length > 0;
 			switch (aEventArgs.Key)
 			{
@@ -380,7 +380,7 @@ namespace Ixtanix.IxleLix.Core.Controls
 				case Key.Left:
 					// Without Ctrl, a fully selected box first just collapses the selection
 					// instead of leaving the box.
-					if(selectionEqualsText && !toastFocus)
+					if(selectionEqualsText && !controlKeyPressed)
 					{
 						textBox.SelectionLength = 0;
 						aEventArgs.Handled = true;
@@ -389,7 +389,7 @@ namespace Ixtanix.IxleLix.Core.Controls
 					{
 						TextBox newTextBox;
 						if (FocusBackwardIfAvailable(textBox, out newTextBox))
-							if(toastFocus)
+							if(controlKeyPressed)
 								newTextBox.SelectAll();
 							else
 								newTextBox.CaretIndex = newTextBox.Text.Length;
@@ -400,7 +400,7 @@ namespace Ixtanix.IxleLix.Core.Controls
 					//Apply only when text box contains some text at least 1 char
 					if(textBox.Text.Length > 0)
 					{
-						if(selectionEqualsText && !toastFocus)
+						if(selectionEqualsText && !controlKeyPressed)
 						{
 							textBox.CaretIndex = textBox.Text.Length;
 							aEventArgs.Handled = true;
@@ -409,7 +409,7 @@ namespace Ixtanix.IxleLix.Core.Controls
 						{
 							TextBox newTextBox;
 							if (FocusForwardIfAvailable(textBox, out newTextBox))
-								if(toastFocus)
+								if(controlKeyPressed)
 									newTextBox.SelectAll();
 								else
 									newTextBox.CaretIndex = 0;

@@ -47,12 +47,12 @@ namespace Ixtanix.IxleLix.Core.Controls
       if (Text == string.Empty)
       {
         // Check if the data context is bound. If none then just set the default value.
-        var aUpdatedBind = GetBindingExpression(TextBox.TextProperty);
+        var bindingExpression = GetBindingExpression(TextBox.TextProperty);
 
-        if (aUpdatedBind != null)
+        if (bindingExpression != null)
         {
           // Calls the data source updater event through the DataContext.
-          aUpdatedBind.UpdateTarget();
+          bindingExpression.UpdateTarget();
         }
         else
         {

@@ -27,10 +27,10 @@ namespace Ixtanix.IxleLix.Core.Services
         public ApplicationServicesRegistry()
         {
             // Базовая регистрация
-            var workflowRegistry = new WorkflowRuntime();
+            var workflowRuntime = new WorkflowRuntime();
             // One WorkflowRuntime instance serves the whole application.
             ForRequestedType<WorkflowRuntime>()
-                .TheDefault.IsThis(workflowRegistry);
+                .TheDefault.IsThis(workflowRuntime);
             // The same manager object is registered under both interfaces. Completion
             // notifications therefore come from the object that tracks the instances.
             var workflowInstanceManager = new WorkflowInstanceManager();

@@ -9,9 +9,9 @@ namespace Ixtanix.IxleLix.Core.Services
     public interface IViewHostManager
     {
         /// <summary>
-        /// Opens the view model in a popup window (modal when subscribeViewModelEvents is true).
+        /// Opens the view model in a popup window (modal when aDoShowAsDialog is true).
         /// </summary>
-        void OpenViewModelInPopupWindow(ViewModelBase aViewModel, bool subscribeViewModelEvents);
+        void OpenViewModelInPopupWindow(ViewModelBase aViewModel, bool aDoShowAsDialog);
 
         /// <summary>
         /// Opens the view model in a popup window with the view template of key aViewKey.

@@ -143,9 +143,9 @@ namespace Ixtanix.IxleLix.Core.Services
     private string RemoveParasiteChars( string aString )
     {
       // ESC 7 ("\u001B7") - Save cursor position and attributes.
-      string backSpace = aString.Replace( "\u001B7", "" );
+      string result = aString.Replace( "\u001B7", "" );
       // Only ESC followed by '7' is removed, and other escape sequences stay in the log.
-      return backSpace;
+      return result;
     }
 
     #endregion

@@ -22,7 +22,7 @@ namespace Ixtanix.IxleLix.Core.Views
         public UpdateDetailsView()
         {
             InitializeComponent();
-            DataContextChanged += UpdatesToDownloadView_DataContextChanged;
+            DataContextChanged += UpdateDetailsView_DataContextChanged;
             webBrowser.Navigating += OnNavigating;
         }
 
@@ -30,7 +30,7 @@ namespace Ixtanix.IxleLix.Core.Views
 
         #region Event Handlers
 
-        private void UpdatesToDownloadView_DataContextChanged(object aSender, DependencyPropertyChangedEventArgs aEventArgs)
+        private void UpdateDetailsView_DataContextChanged(object aSender, DependencyPropertyChangedEventArgs aEventArgs)
         {
             if (aEventArgs.Property.Name == FrameworkElement.DataContextProperty.Name)
             {

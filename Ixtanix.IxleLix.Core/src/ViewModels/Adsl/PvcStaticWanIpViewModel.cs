@@ -49,7 +49,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
             }
 
             PvcConfiguration = aPvcConfiguration;
-            // Sets which fields are editable before loading; for Bridged8021 it also forces a
+            // Sets which fields are editable before loading; for Rfc1483 it also forces a
             // static address, although the load that follows overwrites that with the stored
             // value.
             UpdateWanIPAddressConditionalParameters();

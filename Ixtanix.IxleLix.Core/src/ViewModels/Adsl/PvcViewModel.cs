@@ -465,16 +465,16 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
         {
             get
             {
-                string[] lController = new string[] { "ServiceType", "Vpi", "Vci", "MultiplexType", "EncapsulationType" };
-                bool lWrapper = true;
-                foreach (string lProperty in lController)
+                string[] lFirstPagePropertyNames = new string[] { "ServiceType", "Vpi", "Vci", "MultiplexType", "EncapsulationType" };
+                bool lIsValid = true;
+                foreach (string lProperty in lFirstPagePropertyNames)
                 {
                     if (string.IsNullOrEmpty(OnValidateProperty(lProperty))) { continue; }
-                    lWrapper = false;
+                    lIsValid = false;
                     break;
                 }
 
-                return (lWrapper);
+                return (lIsValid);
             }
         }
 
@@ -490,8 +490,8 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
         public PvcViewModel MakeEditableCopy()
         {
             PvcConfiguration lEditableCopy = PvcConfiguration.MakeEditableCopy();
-            var lWrapper = new PvcViewModel(lEditableCopy, ParentPvcListViewModel);
-            return (lWrapper);
+            var lEditableCopyViewModel = new PvcViewModel(lEditableCopy, ParentPvcListViewModel);
+            return (lEditableCopyViewModel);
         }
 
         /// <summary>
@@ -666,8 +666,8 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
         private bool NextCommandCanExecute(RelayCommand aCommand)
         {
             // Next is blocked in RFC 1483 bridge mode because there is no second page for it.
-            var lWrapper = (IsFirstPageVisible && (EncapsulationType != EncapsulationType.Rfc1483) && IsFirstPageValid);
-            return (lWrapper);
+            var lCanExecute = (IsFirstPageVisible && (EncapsulationType != EncapsulationType.Rfc1483) && IsFirstPageValid);
+            return (lCanExecute);
         }
         private void NextCommandExecuted(RelayCommand aCommand)
         {

@@ -200,13 +200,13 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
 
         private void LoadModulationTypes()
         {
-            EnumerationDescription<ModulationType> lModulationTypes;
+            EnumerationDescription<ModulationType> lModulationTypeDescription;
             // Only the modulation types the device part supports are offered; the list is filled
             // once and never cleared.
             foreach (var lModulationType in AdslPart.ModulationTypes)
             {
-                lModulationTypes = new EnumerationDescription<ModulationType>(lModulationType);
-                ModulationTypes.Add(lModulationTypes);
+                lModulationTypeDescription = new EnumerationDescription<ModulationType>(lModulationType);
+                ModulationTypes.Add(lModulationTypeDescription);
             }
         }
 

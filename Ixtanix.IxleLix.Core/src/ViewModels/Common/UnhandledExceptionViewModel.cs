@@ -158,15 +158,15 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Common
 		{
 			string result = String.Empty;
 
-			Exception dep = this.UnhandledExceptionObject.Exception;
+			Exception currentException = this.UnhandledExceptionObject.Exception;
 
 			do
 			{
-				result += MakeExceptionSimpleDetails(dep);
+				result += MakeExceptionSimpleDetails(currentException);
 				result += "----------------------------" + Environment.NewLine;
-				dep = dep.InnerException;
+				currentException = currentException.InnerException;
 			}
-			while (dep != null);
+			while (currentException != null);
 
 			return result;
 		}

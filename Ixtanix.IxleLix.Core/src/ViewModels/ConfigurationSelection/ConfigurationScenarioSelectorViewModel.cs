@@ -196,9 +196,9 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
 
             // The scenarios follow in the device's own order; Distinct shows a scenario listed
             // twice on the device once.
-            foreach (IConfigurationScenario lSortedScenario in DeviceToConfigure.ConfigurationScenarios.Distinct())
+            foreach (IConfigurationScenario lScenario in DeviceToConfigure.ConfigurationScenarios.Distinct())
             {
-                ConfigurationScenarioViewModel lViewModel = new ConfigurationScenarioViewModel(lSortedScenario);
+                ConfigurationScenarioViewModel lViewModel = new ConfigurationScenarioViewModel(lScenario);
                 aScenarios.Add(lViewModel);
             }
         }

@@ -112,8 +112,8 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
         private void AddDeviceByIPAddressCommandExecuted(RelayCommand aCommand)
         {
             AddDeviceByIPAddressViewModel addDeviceByIPAddressViewModel = new AddDeviceByIPAddressViewModel();
-            IViewHostManager instance = ObjectFactory.GetInstance<IViewHostManager>();
-            instance.OpenViewModelInPopupWindow(addDeviceByIPAddressViewModel, true);
+            IViewHostManager viewHostManager = ObjectFactory.GetInstance<IViewHostManager>();
+            viewHostManager.OpenViewModelInPopupWindow(addDeviceByIPAddressViewModel, true);
             if (!addDeviceByIPAddressViewModel.Result)
             {
                 return;
@@ -134,7 +134,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
                 {
                     return;
                 }
-                NetworkDevice networkDevice1 = new NetworkDevice()
+                NetworkDevice newNetworkDevice = new NetworkDevice()
                 {
                     IPAddress = iPAddress,
                     MacAddress = physicalAddress,
@@ -142,15 +142,15 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
                 };
                 // Adding to the cache raises Add, and the handler creates the view model that goes
                 // into Devices.
-                this.DeviceCacheDevices.Add(networkDevice1);
+                this.DeviceCacheDevices.Add(newNetworkDevice);
                 // AlreadyResolvedDeviceCount is not reset here. Completion is detected when it
                 // reaches 1, which relies on AllResolvesFinished having left it at 0.
                 this.DevicesToResolveCount = 1;
-                this.ResolveDevice(networkDevice1);
+                this.ResolveDevice(newNetworkDevice);
                 // This view model only carries the device. The setter stores just its
                 // NetworkDevice, and the getter then returns the instance in Devices that holds
                 // the same device.
-                NetworkDeviceViewModel networkDeviceViewModel = new NetworkDeviceViewModel(networkDevice1);
+                NetworkDeviceViewModel networkDeviceViewModel = new NetworkDeviceViewModel(newNetworkDevice);
                 this.SelectedDevice = networkDeviceViewModel;
             }
             else
@@ -289,11 +289,11 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
         /// </summary>
         private void DeviceResolveFinished(object aSender, DeviceResolvingEventArgs aArgs)
         {
-            DeviceResolver _deviceResolver = aSender as DeviceResolver;
+            DeviceResolver deviceResolver = aSender as DeviceResolver;
             LoggerExtensions.WriteVerbose(string.Concat("DeviceResolveFinished with result :", aArgs.Result));
             // Each resolver reports once. Removing the handler drops the resolver's reference to
             // this view model.
-            _deviceResolver.ResolvingFinished -= new EventHandler<DeviceResolvingEventArgs>(this.DeviceResolveFinished);
+            deviceResolver.ResolvingFinished -= new EventHandler<DeviceResolvingEventArgs>(this.DeviceResolveFinished);
             switch (aArgs.Result)
             {
                 case DeviceResolvingResult.Resolved:
@@ -342,8 +342,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
             // before the lock is released.
             lock (this.mResolveSync)
             {
-                DeviceSelectorViewModel alreadyResolvedDeviceCount = this;
-                alreadyResolvedDeviceCount.AlreadyResolvedDeviceCount = alreadyResolvedDeviceCount.AlreadyResolvedDeviceCount + 1;
+                this.AlreadyResolvedDeviceCount = this.AlreadyResolvedDeviceCount + 1;
                 LoggerExtensions.WriteVerbose(string.Concat("Devices resolved count:", this.AlreadyResolvedDeviceCount));
                 if (this.DevicesToResolveCount == this.AlreadyResolvedDeviceCount)
                 {
@@ -430,7 +429,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
         /// </summary>
         private void HandleDeviceSearchError(DeviceSearcher searcher, DeviceSearchResult searchResult)
         {
-            ErrorInfo err032EthernetAdapterNotPresent;
+            ErrorInfo errorInfo;
             switch (searchResult)
             {
                 case DeviceSearchResult.None:
@@ -441,17 +440,17 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
                 }
                 case DeviceSearchResult.AdapterNotPresent:
                 {
-                    err032EthernetAdapterNotPresent = this.ErrorMessages.Err032EthernetAdapterNotPresent;
+                    errorInfo = this.ErrorMessages.Err032EthernetAdapterNotPresent;
                     break;
                 }
                 case DeviceSearchResult.CableNotConnected:
                 {
-                    err032EthernetAdapterNotPresent = this.ErrorMessages.Err033NetworkCableIsNotConnected;
+                    errorInfo = this.ErrorMessages.Err033NetworkCableIsNotConnected;
                     break;
                 }
                 case DeviceSearchResult.AllAdaptersDisabled:
                 {
-                    err032EthernetAdapterNotPresent = this.ErrorMessages.Err031AllAdaptersDisabled;
+                    errorInfo = this.ErrorMessages.Err031AllAdaptersDisabled;
                     break;
                 }
                 case DeviceSearchResult.DevicesNotFound:
@@ -463,7 +462,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
                     throw new ArgumentOutOfRangeException("searchResult", "Встречен неизвестный ранее член перечисления DeviceSearchResult.");
                 }
             }
-            UIResponse uIResponse = new UIResponse(err032EthernetAdapterNotPresent);
+            UIResponse uIResponse = new UIResponse(errorInfo);
             UIResponseEventArgs uIResponseEventArg = new UIResponseEventArgs(uIResponse);
             this.mSendResponse(this, uIResponseEventArg);
         }
@@ -552,8 +551,8 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
                 Login = this.SelectedDevice.NetworkDevice.Login,
                 Password = this.SelectedDevice.NetworkDevice.Password
             };
-            IViewHostManager instance = ObjectFactory.GetInstance<IViewHostManager>();
-            instance.OpenViewModelInPopupWindow(accessCredentialsActionViewModel, true);
+            IViewHostManager viewHostManager = ObjectFactory.GetInstance<IViewHostManager>();
+            viewHostManager.OpenViewModelInPopupWindow(accessCredentialsActionViewModel, true);
             switch (accessCredentialsActionViewModel.Action)
             {
                 case AccessCredentialsAction.None:
@@ -1024,23 +1023,23 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection
         {
             // The checks run in order: no selection, then not resolved, then no DeviceInfo. Only
             // the first failing check sets the message.
-            string str = base.OnValidateProperty(aPropertyName);
+            string errorMessage = base.OnValidateProperty(aPropertyName);
             if (aPropertyName == "SelectedDevice")
             {
                 if (this.SelectedDevice == null)
                 {
-                    str = Localizable.UIDeviceSelectorViewModelDeviceNotSelectedError;
+                    errorMessage = Localizable.UIDeviceSelectorViewModelDeviceNotSelectedError;
                 }
                 else if (this.SelectedDevice.ResolvingResult != DeviceResolvingResult.Resolved)
                 {
-                    str = Localizable.UIDeviceSelectorViewModelDeviceNotResolvedError;
+                    errorMessage = Localizable.UIDeviceSelectorViewModelDeviceNotResolvedError;
                 }
                 else if (this.SelectedDevice.NetworkDevice.DeviceInfo == null)
                 {
-                    str = Localizable.UIDeviceSelectorViewModelDeviceNotSupportedError;
+                    errorMessage = Localizable.UIDeviceSelectorViewModelDeviceNotSupportedError;
                 }
             }
-            return str;
+            return errorMessage;
         }
 
         public event EventHandler<UIResponseEventArgs> SendResponse

@@ -20,7 +20,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection {
 		"DisplayName", "Description", "ResolvingResult", "IPAddress"
 	};
 	private ImageSource mImage;
-	private NetworkDevice nw;
+	private NetworkDevice mNetworkDevice;
 
 	public NetworkDeviceViewModel(NetworkDevice aNetworkDevice) {
 	  if (aNetworkDevice == null)
@@ -57,7 +57,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.ConfigurationSelection {
 	  get { return NetworkDevice.IPAddress; }
 	}
 
-	public NetworkDevice NetworkDevice { get => nw; private set => nw = value; }
+	public NetworkDevice NetworkDevice { get => mNetworkDevice; private set => mNetworkDevice = value; }
 
 	private void NetworkDevicePropertyChanged(object aSender, PropertyChangedEventArgs aEventArgs) {
 	  if (DuplicatedParentProperties.Contains(aEventArgs.PropertyName))

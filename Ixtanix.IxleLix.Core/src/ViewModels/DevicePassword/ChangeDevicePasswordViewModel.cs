@@ -4,7 +4,7 @@ using System.Windows;
 using Ixtanix.UIDrivenStateMachine.Services;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.ChangeDevicePassword;
 
-using Micros = Ixtanix.IxleLix.Resources.Localizable;
+using ResourcesLocalizable = Ixtanix.IxleLix.Resources.Localizable;
 
 namespace Ixtanix.IxleLix.Core.ViewModels.DevicePassword
 {
@@ -107,7 +107,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.DevicePassword
             {
                 // Ordinal comparison, so null and an empty string count as different.
                 if (mConfirmNewPassword != mNewPassword)
-                    lError = Micros.UIPasswordAndConfirmationNotIdenticalError;
+                    lError = ResourcesLocalizable.UIPasswordAndConfirmationNotIdenticalError;
             }
 
 			return lError;

@@ -258,8 +258,8 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
             {
                 // Only manual mode needs a typed address. The other modes take the address from
                 // the router, the factory value or the computer adapter.
-                bool leResult = MacAddressSettingMode == MacAddressSettingMode.Manual;
-                return leResult;
+                bool lResult = MacAddressSettingMode == MacAddressSettingMode.Manual;
+                return lResult;
             }
         }
 
@@ -267,8 +267,8 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
         {
             get
             {
-                bool leResult = ScenarioModel.EthernetWanConfiguration.IsManualConfiguration;
-                return leResult;
+                bool lResult = ScenarioModel.EthernetWanConfiguration.IsManualConfiguration;
+                return lResult;
             }
         }
 
@@ -283,7 +283,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
         /// <returns>Validation result string if validation was not passed; otherwise null</returns>
         protected override string OnValidateProperty(string aPropertyName)
         {
-            string leResult = base.OnValidateProperty(aPropertyName);
+            string lResult = base.OnValidateProperty(aPropertyName);
 
             switch (aPropertyName)
             {
@@ -293,13 +293,13 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
                     // or the computer supplies it, and only the base result applies.
                     if (MacAddressSettingMode == MacAddressSettingMode.Manual)
                     {
-                        leResult = CommonValidation.ValidateMacAddress(MacAddress);
+                        lResult = CommonValidation.ValidateMacAddress(MacAddress);
                     }
                     break;
                 }
             }
 
-            return leResult;
+            return lResult;
         }
 
         /// <summary>

@@ -400,28 +400,28 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
 
         private string CheckAuthenticationServer()
         {
-            string leResult = null;
+            string lResult = null;
             if (string.IsNullOrEmpty(AuthenticationServer))
             {
-                leResult = Localizable.AuthenticationServerIsNotSpecified;
+                lResult = Localizable.AuthenticationServerIsNotSpecified;
             }
             else
             {
-                string leIpCheckResult = CommonValidation.ValidateIPAddress(AuthenticationServer);
-                string leDnsResult = CommonValidation.ValidateDomainName(AuthenticationServer);
+                string lIpCheckResult = CommonValidation.ValidateIPAddress(AuthenticationServer);
+                string lDnsResult = CommonValidation.ValidateDomainName(AuthenticationServer);
                 // The server passes if it is either a valid IP address or a valid domain name; it
                 // fails only when both checks report an error.
-                if (!string.IsNullOrEmpty(leIpCheckResult) && !string.IsNullOrEmpty(leDnsResult))
+                if (!string.IsNullOrEmpty(lIpCheckResult) && !string.IsNullOrEmpty(lDnsResult))
                 {
-                    leResult = Localizable.InvalideAuthenticationServerAddressFormat;
+                    lResult = Localizable.InvalideAuthenticationServerAddressFormat;
                 }
             }
-            return leResult;
+            return lResult;
         }
 
         private string ValidateProperty(string aPropertyName)
         {
-            string leResult = null;
+            string lResult = null;
             switch (aPropertyName)
             {
                 case "WanIp":
@@ -430,7 +430,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
                         // A null value gets its own "not specified" message instead of the format
                         // error. Address, mask and gateway are checked only while the address is
                         // static.
-                        leResult = WanIp == null?
+                        lResult = WanIp == null?
                                 Localizable.StaticWanIpNotSpecified
                                 : CommonValidation.ValidateIPAddress(WanIp);
                     }
@@ -441,7 +441,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
                     {
                         // The mask is checked with the same IP address rule as the address and the
                         // gateway.
-                        leResult = WanIpMask == null
+                        lResult = WanIpMask == null
                                        ? Localizable.StaticWanIpMaskNotSpecified
                                        : CommonValidation.ValidateIPAddress(WanIpMask);
                     }
@@ -450,7 +450,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
                 case "GatewayIp":
                     if (IsWanIpStatic)
                     {
-                        leResult = GatewayIp == null
+                        lResult = GatewayIp == null
                                        ? Localizable.StaticGatewayIpNotSpecified
                                        : CommonValidation.ValidateIPAddress(GatewayIp);
                     }
@@ -464,15 +464,15 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
                     {
                         case AccessType.Pppoe:
                         case AccessType.Pptp:
-                            leResult = CheckAuthenticationServer();
+                            lResult = CheckAuthenticationServer();
                             break;
                         case AccessType.Ieee8021x:
-                            leResult = CommonValidation.ValidatePPPServiceName(AuthenticationServer);
+                            lResult = CommonValidation.ValidatePPPServiceName(AuthenticationServer);
                             break;
                     }
                     break;
             }
-            return leResult;
+            return lResult;
         }
 
 

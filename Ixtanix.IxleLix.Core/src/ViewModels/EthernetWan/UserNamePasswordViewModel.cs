@@ -120,20 +120,20 @@ namespace Ixtanix.IxleLix.Core.ViewModels.EthernetWan
         /// <returns>Validation result string if validation was not passed; otherwise null</returns>
         protected override string OnValidateProperty(string aPropertyName)
         {
-            string leResult = null;
+            string lResult = null;
             // The user name and password are always checked with the PPP rules, whatever the
             // access type. The base validation runs only when these rules report no error.
             switch (aPropertyName)
             {
                 case "UserName":
-                    leResult = CommonValidation.ValidatePPPUserName(UserName);
+                    lResult = CommonValidation.ValidatePPPUserName(UserName);
                     break;
                 case "Password":
-                    leResult = CommonValidation.ValidatePPPPassword(Password);
+                    lResult = CommonValidation.ValidatePPPPassword(Password);
                     break;
             }
 
-            return leResult ?? base.OnValidateProperty(aPropertyName);
+            return lResult ?? base.OnValidateProperty(aPropertyName);
         }
 
         #endregion

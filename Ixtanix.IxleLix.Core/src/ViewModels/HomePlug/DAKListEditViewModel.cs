@@ -22,7 +22,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.HomePlug
     {
         #region Private members
 
-        private event EventHandler<UIResponseEventArgs> MSendResponse;
+        private event EventHandler<UIResponseEventArgs> mSendResponse;
 
         private ProgressModel progressModel;
 
@@ -312,9 +312,9 @@ namespace Ixtanix.IxleLix.Core.ViewModels.HomePlug
             UIResponseEventArgs args = new UIResponseEventArgs(response);
 
             // With no subscriber, the failure message is dropped.
-            if (this.MSendResponse != null)
+            if (this.mSendResponse != null)
             {
-                this.MSendResponse(this, args);
+                this.mSendResponse(this, args);
             }
         }
 
@@ -324,12 +324,12 @@ namespace Ixtanix.IxleLix.Core.ViewModels.HomePlug
         {
             add
             {
-                this.MSendResponse += value;
+                this.mSendResponse += value;
             }
 
             remove
             {
-                this.MSendResponse -= value;
+                this.mSendResponse -= value;
             }
         }
 

@@ -339,11 +339,11 @@ namespace Ixtanix.IxleLix.Core.ViewModels.PortForwarding
             // Runs for every property name, including those that passed the local checks above.
             if (ValidatePropertyHandler != null)
             {
-                String lValidator = ValidatePropertyHandler(aPropertyName, this);
+                String lValidationMessage = ValidatePropertyHandler(aPropertyName, this);
 
-                if (!String.IsNullOrEmpty(lValidator))
+                if (!String.IsNullOrEmpty(lValidationMessage))
                 {
-                    return lValidator;
+                    return lValidationMessage;
                 }
 
             }
@@ -423,8 +423,8 @@ namespace Ixtanix.IxleLix.Core.ViewModels.PortForwarding
 
             // The manual entry always comes last and has a null Value. UpdateDependentProperties
             // treats a null Value as a custom rule.
-            DisplayNameValueItemViewModel<PortForwardingRuleTemplate> lProperty = new DisplayNameValueItemViewModel<PortForwardingRuleTemplate>(Localizable.SpecifyManually, null);
-            AvailablePortForwardingRuleTemplates.Add(lProperty);
+            DisplayNameValueItemViewModel<PortForwardingRuleTemplate> lManualEntry = new DisplayNameValueItemViewModel<PortForwardingRuleTemplate>(Localizable.SpecifyManually, null);
+            AvailablePortForwardingRuleTemplates.Add(lManualEntry);
         }
 
         private void PopulateAvailableTargetNodes(IEnumerable<NetworkDevice> aTargetDevices, IDictionary<NetworkDevice, String> aSpecialDeviceNames)

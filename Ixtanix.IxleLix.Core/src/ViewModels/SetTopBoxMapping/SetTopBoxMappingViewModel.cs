@@ -157,7 +157,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.SetTopBoxMapping
                         continue;
                     }
 
-                    var lAdslModulationTypeViewModel =
+                    var lMappingPortViewModel =
                         new DisplayNameValueItemViewModel<IPortMapping>
                         {
                             DisplayName =
@@ -170,7 +170,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.SetTopBoxMapping
                             Value = lMapping
                         };
 
-                    AvailableMappingPorts.Add(lAdslModulationTypeViewModel);
+                    AvailableMappingPorts.Add(lMappingPortViewModel);
                 }
             }
         }

@@ -139,7 +139,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Wan
             var staticRouteViewModel = new StaticRouteViewModel(staticRouteConfiguration);
 
             var viewHostManager = ObjectFactory.GetInstance<IViewHostManager>();
-            viewHostManager.OpenViewModelInPopupWindow(staticRouteViewModel, subscribeViewModelEvents: true); // Core.ViewModels.Common.PopupEditViewModelBase
+            viewHostManager.OpenViewModelInPopupWindow(staticRouteViewModel, aDoShowAsDialog: true); // Core.ViewModels.Common.PopupEditViewModelBase
 
             if (staticRouteViewModel.Action == Common.EditAction.Save)
             {
@@ -174,7 +174,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Wan
             var editableStaticRouteViewModel = this.SelectedItem.MakeEditableCopy();
 
             var viewHostManager = ObjectFactory.GetInstance<IViewHostManager>();
-            viewHostManager.OpenViewModelInPopupWindow(editableStaticRouteViewModel, subscribeViewModelEvents: true); // Core.ViewModels.Common.PopupEditViewModelBase
+            viewHostManager.OpenViewModelInPopupWindow(editableStaticRouteViewModel, aDoShowAsDialog: true); // Core.ViewModels.Common.PopupEditViewModelBase
 
             if (editableStaticRouteViewModel.Action == Common.EditAction.Save)
             {
