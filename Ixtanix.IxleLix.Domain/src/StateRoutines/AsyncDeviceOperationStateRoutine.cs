@@ -41,8 +41,8 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines
       TelnetClientError
     }
 
-    private ProgressItem pk;
-    private Thread pl;
+    private ProgressItem mProgressItem;
+    private Thread mWorkingThread;
 
     protected abstract void PrepareProgressItems();
 
@@ -65,8 +65,8 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines
     protected abstract void DoWorkload();
 
     protected ProgressItem ProgressItem {
-      get => pk;
-      set => pk = value;
+      get => mProgressItem;
+      set => mProgressItem = value;
     }
 
     /// <summary>
@@ -119,8 +119,8 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines
     }
 
     private Thread WorkingThread {  
-      get => pl;
-      set => pl = value;
+      get => mWorkingThread;
+      set => mWorkingThread = value;
     }
   
     private void PrepareWorkingThread()

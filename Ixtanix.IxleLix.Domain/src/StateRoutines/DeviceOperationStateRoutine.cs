@@ -11,21 +11,21 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines
   [Serializable]
   public abstract class DeviceOperationStateRoutine : StateRoutineBase
   {
-    private ITelnetClient pi;
-    private ICommandFactory pj;
+    private ITelnetClient mTelnetClient;
+    private ICommandFactory mCommandFactory;
 
     /// <summary>
     /// Both properties must be set before execution starts; the asynchronous subclass uses them
     /// without null checks.
     /// </summary>
     public ITelnetClient TelnetClient {  
-      get => pi;
-      set => pi = value;
+      get => mTelnetClient;
+      set => mTelnetClient = value;
     }
   
     public ICommandFactory CommandFactory {  
-      get => pj;
-      set => pj = value;
+      get => mCommandFactory;
+      set => mCommandFactory = value;
     }
 
     protected DeviceOperationStateRoutine() { }

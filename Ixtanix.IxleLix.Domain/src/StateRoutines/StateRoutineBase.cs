@@ -16,9 +16,9 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines
   [Serializable]
   public abstract class StateRoutineBase : IStateRoutine, IServiceProviderContainer
   {
-    private ProgressModel pd;
-    private string pe;
-    private IServiceProvider pf;
+    private ProgressModel mProgress;
+    private string mResult;
+    private IServiceProvider mServiceProvider;
 
     #region IStateRoutine realization
 
@@ -28,13 +28,13 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines
     #region IServiceProviderContainer realization
 
     public ProgressModel Progress {
-      get => pd;
-      set => pd = value;
+      get => mProgress;
+      set => mProgress = value;
     }
 
     public string Result {
-      get => pe;
-      protected set => pe = value;
+      get => mResult;
+      protected set => mResult = value;
     }
 
     public event EventHandler<StateRoutineCompletedEventArgs> ExecutionCompleted
@@ -42,14 +42,14 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines
       // Synchronized locks on the instance, so adding and removing handlers from several threads
       // cannot lose a subscription.
       [MethodImpl(MethodImplOptions.Synchronized)]
-      add { pc += value; }
+      add { mExecutionCompleted += value; }
       [MethodImpl(MethodImplOptions.Synchronized)]
-      remove { pc -= value; }
+      remove { mExecutionCompleted -= value; }
     }
 
     public IServiceProvider ServiceProvider {
-      get => pf;
-      set => pf = value;
+      get => mServiceProvider;
+      set => mServiceProvider = value;
     }
 
     #endregion
@@ -147,15 +147,15 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines
     }
 
     /// <summary>
-    /// Starting with an empty handler lets OnExecutionCompleted invoke pc without a null check,
+    /// Starting with an empty handler lets OnExecutionCompleted invoke mExecutionCompleted without a null check,
     /// even when no one has subscribed.
     /// </summary>
-    private EventHandler<StateRoutineCompletedEventArgs> pc =
+    private EventHandler<StateRoutineCompletedEventArgs> mExecutionCompleted =
       (sender, args) => { };
 
     private void OnExecutionCompleted(object aSender, StateRoutineCompletedEventArgs aEventArgs)
     {
-      pc(aSender, aEventArgs);
+      mExecutionCompleted(aSender, aEventArgs);
     }
 
     #endregion

@@ -642,13 +642,13 @@ namespace Ixtanix.IxleLix.Domain.Telnet
                 {
                     for (int i = 0; i < 4; i++)
                     {
-                        string len = null;
-                        uint resCloseSession = TelnetCom.SendCommand2("closesession", 1000, out len);
+                        string closeSessionReply = null;
+                        uint resCloseSession = TelnetCom.SendCommand2("closesession", 1000, out closeSessionReply);
                         var closeSessionResult = ParseTelnetClientResult(resCloseSession);
                         if (closeSessionResult != TelnetClientResult.SE_OK)
                         {
                             WriteLog("TelnetClient.ConnectInternal(). closeSessionResult result: " +
-                                Enum.GetName(typeof (TelnetClientResult), closeSessionResult) + " reply: " + len);
+                                Enum.GetName(typeof (TelnetClientResult), closeSessionResult) + " reply: " + closeSessionReply);
                             break;
                         }
                     }

@@ -95,7 +95,7 @@ namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects {
 					// The application-level client is reused only when this object is not the
 					// application data itself and that client targets this device's IP. Any other
 					// case builds a new client here.
-					if (this != (ConfigurationScenarioModelBase)lApplicationWorkflowData && lApplicationWorkflowData != null && lApplicationWorkflowData.TelnetClient != null && lApplicationWorkflowData.TelnetClient.HostIP == this.DeviceToConfigure.IPAddress.ToString()) {
+					if (this != lApplicationWorkflowData && lApplicationWorkflowData != null && lApplicationWorkflowData.TelnetClient != null && lApplicationWorkflowData.TelnetClient.HostIP == this.DeviceToConfigure.IPAddress.ToString()) {
 						this.mTelnetClient = lApplicationWorkflowData.TelnetClient;
 					}
 					else {

@@ -34,33 +34,33 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.Common
       ErrDeviceConnectionLost = 0
     }
 
-    private int pp;
-    private IPAddress pq;
-    private int pr;
+    private int mWaitSecondsBeforeCheck;
+    private IPAddress mIPAddress;
+    private int mPort;
 
     /// <summary>
     /// Время в секундах, которое необходимо выждать после вызова процедуры перед
     /// фактическим опросом устройства на доступность.
     /// </summary>
     public int WaitSecondsBeforeCheck {
-      get => pp;
-      set => pp = value;
+      get => mWaitSecondsBeforeCheck;
+      set => mWaitSecondsBeforeCheck = value;
     }
 
     /// <summary>
     /// IP-адрес устройства.
     /// </summary>
     public IPAddress IPAddress {
-      get => pq;
-      set => pq = value;
+      get => mIPAddress;
+      set => mIPAddress = value;
     }
 
     /// <summary>
     /// Порт доступа к устройству.
     /// </summary>
     public int Port {
-      get => pr;
-      set => pr = value;
+      get => mPort;
+      set => mPort = value;
     }
 
     /// <inheritdoc />

@@ -98,8 +98,8 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.SetTopBoxMapping
 		{
 			// The command's variable collection is indexed by name; an unknown name throws and is
 			// handled by the caller's catch.
-			var var = aCommand.Variables[aVariableName];
-			var.Value = aValue;
+			var variable = aCommand.Variables[aVariableName];
+			variable.Value = aValue;
 		}
 	}
 }

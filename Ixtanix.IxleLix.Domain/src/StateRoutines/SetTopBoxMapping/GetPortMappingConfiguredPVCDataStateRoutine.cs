@@ -107,7 +107,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.SetTopBoxMapping
                 // giving 8 iterations.
                 for (int i = 1; i <= cMaxPvcCount; i++)
                 {
-                    ((IFirmwareCommand)selectWanCommand)["INDEX"] = i.ToString();
+                    selectWanCommand["INDEX"] = i.ToString();
                     selectWanCommand.Execute();
                     getPVCDataCommand.Execute();
                     string pvcName = getPVCDataCommand["PVC_NAME"];

@@ -176,7 +176,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.WiFiHotSpot {
 			#endregion //Работа с параметром IsAuthenticationRequired.
 
 			bool lWepKeyTypeIsNone;
-			string cWepKeyType;
+			string lWepKeyType;
 
 			// When authentication is not required, only WepKeyType decides the mode: "none" gives
 			// Open, and wep64, wep128 or wep256 give the WEP modes. Any other value throws. All
@@ -190,13 +190,13 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.WiFiHotSpot {
 				// GetWiFiHotSpotConfiguration.
 				try {
 					lVariable = aVariables[cWepKeyTypeVariableName];
-					cWepKeyType = lVariable.Value;
-					if (string.IsNullOrEmpty(cWepKeyType)) {
+					lWepKeyType = lVariable.Value;
+					if (string.IsNullOrEmpty(lWepKeyType)) {
 						throw new DeviceCommandingException(
 						  string.Format(Localizable.VariableValueNotSpecified, cWepKeyTypeVariableName)
 						);
 					}
-					lWepKeyTypeIsNone = cWepKeyType.Equals(cNone, StringComparison.InvariantCultureIgnoreCase);
+					lWepKeyTypeIsNone = lWepKeyType.Equals(cNone, StringComparison.InvariantCultureIgnoreCase);
 				}
 				catch (KeyNotFoundException e) {
 
@@ -214,18 +214,18 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.WiFiHotSpot {
 				if (lWepKeyTypeIsNone) {
 					return HotSpotMode.Open;
 				}
-				else if (cWepKeyType.Equals(cWep64, StringComparison.InvariantCultureIgnoreCase)) {
+				else if (lWepKeyType.Equals(cWep64, StringComparison.InvariantCultureIgnoreCase)) {
 					return HotSpotMode.Wep64;
 				}
-				else if (cWepKeyType.Equals(cWep128, StringComparison.InvariantCultureIgnoreCase)) {
+				else if (lWepKeyType.Equals(cWep128, StringComparison.InvariantCultureIgnoreCase)) {
 					return HotSpotMode.Wep128;
 				}
-				else if (cWepKeyType.Equals(cWep256, StringComparison.InvariantCultureIgnoreCase)) {
+				else if (lWepKeyType.Equals(cWep256, StringComparison.InvariantCultureIgnoreCase)) {
 					return HotSpotMode.Wep256;
 				}
 				else {
 					throw new DeviceCommandingException(
-					  string.Format(Localizable.UnknowWepTypeIsFound, cWepKeyType)
+					  string.Format(Localizable.UnknowWepTypeIsFound, lWepKeyType)
 					);
 				}
 
@@ -233,7 +233,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.WiFiHotSpot {
 
 			}
 
-			string cHotSpotMode;
+			string lHotSpotMode;
 
 			#region Работа с параметром HotSpotMode.
 
@@ -241,8 +241,8 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.WiFiHotSpot {
 			// throws immediately and is not caught by the KeyNotFoundException handler.
 			try {
 				lVariable = aVariables[cHotSpotModeVariableName];
-				cHotSpotMode = lVariable.Value;
-				if (string.IsNullOrEmpty(cHotSpotMode)) {
+				lHotSpotMode = lVariable.Value;
+				if (string.IsNullOrEmpty(lHotSpotMode)) {
 					throw new DeviceCommandingException(
 					  string.Format(Localizable.VariableValueNotSpecified, cHotSpotModeVariableName)
 					);
@@ -263,16 +263,16 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.WiFiHotSpot {
 
 			// Only wpa, wpapsk, wpa2 and wpa2psk are accepted, ignoring case. Anything else throws
 			// without naming the value.
-			if (cHotSpotMode.Equals(cWpa, StringComparison.InvariantCultureIgnoreCase)) {
+			if (lHotSpotMode.Equals(cWpa, StringComparison.InvariantCultureIgnoreCase)) {
 				return HotSpotMode.Wpa;
 			}
-			else if (cHotSpotMode.Equals(cWpaPsk, StringComparison.InvariantCultureIgnoreCase)) {
+			else if (lHotSpotMode.Equals(cWpaPsk, StringComparison.InvariantCultureIgnoreCase)) {
 				return HotSpotMode.WpaPsk;
 			}
-			else if (cHotSpotMode.Equals(cWpa2, StringComparison.InvariantCultureIgnoreCase)) {
+			else if (lHotSpotMode.Equals(cWpa2, StringComparison.InvariantCultureIgnoreCase)) {
 				return HotSpotMode.Wpa2;
 			}
-			else if (cHotSpotMode.Equals(cWpa2Psk, StringComparison.InvariantCultureIgnoreCase)) {
+			else if (lHotSpotMode.Equals(cWpa2Psk, StringComparison.InvariantCultureIgnoreCase)) {
 				return HotSpotMode.Wpa2Psk;
 			}
 			else {

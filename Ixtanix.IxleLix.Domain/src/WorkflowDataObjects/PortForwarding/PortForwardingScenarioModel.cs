@@ -663,16 +663,15 @@ namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects.PortForwarding
             {
                 foreach (NetworkDevice lDevice in lDeviceCache.Devices)
                 {
-                    NetworkDevice lExistingDevice = lDevice;
                     // Cached devices outside the interface subnet, or the router itself, are
                     // excluded. Cached devices are not checked for duplicates against each other.
-                    if (!this.IsInSubnet(lExistingDevice.IPAddress, lSubnetIP, lSubnetMask) ||
-                        this.DeviceToConfigure.IPAddress.Equals(lExistingDevice.IPAddress))
+                    if (!this.IsInSubnet(lDevice.IPAddress, lSubnetIP, lSubnetMask) ||
+                        this.DeviceToConfigure.IPAddress.Equals(lDevice.IPAddress))
                     {
                         continue;
                     }
 
-                    this.PortForwardingDevices.Add(lExistingDevice);
+                    this.PortForwardingDevices.Add(lDevice);
                 }
             }
 

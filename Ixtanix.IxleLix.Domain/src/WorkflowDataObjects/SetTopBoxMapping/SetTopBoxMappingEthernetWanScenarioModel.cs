@@ -34,8 +34,8 @@ namespace Ixtanix.IxleLix.Domain.WorkflowDataObjects.SetTopBoxMapping
 			{
                 if (DeviceToConfigure != null && (DeviceToConfigure.FirmwareInfo != null))
 				{
-					var lanPart = DeviceToConfigure.FirmwareInfo.GetDevicePart<IEthernetWanPart>();
-					var bridges = lanPart.WanBridges;
+					var ethernetWanPart = DeviceToConfigure.FirmwareInfo.GetDevicePart<IEthernetWanPart>();
+					var bridges = ethernetWanPart.WanBridges;
 					foreach (var wanBridge in bridges)
 						yield return wanBridge;
 				}
