@@ -37,12 +37,12 @@ namespace Ixtanix.IxleLix.Domain.Services.Networking
             if (ipAdressBytes.Length != subnetMaskBytes.Length)
                 throw new ArgumentException("Lengths of IP address and subnet mask do not match.");
 
-            byte[] broadcastAddress = new byte[ipAdressBytes.Length];
-            for (int lp = 0; lp < broadcastAddress.Length; lp++)
+            byte[] subnetAddress = new byte[ipAdressBytes.Length];
+            for (int lp = 0; lp < subnetAddress.Length; lp++)
             {
-                broadcastAddress[lp] = (byte)(ipAdressBytes[lp] & (subnetMaskBytes[lp]));
+                subnetAddress[lp] = (byte)(ipAdressBytes[lp] & (subnetMaskBytes[lp]));
             }
-            return new IPAddress(broadcastAddress);
+            return new IPAddress(subnetAddress);
         }
 
         /// <summary>

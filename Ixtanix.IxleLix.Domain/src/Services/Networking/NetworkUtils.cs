@@ -39,13 +39,13 @@ namespace Ixtanix.IxleLix.Domain.Services.Networking{
         try {
           using(Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.IP)) {
             Trace.WriteLine("NetworkUtils Socket.BeginConnect");
-            IAsyncResult p = socket.BeginConnect(ipAddress, port, new AsyncCallback(aAr =>
+            IAsyncResult lConnectResult = socket.BeginConnect(ipAddress, port, new AsyncCallback(aAr =>
               Trace.WriteLine("NetworkUtils Socket.Callback")), null);
-            bool lCompleted = p.AsyncWaitHandle.WaitOne(turnTimeout, true);
+            bool lCompleted = lConnectResult.AsyncWaitHandle.WaitOne(turnTimeout, true);
             try {
               Trace.WriteLine("NetworkUtils Socket.EndConnect");
               if(lCompleted) {
-                socket.EndConnect(p);
+                socket.EndConnect(lConnectResult);
               }
             } catch(SocketException se) {
               // These connect failures (network unreachable, aborted, timed out, refused, host

@@ -285,10 +285,10 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating
         private void UpdateStatus()
         {
             // наличие неисполненных загрузок
-            Boolean lHasPendingInstallUpdates = UpdateManager.GetAvailableDownloads().Any();
+            Boolean lHasPendingUpdates = UpdateManager.GetAvailableDownloads().Any();
             // Downloading takes priority: the status becomes PendingInstall only when nothing is
             // left to download.
-            if (lHasPendingInstallUpdates)
+            if (lHasPendingUpdates)
             {
                 this.Status = UpdateServiceUpdateStatus.PendingDownload;
 
@@ -296,8 +296,8 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating
             }
 
             // наличие не установленных загрузок
-            lHasPendingInstallUpdates = UpdateManager.GetPendingInstallUpdates().Any();
-            this.Status = lHasPendingInstallUpdates ? UpdateServiceUpdateStatus.PendingInstall : UpdateServiceUpdateStatus.NoUpdates;
+            lHasPendingUpdates = UpdateManager.GetPendingInstallUpdates().Any();
+            this.Status = lHasPendingUpdates ? UpdateServiceUpdateStatus.PendingInstall : UpdateServiceUpdateStatus.NoUpdates;
         }
 
         /// <summary>
@@ -434,14 +434,14 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating
             // 200 and a new size of 250 gives 1050. Unboxing requires the values to be boxed
             // Int32, otherwise InvalidCastException is thrown. The checked context throws
             // OverflowException past Int32.MaxValue.
-            TotalDownloadSize = checked((Int32)(TotalDownloadSize - (Int32)aEventArgs.OldValue + (Int32)aEventArgs.NewValue));
+            TotalDownloadSize = checked(TotalDownloadSize - (Int32)aEventArgs.OldValue + (Int32)aEventArgs.NewValue);
         }
 
         private void OnBytesDownloadedChanged(Object aSender, ValueChangedEventArgs aEventArgs)
         {
             // This works the same way as OnSizeChanged. For example, with 300 downloaded, an old
             // value of 100 and a new value of 180, the result is 380.
-            DownloadedSize = checked((Int32)(DownloadedSize - (Int32)aEventArgs.OldValue + (Int32)aEventArgs.NewValue));
+            DownloadedSize = checked(DownloadedSize - (Int32)aEventArgs.OldValue + (Int32)aEventArgs.NewValue);
         }
 
         private void UpdateManagerUpdateDownloaded(Object aSender, UpdatesDownloadEventArgs aEventArgs)

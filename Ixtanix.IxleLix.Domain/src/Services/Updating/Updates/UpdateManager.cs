@@ -373,14 +373,14 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating.Updates
         /// </summary>
         public IEnumerable<Update> GetPendingInstallUpdates()
         {
-            var availableDownloads = from aUpdate in this.Updates
+            var installableUpdates = from aUpdate in this.Updates
                                      where aUpdate.DownloadState == UpdateDownloadState.Downloaded && (
                                          aUpdate.InstallState == UpdateInstallState.NotInstalled ||
                                          aUpdate.InstallState == UpdateInstallState.InstallCanceled ||
                                          aUpdate.InstallState == UpdateInstallState.InstallError ||
                                          aUpdate.InstallState == UpdateInstallState.ResumeAfterRestart)
                                      select aUpdate;
-            return availableDownloads;
+            return installableUpdates;
         }
 
         /// <summary>

@@ -57,25 +57,25 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating.UpdatesServer
                                                                   );
             foreach (XElement deviceActualVersionElement in deviceActualVersions)
             {
-                int aProductId;
-                string aChecksum;
+                int productId;
+                string checksum;
                 IEnumerable<string> productModels;
-                string aVersionString;
-                Version aActualIxleLixVersion;
+                string versionString;
+                Version actualIxleLixVersion;
 
                 bool parseResult = ParseDeviceActualVersionElement(deviceActualVersionElement,
-                                                  out aProductId,
-                                                  out aChecksum,
+                                                  out productId,
+                                                  out checksum,
                                                   out productModels,
-                                                  out aVersionString,
-                                                  out aActualIxleLixVersion);
+                                                  out versionString,
+                                                  out actualIxleLixVersion);
 
                 if (parseResult){
-                    var deviceVersionInfo= new ActualFirmwareInfo(aProductId,
-                                              aChecksum,
+                    var deviceVersionInfo= new ActualFirmwareInfo(productId,
+                                              checksum,
                                               productModels,
-                                              aVersionString,
-                                              aActualIxleLixVersion);
+                                              versionString,
+                                              actualIxleLixVersion);
 
                     versionsInfo.FirmwareVersions.Add(deviceVersionInfo);
                 }
@@ -91,8 +91,8 @@ namespace Ixtanix.IxleLix.Domain.Services.Updating.UpdatesServer
                                                        out string aVersionString,
                                                        out Version aActualIxleLixVersion)
         {
-            XAttribute aIxleLixVersionAttribute = aDeviceActualVersionElement.Attribute(XNames.IxleLixVersionAttribute);
-            string ixleLixVersionString = aIxleLixVersionAttribute.Value;
+            XAttribute ixleLixVersionAttribute = aDeviceActualVersionElement.Attribute(XNames.IxleLixVersionAttribute);
+            string ixleLixVersionString = ixleLixVersionAttribute.Value;
             aActualIxleLixVersion = new Version(ixleLixVersionString);
 
             XElement productModelsElement = aDeviceActualVersionElement.Element(XNames.ProductModelsElement);
