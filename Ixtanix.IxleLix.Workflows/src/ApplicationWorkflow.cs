@@ -179,7 +179,7 @@ namespace Ixtanix.IxleLix.Workflows
         {
             get
             {
-                if ((object)this.__mSoftwareComponentsVersionRepository == (null))
+                if (this.__mSoftwareComponentsVersionRepository == (null))
                 {
                     this.__mSoftwareComponentsVersionRepository = StructureMap.ObjectFactory.GetInstance<ISoftwareComponentsVersionRepository>();
                 }
@@ -799,7 +799,7 @@ namespace Ixtanix.IxleLix.Workflows
         {
             try
             {
-                ((ConfigurationScenarioModelBase)this.WorkflowData).TelnetClient.Disconnect();
+                this.WorkflowData.TelnetClient.Disconnect();
             }
             catch (TelnetClientException)
             {

@@ -272,7 +272,7 @@ namespace Ixtanix.IxleLix.Workflows
 			while (stateMachineActivity.History.Count > 0)
 			{
 				var stateName = stateMachineActivity.History.Pop();
-				if(stateName == ((Activity)this.uiStateEnterDAKs).Name)
+				if(stateName == this.uiStateEnterDAKs.Name)
 				{
 					break;
 				}
@@ -534,7 +534,7 @@ namespace Ixtanix.IxleLix.Workflows
 		private static SetStateActivity CreateSetState(string aName, string aTargetStateName)
 		{
 			var activity = new SetStateActivity();
-			((Activity)activity).Name = aName;
+			activity.Name = aName;
 			activity.TargetStateName = aTargetStateName;
 			return activity;
 		}
@@ -551,7 +551,7 @@ namespace Ixtanix.IxleLix.Workflows
 		{
 			var activity = new UICommandActivity();
 			activity.Command = aCommand;
-			((Activity)activity).Name = aName;
+			activity.Name = aName;
 			activity.TargetStateName = aTargetStateName;
 			return activity;
 		}
@@ -559,7 +559,7 @@ namespace Ixtanix.IxleLix.Workflows
 		private static RoutineCommandActivity CreateRoutineCommand(string aName, string aRoutineResult, string aTargetStateName)
 		{
 			var activity = new RoutineCommandActivity();
-			((Activity)activity).Name = aName;
+			activity.Name = aName;
 			activity.RoutineResult = aRoutineResult;
 			activity.TargetStateName = aTargetStateName;
 			return activity;
@@ -568,7 +568,7 @@ namespace Ixtanix.IxleLix.Workflows
 		private static CallRoutineActivity CreateCallRoutine(string aName, Type aRoutineType, params WorkflowParameterBinding[] aBindings)
 		{
 			var activity = new CallRoutineActivity();
-			((Activity)activity).Name = aName;
+			activity.Name = aName;
 			foreach (var binding in aBindings)
 			{
 				activity.ParameterBindings.Add(binding);
@@ -633,7 +633,7 @@ namespace Ixtanix.IxleLix.Workflows
 		{
 			var process = new ProcessActivity();
 			AddActivities(process, aActivities);
-			((Activity)process).Name = aName;
+			process.Name = aName;
 			return process;
 		}
 
@@ -650,10 +650,10 @@ namespace Ixtanix.IxleLix.Workflows
 			state.DoAddToHistory = aDoAddToHistory;
 			state.HeaderResourceId = HeaderResourceId;
 			state.IsBackAllowed = aIsBackAllowed;
-			((Activity)state).Name = aName;
+			state.Name = aName;
 			state.SubHeaderResourceId = null;
 			state.ViewModelKey = aViewModelKey;
-			((DependencyObject)state).SetBinding(UIStateActivity.ModelObjectProperty, BindTo(aModelPath));
+			state.SetBinding(UIStateActivity.ModelObjectProperty, BindTo(aModelPath));
 			return state;
 		}
 	}

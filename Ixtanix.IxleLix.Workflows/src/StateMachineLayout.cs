@@ -154,7 +154,7 @@ namespace Ixtanix.IxleLix.Workflows
         {
             var state = new ProcessActivity();
             AddActivities(state, aActivities);
-            ((Activity)state).Name = aName;
+            state.Name = aName;
             return state;
         }
 
@@ -164,7 +164,7 @@ namespace Ixtanix.IxleLix.Workflows
             AddActivities(state, aResults);
             AddBindings(state.ParameterBindings, aBindings);
             state.RoutineType = aRoutineType;
-            ((Activity)state).Name = aName;
+            state.Name = aName;
             return state;
         }
 
@@ -179,10 +179,10 @@ namespace Ixtanix.IxleLix.Workflows
             state.DoAddToHistory = true;
             state.HeaderResourceId = aHeaderResourceId;
             state.IsBackAllowed = aIsBackAllowed;
-            ((Activity)state).Name = aName;
+            state.Name = aName;
             state.SubHeaderResourceId = aSubHeaderResourceId;
             state.ViewModelKey = aViewModelKey;
-            ((DependencyObject)state).SetBinding(UIStateActivity.ModelObjectProperty, Bind(aModelPath));
+            state.SetBinding(UIStateActivity.ModelObjectProperty, Bind(aModelPath));
             return state;
         }
 

@@ -43,9 +43,9 @@ namespace Ixtanix.UIDrivenStateMachine.Services
             {
                 // Upper-casing makes the comparison case-insensitive, so "next" equals
                 // Commands.Next.
-                var commandLowerInvariant = this.Command.ToUpperInvariant();
+                var commandUpperInvariant = this.Command.ToUpperInvariant();
                 // Both the error command and a non-null ErrorInfo are required.
-                var result = commandLowerInvariant == Commands.Error && (this.ErrorInfo != null);
+                var result = commandUpperInvariant == Commands.Error && (this.ErrorInfo != null);
                 return result;
             }
         }

@@ -169,13 +169,11 @@ namespace Ixtanix.UIDrivenStateMachine
             Dictionary<string, object> parameters = new Dictionary<string, object>();
             foreach (WorkflowParameterBinding parameterBinding in ParameterBindings)
             {
-                WorkflowParameterBinding workflowParameterBinding = parameterBinding;
-                parameters.Add(workflowParameterBinding.ParameterName, workflowParameterBinding.Value);
+                parameters.Add(parameterBinding.ParameterName, parameterBinding.Value);
             }
             foreach (WorkflowParameterBinding parameterBinding in runtimeParameterBindings.Values)
             {
-                WorkflowParameterBinding workflowParameterBinding = parameterBinding;
-                parameters.Add(workflowParameterBinding.ParameterName, workflowParameterBinding.Value);
+                parameters.Add(parameterBinding.ParameterName, parameterBinding.Value);
             }
 
             IWorkflowInstanceManager workflowInstanceManager = 

@@ -75,7 +75,7 @@ namespace Ixtanix.IxleLix.Workflows.EthernetWan
         {
             get
             {
-                return ((Domain.WorkflowDataObjects.Wan.WanConfiguration)this.ScenarioModel.EthernetWanConfiguration).IsWanIpStatic;
+                return this.ScenarioModel.EthernetWanConfiguration.IsWanIpStatic;
             }
         }
 

@@ -61,8 +61,8 @@ namespace Ixtanix.UIDrivenStateMachine.Design
             lAnswer.Append("Сегменты: ");
             foreach (Point lPoint in ConnectorSegments)
                 lAnswer.Append(lPoint.ToString());
-            String lS = lAnswer.ToString();
-            return lS;
+            String lResult = lAnswer.ToString();
+            return lResult;
         }
 
         #region IDisposable Members

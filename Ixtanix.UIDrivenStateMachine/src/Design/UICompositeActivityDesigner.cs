@@ -107,8 +107,7 @@ namespace Ixtanix.UIDrivenStateMachine.Design
             
             foreach (var containedDesigner in ContainedDesigners)
             {
-                var ch = containedDesigner;
-                var chSize = ch.Size;
+                var chSize = containedDesigner.Size;
                 layoutSize.Width = Math.Max(chSize.Width, layoutSize.Width);
                 layoutSize.Height += chSize.Height + margin.Height;
             }
@@ -122,8 +121,7 @@ namespace Ixtanix.UIDrivenStateMachine.Design
             // must run after the final width is known.
             foreach (var containedDesigner in ContainedDesigners)
             {
-                var ch = containedDesigner;
-               ch.Size=new Size(layoutSize.Width - margin.Width*2, ch.Size.Height);
+               containedDesigner.Size=new Size(layoutSize.Width - margin.Width*2, containedDesigner.Size.Height);
             }
             Trace.WriteLine(string.Format("LayoutSize = {0}", layoutSize));
             Trace.WriteLine("###### Завершено выполнение метода UIStateActivityDesigner.OnLayoutSize.");
@@ -168,12 +166,11 @@ namespace Ixtanix.UIDrivenStateMachine.Design
 			
             foreach (var containedDesigner in ContainedDesigners)
             {
-                var ch = containedDesigner;
                 Point location = new Point(Location.X + margin.Width,
                                            Location.Y + TitleHeight + currentY);
-                ch.Location = location;
+                containedDesigner.Location = location;
                 // The next child starts directly below this one.
-                currentY += ch.Size.Height;
+                currentY += containedDesigner.Size.Height;
             }
         }
 

@@ -40,7 +40,7 @@ namespace Ixtanix.UIDrivenStateMachine.Validation
                     // checks on it would be meaningless.
                     if(!TypeProvider.IsAssignable(typeof (Activity), lTargetWorkflowType))
                     {
-                        ValidationError lValidationError = ValidationErrors.CreateValidationError(11014);
+                        ValidationError lValidationError = ValidationErrors.CreateValidationError(ValidationErrors.TargetWorkflowNotActivity);
                         lValidationError.PropertyName = "TargetWorkflow";
                         lErrors.Add(lValidationError);
                         return lErrors;
@@ -56,7 +56,7 @@ namespace Ixtanix.UIDrivenStateMachine.Validation
                     }
                     catch(Exception ex)
                     {
-                        ValidationError lValidationError = ValidationErrors.CreateValidationError(11015, ex.GetType().FullName);
+                        ValidationError lValidationError = ValidationErrors.CreateValidationError(ValidationErrors.TargetWorkflowCanNotInstantiate, ex.GetType().FullName);
                         lValidationError.PropertyName = "TargetWorkflow";
                         lErrors.Add(lValidationError);
                     }
@@ -69,7 +69,7 @@ namespace Ixtanix.UIDrivenStateMachine.Validation
                         PropertyInfo lPropertyInfo = lTargetWorkflowType.GetProperty(lWorkflowParameterBinding.ParameterName);
                         if (lPropertyInfo == null)
                         {
-                            ValidationError lValidationError = ValidationErrors.CreateValidationError(11016, lWorkflowParameterBinding.ParameterName);
+                            ValidationError lValidationError = ValidationErrors.CreateValidationError(ValidationErrors.CallWorkflowParameterBindingPropertyNotFound, lWorkflowParameterBinding.ParameterName);
                             lErrors.Add(lValidationError);
                         }
                     }
