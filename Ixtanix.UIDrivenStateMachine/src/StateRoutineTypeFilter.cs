@@ -54,19 +54,8 @@ namespace Ixtanix.UIDrivenStateMachine
                 return false;
             }
 
-            // The underlying type is read again here; routine always ends up equal to t, so it is
-            // never null below.
-            Type underlyingSystemType = type.UnderlyingSystemType;
-            Type temp = underlyingSystemType;
-            if (underlyingSystemType == null)
-            {
-                temp = null;
-            }
-
-            Type routine = temp;
-
             //Must implement IStateRoutine interface and be public without abstractions.
-            bool isValid = typeof(IStateRoutine).IsAssignableFrom(routine) && (!routine.IsAbstract && routine.IsPublic);
+            bool isValid = typeof(IStateRoutine).IsAssignableFrom(t) && (!t.IsAbstract && t.IsPublic);
 
             // A null type throws regardless of throwOnError, while a rejected type throws only
             // when throwOnError is true.

@@ -71,7 +71,7 @@ namespace Ixtanix.IxleLix.Core.Controls
         /// </summary>
         public static readonly DependencyProperty DoCenterLinesProperty =
             DependencyProperty.Register("DoCenterLines", typeof(bool), typeof(AlignedWrapPanel),
-            new FrameworkPropertyMetadata(true, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange, OnDoCenterLastLineChanged));
+            new FrameworkPropertyMetadata(true, FrameworkPropertyMetadataOptions.AffectsMeasure | FrameworkPropertyMetadataOptions.AffectsArrange, OnDoCenterLinesChanged));
 
         /// <summary>
         /// NaN means no fixed height, so each child keeps its own desired height.
@@ -297,7 +297,7 @@ namespace Ixtanix.IxleLix.Core.Controls
         /// These empty hooks are for derived panels. The static callbacks below forward property
         /// changes to them.
         /// </summary>
-        protected virtual void OnDoCenterLastLineChanged(DependencyPropertyChangedEventArgs aEventArgs)
+        protected virtual void OnDoCenterLinesChanged(DependencyPropertyChangedEventArgs aEventArgs)
         {
         }
 
@@ -371,9 +371,9 @@ namespace Ixtanix.IxleLix.Core.Controls
         }
         #endregion
 
-        private static void OnDoCenterLastLineChanged(DependencyObject aDependencyObject, DependencyPropertyChangedEventArgs aEventArgs)
+        private static void OnDoCenterLinesChanged(DependencyObject aDependencyObject, DependencyPropertyChangedEventArgs aEventArgs)
         {
-            ((AlignedWrapPanel)aDependencyObject).OnDoCenterLastLineChanged(aEventArgs);
+            ((AlignedWrapPanel)aDependencyObject).OnDoCenterLinesChanged(aEventArgs);
         }
 
         private static void OnOrientationChanged(DependencyObject aDependencyObject, DependencyPropertyChangedEventArgs aEventArgs)

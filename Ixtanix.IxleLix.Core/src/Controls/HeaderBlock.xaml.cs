@@ -12,7 +12,7 @@ namespace Ixtanix.IxleLix.Core.Controls
         /// Registered as "SubHeader" and read through the SubHeader wrapper. The registered name,
         /// not the field name, must match the wrapper for XAML and bindings to reach it.
         /// </summary>
-        public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("SubHeader",
+        public static readonly DependencyProperty SubHeaderProperty = DependencyProperty.Register("SubHeader",
                                                                                                typeof(string),
                                                                                                typeof(HeaderBlock),
                                                                                                new FrameworkPropertyMetadata(null));
@@ -21,7 +21,7 @@ namespace Ixtanix.IxleLix.Core.Controls
         /// Registered as "Header" and used by the Header wrapper. Both properties default to null
         /// until set.
         /// </summary>
-        public static readonly DependencyProperty SubHeaderProperty = DependencyProperty.Register("Header",
+        public static readonly DependencyProperty HeaderProperty = DependencyProperty.Register("Header",
                                                                                                   typeof(string),
                                                                                                   typeof(HeaderBlock),
                                                                                                   new FrameworkPropertyMetadata(null));
@@ -33,14 +33,14 @@ namespace Ixtanix.IxleLix.Core.Controls
         public string Header
         {
             // Bindings skip this accessor and use the registered name directly.
-            get { return (string)this.GetValue(SubHeaderProperty); }
-            set { this.SetValue(SubHeaderProperty, value); }
+            get { return (string)this.GetValue(HeaderProperty); }
+            set { this.SetValue(HeaderProperty, value); }
         }
 
         public string SubHeader
         {
-            get { return (string)this.GetValue(HeaderProperty); }
-            set { this.SetValue(HeaderProperty, value); }
+            get { return (string)this.GetValue(SubHeaderProperty); }
+            set { this.SetValue(SubHeaderProperty, value); }
         }
     }
 }
