@@ -32,8 +32,6 @@ namespace Ixtanix.IxleLix.Core
     private const string ApplicationWorkflowKey = "ApplicationWorkflow";
     private const string ClearUpdatesCacheStartArgument = "clearupdatesdata";
 
-    private bool mShutdownRequested;
-
     /// <summary>
     /// Runs once per type and affects every FrameworkElement. Tooltips stay visible for
     /// Int32.MaxValue milliseconds instead of closing after the default delay.
@@ -67,8 +65,7 @@ namespace Ixtanix.IxleLix.Core
     /// </summary>
     protected override void OnStartup( StartupEventArgs aEventArgs )
     {
-      CheckOtherIxleLixCopies();
-      if ( mShutdownRequested )
+      if ( CheckOtherIxleLixCopies() )
         return;
       InitializeWorkflowRuntime();
       StartCoreWorkflow();
@@ -101,9 +98,9 @@ namespace Ixtanix.IxleLix.Core
     /// <summary>
     /// Two checks are made. An edition whose main file version has major part 1 blocks startup with
     /// a message. Any other running IxleLix process is brought forward before this one shuts
-    /// down.
+    /// down. Returns true when this copy shuts down.
     /// </summary>
-    private void CheckOtherIxleLixCopies()
+    private bool CheckOtherIxleLixCopies()
     {
       if ( IsIxleLix1Launched() )
       {
@@ -111,9 +108,8 @@ namespace Ixtanix.IxleLix.Core
           MainWindow.Close();
         MessageBox.Show( IxleLix.Resources.Localizable.CannotLaunchBecauseOfIxleLix1, IxleLix.Resources.Localizable.UIError, MessageBoxButton.OK, MessageBoxImage.Asterisk );
         Trace.WriteLine( "Приложение завершено, так как уже запущен IxleLix 1." );
-        mShutdownRequested = true;
         Shutdown();
-        return;
+        return true;
       }
 
       Process ixleLix2WithOtherProcessID = FindAnotherIxleLixProcess();
@@ -123,9 +119,10 @@ namespace Ixtanix.IxleLix.Core
         ShowWindowAsync( ixleLix2WithOtherProcessID.MainWindowHandle, (int)ShowWindowConstants.SW_SHOWMINIMIZED );
         ShowWindowAsync( ixleLix2WithOtherProcessID.MainWindowHandle, (int)ShowWindowConstants.SW_RESTORE );
         Trace.WriteLine( "Приложение завершено, так как уже запущен другой IxleLix 2." );
-        mShutdownRequested = true;
         Shutdown();
+        return true;
       }
+      return false;
     }
 
     private bool IsIxleLix1Launched()

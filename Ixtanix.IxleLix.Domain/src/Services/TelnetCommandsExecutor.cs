@@ -177,9 +177,6 @@ namespace Ixtanix.IxleLix.Domain.Services
                         break;
                     }
                 }
-
-                mExecutionThread = null;
-                IsRunning = false;
             }
             catch (ThreadAbortException e)
             {
