@@ -4,9 +4,12 @@ using System.Net.Sockets;
 using IxleLix.Tests.TestDoubles;
 using Ixtanix.IxleLix.Domain.InfoBase.SupportedDevices;
 using Ixtanix.IxleLix.Domain.Services.Networking;
+using Ixtanix.IxleLix.Domain.StateRoutines.EthernetWan;
 using Ixtanix.IxleLix.Domain.StateRoutines.Homeplug;
 using Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL;
 using Ixtanix.IxleLix.Domain.StateRoutines.WiFiHotSpot;
+using Ixtanix.IxleLix.Domain.Telnet;
+using Ixtanix.IxleLix.Domain.WorkflowDataObjects.EthernetWan;
 using Ixtanix.IxleLix.Domain.WorkflowDataObjects.WiFiHotSpot;
 using Xunit;
 
@@ -65,6 +68,36 @@ namespace IxleLix.Tests.StateRoutines
 
             Assert.Equal(aExpectedResult, RoutineRunner.Result(new GetADSLLineStatusStateRoutine
                 { TelnetClient = mRouter, CommandFactory = CommandFactoryBuilder.Build("GET_ADSL_LINE_STATUS => line=(?<LINE_STATUS>\\w+)") }));
+        }
+
+        /// <summary>
+        /// Runs through the routine's own retries, three waits of 20 s, before the connection counts as lost.
+        /// </summary>
+        [Fact]
+        public void AdslLineStatusCanBeCheckedAgainAfterTheConnectionIsLost()
+        {
+            mRouter.ConnectError = new TelnetClientException("No route", TelnetClientResult.NO_CONNECTION);
+            var lRoutine = new GetADSLLineStatusStateRoutine
+                { TelnetClient = mRouter, CommandFactory = CommandFactoryBuilder.Build("GET_ADSL_LINE_STATUS => line=(?<LINE_STATUS>\\w+)") };
+            Assert.Equal(new[] { "ErrTelnetConnectionLost" }, RoutineRunner.Run(lRoutine, 0, 90000));
+
+            mRouter.ConnectError = null;
+            mRouter.Reply = aLine => "line=UP";
+            Assert.Equal("AdslNotDown", RoutineRunner.Result(lRoutine));
+        }
+
+        [Fact]
+        public void GatewayIpIsStoredBeforeCompletionIsAnnounced()
+        {
+            mRouter.Reply = aLine => "gw=192.168.0.1";
+            var lConfiguration = new EthernetWanConfiguration(new FakeDevicePart());
+            var lRoutine = new GetGatewayIpStateRoutine
+                { EthernetWanConfiguration = lConfiguration, TelnetClient = mRouter, CommandFactory = CommandFactoryBuilder.Build("GetGatewayIp => gw=(?<GatewayIp>[\\d.]+)") };
+            string lGatewayIpOnCompletion = null;
+            lRoutine.ExecutionCompleted += (aSender, aArgs) => lGatewayIpOnCompletion = lConfiguration.GatewayIp;
+
+            Assert.Equal("Success", RoutineRunner.Result(lRoutine));
+            Assert.Equal("192.168.0.1", lGatewayIpOnCompletion);
         }
 
         [Fact]

@@ -15,13 +15,13 @@ namespace IxleLix.Tests.StateRoutines
     /// </summary>
     internal static class RoutineRunner
     {
-        public static List<string> Run(StateRoutineBase aRoutine, int aSettleMilliseconds = 0)
+        public static List<string> Run(StateRoutineBase aRoutine, int aSettleMilliseconds = 0, int aTimeoutMilliseconds = 10000)
         {
             var lResults = new List<string>();
             var lDone = new ManualResetEventSlim();
             aRoutine.ExecutionCompleted += (aSender, aArgs) => { lock (lResults) lResults.Add(aArgs.Result); lDone.Set(); };
             aRoutine.BeginExecution();
-            Assert.True(lDone.Wait(10000), "The routine did not complete.");
+            Assert.True(lDone.Wait(aTimeoutMilliseconds), "The routine did not complete.");
             Thread.Sleep(aSettleMilliseconds);
             lock (lResults)
                 return lResults.ToList();

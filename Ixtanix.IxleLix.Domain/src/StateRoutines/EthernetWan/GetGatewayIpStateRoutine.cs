@@ -116,10 +116,10 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.EthernetWan
           else
           {
             ProgressItem.Status = ProgressItemStatusEnum.Succeeded;
-            NotifyCompleted(StateRoutineResult.Success);
-            // The address is stored after NotifyCompleted, so anything reacting synchronously to
-            // completion still sees the old GatewayIp.
+            // The address is stored before NotifyCompleted, so anything reacting synchronously to
+            // completion sees the new GatewayIp.
             EthernetWanConfiguration.GatewayIp = gatewayIp;
+            NotifyCompleted(StateRoutineResult.Success);
             return;
           }
 

@@ -32,7 +32,7 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL
 
         /// <summary>
         /// Starts the check on a new thread; throws InvalidOperationException if a previous run has
-        /// not finished through OnConfigurationFinished.
+        /// not finished through OnConfigurationFinished or OnConnectionLost.
         /// </summary>
         public override void BeginExecution()
         {
@@ -164,10 +164,15 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.InternetThroughADSL
         }
 
         /// <summary>
-        /// This path leaves _isWorking set, so a later BeginExecution on the same instance throws.
+        /// Like OnConfigurationFinished, this path clears _isWorking so the routine can be started again.
         /// </summary>
         private void OnConnectionLost()
         {
+            lock (_sync)
+            {
+                _isWorking = false;
+            }
+
             Trace.WriteLine("WaitADSLLineSetupState. Telnet connection lost");
             Result = RoutineResult.ErrTelnetConnectionLost.ToString();
             NotifyCompleted();
