@@ -1,8 +1,10 @@
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using Ixtanix.IxleLix.Domain.DeviceResolve;
 using Ixtanix.IxleLix.Domain.InfoBase.DeviceCache.Database;
+using Ixtanix.IxleLix.Domain.InfoBase.DeviceCache.XmlFile;
 using Ixtanix.IxleLix.Domain.Model;
 using Xunit;
 
@@ -35,6 +37,25 @@ namespace IxleLix.Tests.InfoBase
             lCache.Devices.RemoveAt(1);
             lCache.SaveDevices();
             Assert.Single(new DatabaseDeviceCache(lConnectionString).Devices);
+        }
+
+        [Fact]
+        public void XmlFileCacheClearDevices_EmptiesTheListWhenNoFileWasSaved()
+        {
+            string lDir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            try
+            {
+                var lCache = new XmlFileDeviceCache(Path.Combine(lDir, "Public"), Path.Combine(lDir, "Private"), true);
+                lCache.Devices.Add(new NetworkDevice { MacAddress = PhysicalAddress.Parse("00-11-22-33-44-55") });
+
+                lCache.ClearDevices();
+
+                Assert.Empty(lCache.Devices);
+            }
+            finally
+            {
+                Directory.Delete(lDir, true);
+            }
         }
     }
 }

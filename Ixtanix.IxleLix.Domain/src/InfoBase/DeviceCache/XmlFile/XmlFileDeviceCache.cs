@@ -103,7 +103,7 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.DeviceCache.XmlFile
 
         /// <summary>
         /// Only files listed from the public folder are deleted; private .bin files stay on disk,
-        /// and a delete that fails part way leaves the in-memory list already cleared.
+        /// and a delete that fails part way leaves the in-memory list uncleared.
         /// </summary>
         public void ClearDevices()
         {
@@ -112,10 +112,9 @@ namespace Ixtanix.IxleLix.Domain.InfoBase.DeviceCache.XmlFile
             foreach (string lPath in lFilesToDelete)
             {
                 File.Delete(lPath);
-
-                this.Devices.Clear();
-
             }
+
+            this.Devices.Clear();
         }
 
         /// <summary>
