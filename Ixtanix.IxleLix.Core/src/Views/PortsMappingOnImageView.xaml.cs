@@ -86,6 +86,10 @@ namespace Ixtanix.IxleLix.Core.Views
                     ? pixelToActualHeightRatio
                     : pixelToActualWidthRatio;
 
+                // A new transform forces another layout pass and LayoutUpdated, so an unchanged
+                // scale is left as it is.
+                if (ChildMatrixTransform != null && ChildMatrixTransform.Matrix.M11 == imagePresentationScale) { return; }
+
                 ChildMatrixTransform = new MatrixTransform(imagePresentationScale, 0, 0, imagePresentationScale, 0, 0);
                 // Dividing by the scale keeps strokes 2 units thick on screen after the transform.
                 // For example, scale 0.5 gives 4.
