@@ -402,8 +402,13 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.EthernetWan
     {
       int currentPingRepeatNumber;
       bool pingResult;
+      IPAddress[] pingAddresses;
 
-      if (string.IsNullOrEmpty(EthernetWanConfiguration.ConnectionCheckingAddress))
+      // A configured name that the computer cannot resolve is checked through the hard-coded IPs,
+      // as if none were configured, so a DNS fault on the computer is still told apart.
+      if (string.IsNullOrEmpty(EthernetWanConfiguration.ConnectionCheckingAddress)
+          || !NetworkUtils.DnsLookup(EthernetWanConfiguration.ConnectionCheckingAddress, out pingAddresses)
+          || (pingAddresses == null) || (pingAddresses.Length == 0))
       {
         for (currentPingRepeatNumber = 0; currentPingRepeatNumber < cPingRepeatNumber; currentPingRepeatNumber++)
         {
@@ -425,19 +430,8 @@ namespace Ixtanix.IxleLix.Domain.StateRoutines.EthernetWan
           }
         }
       }
-      else // Ping Address is specified in configuration
+      else // Ping Address is specified in configuration and resolved
       {
-        IPAddress[] pingAddresses;
-
-        // The configured name has to be resolved here; when the lookup fails or returns nothing
-        // the check counts as failed without pinging.
-        bool dnsLookupResult = NetworkUtils.DnsLookup(EthernetWanConfiguration.ConnectionCheckingAddress, out pingAddresses);
-
-        if ((!dnsLookupResult) || (pingAddresses == null) || (pingAddresses.Length == 0))
-        {
-          return false;
-        }
-
         for (currentPingRepeatNumber = 0; currentPingRepeatNumber < cPingRepeatNumber; currentPingRepeatNumber++)
         {
           // Only the first resolved address is tried.
