@@ -40,13 +40,14 @@ namespace Ixtanix.IxleLix.Core.Services.Converters
 
     /// <summary>
     /// Convert a boolean to an enum value.
-    /// parameter != null ? parameter : UnsetValue
+    /// parameter != null ? (value == true ? parameter : DoNothing) : UnsetValue
     /// </summary>
     public object ConvertBack( object aValue, Type aTargetType, object aParameter, System.Globalization.CultureInfo aCulture )
     {
       string parameterString = aParameter as string;
-      // aValue is never read, so true and false both return the member named by the parameter.
-      object result = ( parameterString == null ) ? DependencyProperty.UnsetValue : Enum.Parse( aTargetType, parameterString );
+      // Only true sets the member named by the parameter; false, from a button being unchecked,
+      // leaves the source to the button that was checked.
+      object result = ( parameterString == null ) ? DependencyProperty.UnsetValue : Equals( aValue, true ) ? Enum.Parse( aTargetType, parameterString ) : Binding.DoNothing;
       return result;
     }
 
