@@ -259,11 +259,10 @@ namespace Ixtanix.UIDrivenStateMachine
 			// Удалим очередь
 			queueService.DeleteWorkflowQueue(queue.QueueName);
 			
-            // The activity is closed before the exception is raised, so the parent does not wait
-            // forever on an activity that is still executing.
+            // The exception faults the still executing activity, so the runtime's fault handling
+            // closes it and the parent does not wait forever.
             if (completedWorkflow.IsTerminated && completedWorkflow.TerminationException != null)
 			{
-				context.CloseActivity();
 				throw new CallWorkflowTerminatedException(
 					"Called workflow throwed exception: " + completedWorkflow.TerminationException.Message
 					, completedWorkflow.TerminationException);
