@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using StructureMap;
 using Ixtanix.IxleLix.Core.Services;
+using Ixtanix.IxleLix.Domain.Model.Infos;
 
 namespace Ixtanix.IxleLix.Core.Windows
 {
@@ -77,12 +78,13 @@ namespace Ixtanix.IxleLix.Core.Windows
     }
 
     /// <summary>
-    /// The help page is shown in the shared help window through the view host manager.
+    /// The introduction page of the program's help file is shown in the shared help window through
+    /// the view host manager.
     /// </summary>
     private void HelpCommandExecuted( object aSender, ExecutedRoutedEventArgs aEventArgs )
     {
       var viewHostManager = ObjectFactory.GetInstance<IViewHostManager>();
-      viewHostManager.OpenPageInHelpWindow( new Uri( @"mk:@MSITStore:D:\Downloads\Книги\50%20Specific%20Ways%20to%20Improve%20Your%20CSharp.chm::/0321245660/ch02.html" ) );
+      viewHostManager.OpenPageInHelpWindow( ObjectFactory.GetInstance<IHelpManager>().GetHelpFileUriForErrorId( ErrorInfos.Common.IntroductionMessage ) );
     }
 
     private void HelpCommandCanExecute( object aSender, CanExecuteRoutedEventArgs aEventArgs )
