@@ -605,7 +605,7 @@ namespace Ixtanix.IxleLix.Core.ViewModels.Adsl
                 case "Password":
                     if (RequiresCredentials)
                     {
-                        lErrorMessage = Core.ViewModels.Validation.CommonValidation.ValidatePPPUserName(Password);
+                        lErrorMessage = Core.ViewModels.Validation.CommonValidation.ValidatePPPPassword(Password);
                     }
                     break;
                 case "ServiceName":
